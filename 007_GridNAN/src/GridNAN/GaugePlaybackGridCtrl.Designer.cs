@@ -1,0 +1,41 @@
+namespace GridNAN
+{
+	partial class GaugePlaybackGridCtrl
+	{
+		/// <summary>
+		/// Required designer variable.
+		/// </summary>
+		protected System.ComponentModel.IContainer components = null;
+		#region Designer-Generated Code
+		// ---------------------------------------------------------------------
+		// Clean up any resources being used.
+
+		/// <summary>
+		/// Clean up any resources being used.
+		/// </summary>
+		/// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing && (components != null))
+			{
+				components.Dispose();
+			}
+			base.Dispose(disposing);
+		}
+
+		#region Component Designer generated code
+
+		/// <summary>
+		/// Required method for Designer support - do not modify
+		/// the contents of this method with the code editor.
+		/// </summary>
+		protected void InitializeComponent()
+		{
+			this.components = new System.ComponentModel.Container();
+			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+		}
+
+		#endregion
+	}
+		#endregion
+}

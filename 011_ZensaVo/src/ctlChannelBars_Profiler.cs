@@ -1,0 +1,197 @@
+using Globals = CalvaTro.DataGlobals;
+using System;
+using System.Windows.Forms;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using CalvaTro;
+using Gigasoft.ProEssentials;
+using Gigasoft.ProEssentials.Enums;
+using Gigasoft.ProEssentials.EventArg;
+using ChartsNAN;
+
+namespace ZensaVo
+{
+    /// <summary>
+    /// Panel around a ChannelProfiler_Bars chart that shows one bar per supported channel, giving
+    /// percent available throughput. Chart events are forwarded to the host.
+    /// </summary>
+    public class ctlChannelBars_Profiler : UserControl
+    {
+        private ChartsNAN.ChannelProfiler_Bars m_Chart;
+        /// <summary>
+        /// Assigning a callback replaces the earlier one, and a null callback drops the event.
+        /// </summary>
+        public delegate void deltype_MouseMove(Object sender, System.Windows.Forms.MouseEventArgs e);
+        public deltype_MouseMove Callback_MouseMove;
+
+        public delegate void deltype_MouseUp(Object sender, System.Windows.Forms.MouseEventArgs e);
+        public deltype_MouseUp Callback_MouseUp;
+
+        public delegate void deltype_PeCustomGridNumber(Object sender, Gigasoft.ProEssentials.EventArg.CustomGridNumberEventArgs e);
+        public deltype_PeCustomGridNumber Callback_PeCustomGridNumber;
+
+        public delegate void deltype_PeGraphHotSpot(Object sender, Gigasoft.ProEssentials.EventArg.GraphHotSpotEventArgs e);
+        public deltype_PeGraphHotSpot Callback_PeGraphHotSpot;
+
+        public delegate void deltype_PeZoomIn(Object sender, System.EventArgs e);
+        public deltype_PeZoomIn Callback_PeZoomIn;
+
+        public ChartsNAN.ChannelProfiler_Bars TheChart
+        {
+            get
+            {
+                return m_Chart;
+            }
+        }
+
+        private System.ComponentModel.IContainer components;
+
+        /// <summary>
+        /// The chart is created in InitializeComponent, so the handlers can only be attached after
+        /// that call.
+        /// </summary>
+        public ctlChannelBars_Profiler()
+        {
+            if (!DesignMode)
+            {
+                InitializeComponent();
+            }
+            TheChart.MouseMove += new System.Windows.Forms.MouseEventHandler(this.PEChart_MouseMove);
+            TheChart.MouseUp += new System.Windows.Forms.MouseEventHandler(this.PEChart_MouseUp);
+            // These handler types are declared on Pego, so they must match the event declarations
+            // of the chart class.
+            TheChart.PeCustomGridNumber += new Gigasoft.ProEssentials.Pego.CustomGridNumberEventHandler(this.PEChart_PeCustomGridNumber);
+            TheChart.PeGraphHotSpot += new Gigasoft.ProEssentials.Pego.GraphHotSpotEventHandler(this.PEChart_PeGraphHotSpot);
+            TheChart.PeZoomIn += new Gigasoft.ProEssentials.Pego.ZoomInEventHandler(this.PEChart_PeZoomIn);
+        }
+
+        public void PeDispose()
+        {
+            TheChart.Dispose();
+        }
+
+        /// <summary>
+        /// Saved at the PDF report size, whatever size the panel has on screen.
+        /// </summary>
+        public void SaveToFile(string strPngFilename)
+        {
+            TheChart.PeFunction.Image.PngToFile((int)DataGlobals.PdfChartWidth, (int)DataGlobals.PdfChartHeight, strPngFilename);
+        }
+
+        /// <summary>
+        /// Recreate rebuilds the chart from the whole property set. Every wanted setting must be
+        /// filled in before the call, and anything left unset keeps its InitialProperties default.
+        /// </summary>
+        public void InitExample1(string strTitle, string strSubTitle)
+        {
+            InitialProperties initialProperties = new InitialProperties();
+            initialProperties.PropChartTitle = strTitle;
+            initialProperties.PropChartSubtitle = strSubTitle;
+            initialProperties.PropXAxisLabel = "Channel";
+            initialProperties.PropYAxisLabel = "% Available Throughput";
+            // Y is a percentage, fixed to 0..100 instead of being scaled to the data.
+            initialProperties.PropMinYCoordinate = 0;
+            initialProperties.PropMaxYCoordinate = 100;
+			// One data point per supported channel. The count is read once here, so a later change
+			// in the band's channel count shows only after this method runs again.
+			initialProperties.PropNDataPoints = IsmBand.Instance.GetCountSupportedChannels();
+            
+            TheChart.Recreate(initialProperties);
+       }
+
+
+        /************************************************************************
+         **       Interface with Form   -  Callbacks
+         ***********************************************************************/
+
+        private void PEChart_MouseMove(object sender, MouseEventArgs e)
+        {
+            // The sender passed on is the chart, not this panel.
+            if (Callback_MouseMove != null)
+            {
+                Callback_MouseMove(sender, e);
+            }
+        }
+
+        private void PEChart_MouseUp(object sender, MouseEventArgs e)
+        {
+            if (Callback_MouseUp != null)
+            {
+                Callback_MouseUp(sender, e);
+            }
+        }
+
+        private void PEChart_PeCustomGridNumber(object sender, CustomGridNumberEventArgs e)
+        {
+            if (Callback_PeCustomGridNumber != null)
+            {
+                Callback_PeCustomGridNumber(sender, e);
+            }
+        }
+
+        private void PEChart_PeGraphHotSpot(object sender, GraphHotSpotEventArgs e)
+        {
+            if (Callback_PeGraphHotSpot != null)
+            {
+                Callback_PeGraphHotSpot(sender, e);
+            }
+        }
+
+        private void PEChart_PeZoomIn(object sender, EventArgs e)
+        {
+            if (Callback_PeZoomIn != null)
+            {
+                Callback_PeZoomIn(sender, e);
+            }
+        }
+
+        /// <summary> 
+        /// Clean up any resources being used.
+        /// </summary>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Component Designer generated code
+
+        /// <summary> 
+        /// Required method for Designer support - do not modify 
+        /// the contents of this method with the code editor.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.m_Chart = new ChartsNAN.ChannelProfiler_Bars();
+            this.SuspendLayout();
+            // 
+            // m_Chart
+            // 
+            this.m_Chart.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.m_Chart.Location = new System.Drawing.Point(0, 0);
+            this.m_Chart.MaxXCoordinate = 0D;
+            this.m_Chart.MaxYCoordinate = 0D;
+            this.m_Chart.MinXCoordinate = 0D;
+            this.m_Chart.Name = "m_Chart";
+            this.m_Chart.Size = new System.Drawing.Size(286, 250);
+            this.m_Chart.TabIndex = 0;
+            this.m_Chart.Text = "channelProfiler_Bars1";
+            // 
+            // ctlChannelBars_Profiler
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(8F, 16F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.Controls.Add(this.m_Chart);
+            this.Margin = new System.Windows.Forms.Padding(4, 4, 4, 4);
+            this.Name = "ctlChannelBars_Profiler";
+            this.Size = new System.Drawing.Size(286, 250);
+            this.ResumeLayout(false);
+
+        }
+        #endregion
+    }
+
+}

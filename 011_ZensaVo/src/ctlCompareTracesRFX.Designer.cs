@@ -1,0 +1,58 @@
+namespace ZensaVo
+{
+    partial class ctlCompareTracesRFX
+    {
+        /// <summary>
+        /// Required designer variable.
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+
+        /// <summary>
+        /// Clean up any resources being used.
+        /// </summary>
+        /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Component Designer generated code
+
+        /// <summary>
+        /// Required method for Designer support.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.m_pesgo = new Gigasoft.ProEssentials.Pesgo();
+            this.SuspendLayout();
+            // 
+            // m_pesgo
+            // 
+            this.m_pesgo.BackColor = System.Drawing.Color.Black;
+            this.m_pesgo.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.m_pesgo.ForeColor = System.Drawing.Color.White;
+            this.m_pesgo.Location = new System.Drawing.Point(0, 0);
+            this.m_pesgo.Name = "m_pesgo";
+            this.m_pesgo.Size = new System.Drawing.Size(150, 150);
+            this.m_pesgo.TabIndex = 1;
+            this.m_pesgo.TabStop = false;
+            this.m_pesgo.Text = "RFXCompareTraces";
+            // 
+            // ctlCompareTracesRFX
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.Controls.Add(this.m_pesgo);
+            this.Name = "ctlCompareTracesRFX";
+            this.ResumeLayout(false);
+        }
+
+        #endregion
+
+        private Gigasoft.ProEssentials.Pesgo m_pesgo;
+    }
+}

@@ -1,0 +1,164 @@
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+
+using Gigasoft.ProEssentials;
+using Gigasoft.ProEssentials.Enums;
+using Gigasoft.ProEssentials.EventArg;
+
+using CalvaTro;
+using ChartsBRAVATIX;
+
+namespace ZensaVo
+{
+    /// <summary>
+    /// Hosts one per-channel signal-strength chart that fills the control, and hands the chart's
+    /// mouse, grid-number, hotspot and zoom events on to the host.
+    /// </summary>
+    public class ctlDifferentialChannels_Sleuth : System.Windows.Forms.UserControl
+    {
+        public delegate void deltype_MouseMove(object sender, System.Windows.Forms.MouseEventArgs e);
+        /// <summary>
+        /// Callbacks default to null; an event with no callback set is ignored. Handlers receive
+        /// the chart as sender, not this control.
+        /// </summary>
+        public deltype_MouseMove Callback_MouseMove = null;
+
+        public delegate void deltype_MouseUp(object sender, System.Windows.Forms.MouseEventArgs e);
+        public deltype_MouseUp Callback_MouseUp = null;
+
+        public delegate void deltype_PeCustomGridNumber(object sender, CustomGridNumberEventArgs e);
+        public deltype_PeCustomGridNumber Callback_PeCustomGridNumber = null;
+
+        public delegate void deltype_PeGraphHotSpot(object sender, GraphHotSpotEventArgs e);
+        public deltype_PeGraphHotSpot Callback_PeGraphHotSpot = null;
+
+        public delegate void deltype_PeZoomIn(object sender, System.EventArgs e);
+        public deltype_PeZoomIn Callback_PeZoomIn = null;
+
+        private ChartsBRAVATIX.Sleuth_DifferentialChannels2 m_Chart;
+        private System.ComponentModel.Container components = null;
+        public ChartsBRAVATIX.Sleuth_DifferentialChannels2 TheChart { get { return (m_Chart); } }
+
+        public ctlDifferentialChannels_Sleuth()
+        {
+            // Creates m_Chart, which TheChart returns, so it has to come before the event
+            // subscriptions below.
+            InitializeComponent();
+            //
+            // setup delegates
+            // 
+            TheChart.MouseMove += new System.Windows.Forms.MouseEventHandler(this.PEChart_MouseMove);
+            TheChart.MouseUp += new System.Windows.Forms.MouseEventHandler(this.PEChart_MouseUp);
+            // The handler types come from Pego, matching this chart's events.
+            TheChart.PeCustomGridNumber += new Gigasoft.ProEssentials.Pego.CustomGridNumberEventHandler(this.PEChart_PeCustomGridNumber);
+            TheChart.PeGraphHotSpot += new Gigasoft.ProEssentials.Pego.GraphHotSpotEventHandler(this.PEChart_PeGraphHotSpot);
+            TheChart.PeZoomIn += new Gigasoft.ProEssentials.Pego.ZoomInEventHandler(this.PEChart_PeZoomIn);
+        }
+
+        public void PeDispose()
+        {
+            this.TheChart.Dispose();
+        }
+
+        /// <summary>
+        /// The image uses the shared PDF width and height from DataGlobals, so it does not depend
+        /// on how large the control is on screen.
+        /// </summary>
+        public void SaveToFile(string strPngFilename)
+        {
+            Size myNewSize = new Size();
+            myNewSize.Width = DataGlobals.PdfChartWidth;
+            myNewSize.Height = DataGlobals.PdfChartHeight;
+            this.TheChart.PeFunction.Image.PngToFile((int)myNewSize.Width, (int)myNewSize.Height, strPngFilename);
+        }
+
+        /// <summary>
+        /// Sizes the chart to one data point per entry counted by
+        /// IsmBand.COUNT_WIFICHANNELS_24X_5X. The X axis is left without a label.
+        /// </summary>
+        public void InitExample1(string strTitle, string strSubTitle)
+        {
+            ChartsBRAVATIX.InitialProperties myInitial = new ChartsBRAVATIX.InitialProperties();
+            myInitial.PropChartTitle = strTitle;
+            myInitial.PropChartSubtitle = strSubTitle;
+            myInitial.PropXAxisLabel = "";
+            myInitial.PropYAxisLabel = "Signal Strength (dBm)";
+            myInitial.PropNDataPoints = IsmBand.COUNT_WIFICHANNELS_24X_5X;
+            this.TheChart.Recreate(myInitial);
+        }
+
+        private void PEChart_MouseMove(object sender, System.Windows.Forms.MouseEventArgs e)
+        {
+            if (this.Callback_MouseMove != null) { Callback_MouseMove(sender, e); }
+        }
+
+        private void PEChart_MouseUp(object sender, System.Windows.Forms.MouseEventArgs e)
+        {
+            if (this.Callback_MouseUp != null) { Callback_MouseUp(sender, e); }
+        }
+
+        private void PEChart_PeCustomGridNumber(object sender, CustomGridNumberEventArgs e)
+        {
+            if (this.Callback_PeCustomGridNumber != null) { Callback_PeCustomGridNumber(sender, e); }
+        }
+
+        private void PEChart_PeGraphHotSpot(object sender, GraphHotSpotEventArgs e)
+        {
+            if (this.Callback_PeGraphHotSpot != null) { Callback_PeGraphHotSpot(sender, e); }
+        }
+
+        private void PEChart_PeZoomIn(object sender, System.EventArgs e)
+        {
+            if (this.Callback_PeZoomIn != null) { Callback_PeZoomIn(sender, e); }
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                if (components != null) { components.Dispose(); }
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Component Designer generated code
+
+        /// <summary>
+        /// Designer-generated; changes made by hand may be overwritten when the designer
+        /// regenerates it.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            ComponentResourceManager resources = new ComponentResourceManager(typeof(ctlDifferentialChannels_Sleuth));
+            this.m_Chart = new ChartsBRAVATIX.Sleuth_DifferentialChannels2();
+            this.SuspendLayout();
+            // 
+            // m_Chart
+            // 
+            this.m_Chart.BackColor = System.Drawing.Color.Black;
+            this.m_Chart.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.m_Chart.ForeColor = System.Drawing.Color.White;
+            this.m_Chart.Location = new System.Drawing.Point(0, 0);
+            this.m_Chart.MaxXCoordinate = ((double)(0));
+            this.m_Chart.MaxYCoordinate = ((double)(-1));
+            this.m_Chart.MinXCoordinate = ((double)(0));
+            this.m_Chart.Name = "m_Chart";
+            this.m_Chart.Size = new System.Drawing.Size(150, 150);
+            this.m_Chart.TabIndex = 0;
+            this.m_Chart.TabStop = false;
+            this.m_Chart.Text = "DifferentialChannels";
+            // 
+            // ctlDifferentialChannels_Sleuth
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.Controls.Add(this.m_Chart);
+            this.Name = "ctlDifferentialChannels_Sleuth";
+            this.ResumeLayout(false);
+
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,168 @@
+using ChartsNAN;
+using CalvaTro;
+using Gigasoft.ProEssentials;
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace ZensaVo
+{
+    /// <summary>
+    /// Hosts one Piechart_WifiSurveyor that fills the control. TheChart is read-only and is always
+    /// the instance created by the designer.
+    /// </summary>
+    public class ctlPieChart_WifiSurveyor : System.Windows.Forms.UserControl
+    {
+        #region CALLBACKS
+        //  MOUSE MOVE
+        public delegate void deltype_MouseMove(object sender, MouseEventArgs e);
+        public delegate void deltype_MouseUp(object sender, MouseEventArgs e);
+        public delegate void deltype_PeCustomGridNumber(object sender, Gigasoft.ProEssentials.EventArg.CustomGridNumberEventArgs e);
+        public delegate void deltype_PeGraphHotSpot(object sender, Gigasoft.ProEssentials.EventArg.GraphHotSpotEventArgs e);
+        public delegate void deltype_PeZoomIn(object sender, EventArgs e);
+
+        public deltype_MouseMove Callback_MouseMove = null;
+        public deltype_MouseUp Callback_MouseUp = null;
+        public deltype_PeCustomGridNumber Callback_PeCustomGridNumber = null;
+        public deltype_PeGraphHotSpot Callback_PeGraphHotSpot = null;
+        public deltype_PeZoomIn Callback_PeZoomIn = null;
+        #endregion CALLBACKS
+
+        private System.ComponentModel.IContainer components = null;
+        private ChartsNAN.Piechart_WifiSurveyor m_Chart;
+
+        // Public access to Properties
+        public Piechart_WifiSurveyor TheChart
+        {
+            get { return m_Chart; }
+        }
+
+        public ctlPieChart_WifiSurveyor()
+        {
+            // Must run before the hookups below, because they dereference m_Chart.
+            InitializeComponent();
+
+            // Hook up the chart callback events
+            TheChart.MouseMove += new System.Windows.Forms.MouseEventHandler(this.PEChart_MouseMove);
+            TheChart.MouseUp += new System.Windows.Forms.MouseEventHandler(this.PEChart_MouseUp);
+        }
+
+
+        // Clean everything up
+        public void PeDispose()
+        {
+            TheChart.Dispose();
+        }
+
+        public void SaveToFile(string strPngFilename)
+        {
+            // The image size comes from DataGlobals.PdfChartWidth and PdfChartHeight, not from the
+            // control's size on screen.
+            TheChart.PeFunction.Image.PngToFile(DataGlobals.PdfChartWidth, DataGlobals.PdfChartHeight, strPngFilename);
+        }
+
+        /// <summary>
+        /// Recreate gets a fresh InitialProperties, so only the title, subtitle and point count
+        /// differ from its defaults. The point count is IsmBand.COUNT_WIFICHANNELS_24X_5X.
+        /// </summary>
+        public void InitExample1(string strTitle, string strSubTitle)
+        {
+            InitialProperties OurInitialProperties = new InitialProperties();
+
+            OurInitialProperties.PropChartTitle = strTitle;
+            OurInitialProperties.PropChartSubtitle = strSubTitle;
+
+            OurInitialProperties.PropNDataPoints = IsmBand.COUNT_WIFICHANNELS_24X_5X;
+            TheChart.Recreate(OurInitialProperties);
+        }
+
+        //  MOUSE MOVE, required for internal and external mouse handling
+        private void PEChart_MouseMove(System.Object sender, System.Windows.Forms.MouseEventArgs e)
+        {
+            // sender is the chart that raised the event, not this control.
+            if (Callback_MouseMove != null)
+            {
+                Callback_MouseMove(sender, e);
+            }
+        }
+
+        private void PEChart_MouseUp(System.Object sender, System.Windows.Forms.MouseEventArgs e)
+        {
+            if (Callback_MouseUp != null)
+            {
+                Callback_MouseUp(sender, e);
+            }
+        }
+
+        private void PEChart_PeCustomGridNumber(System.Object sender, Gigasoft.ProEssentials.EventArg.CustomGridNumberEventArgs e)
+        {
+            if (Callback_PeCustomGridNumber != null)
+            {
+                Callback_PeCustomGridNumber(sender, e);
+            }
+        }
+
+        private void PEChart_PeGraphHotSpot(System.Object sender, Gigasoft.ProEssentials.EventArg.GraphHotSpotEventArgs e)
+        {
+            if (Callback_PeGraphHotSpot != null)
+            {
+                Callback_PeGraphHotSpot(sender, e);
+            }
+        }
+
+        private void PEChart_PeZoomIn(System.Object sender, System.EventArgs e)
+        {
+            if (Callback_PeZoomIn != null)
+            {
+                Callback_PeZoomIn(sender, e);
+            }
+        }
+
+
+
+        #region Dispose
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #endregion
+
+
+        #region Component Designer generated code
+
+        private void InitializeComponent()
+        {
+            this.m_Chart = new ChartsNAN.Piechart_WifiSurveyor();
+            this.SuspendLayout();
+            // 
+            // m_Chart
+            // 
+            this.m_Chart.Dock = DockStyle.Fill;
+            this.m_Chart.Location = new Point(0, 0);
+            this.m_Chart.Name = "m_Chart";
+            this.m_Chart.Size = new Size(600, 400);
+            this.m_Chart.TabIndex = 0;
+            this.m_Chart.Text = "piechart_WifiSurveyor1";
+            // 
+            // ctlPieChart_WifiSurveyor
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(8F, 16F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.BackColor = Color.Black;
+            this.Controls.Add(this.m_Chart);
+            this.Name = "ctlPieChart_WifiSurveyor";
+            this.Size = new Size(600, 400);
+            this.ResumeLayout(false);
+
+        }
+
+        #endregion
+    }
+}
