@@ -28,6 +28,11 @@ namespace VellaTra.Internet
 			internal ushort ip_sum;	// checksum for header
 			internal uint ip_src;	// source address
 			internal uint ip_dst;	// destination address
+
+			internal static IPv4Header GetHeader(byte [] buffer, int offset)
+			{
+				return IPDatagram.ReadHeader<IPv4Header>(buffer, offset, IPPROTO.IPPROTO_IP);
+			}
 		}
 
 		/// <summary>

@@ -84,6 +84,11 @@ namespace VellaTra.Internet
 			{
 				public IPPROTO NextHeader;
 				public byte ExtensionLength;
+
+				internal static HopByHopLayout GetHeader(byte [] Buffer, int Offset)
+				{
+					return IPDatagram.ReadHeader<HopByHopLayout>(Buffer, Offset, IPPROTO.IPPROTO_HOPBYHOP);
+				}
 			}
 			#endregion
 
@@ -218,6 +223,11 @@ namespace VellaTra.Internet
 			{
 				public IPPROTO NextHeader;
 				public byte ExtensionLength;
+
+				internal static DestinationOptLayout GetHeader(byte [] Buffer, int Offset)
+				{
+					return IPDatagram.ReadHeader<DestinationOptLayout>(Buffer, Offset, IPPROTO.IPPROTO_DSTOPTS);
+				}
 			}
 			#endregion
 
@@ -269,6 +279,11 @@ namespace VellaTra.Internet
 				public byte ExtensionLength;
 				public byte RoutingType;
 				public byte SegmentsLeft;
+
+				internal static RoutingLayout GetHeader(byte [] Buffer, int Offset)
+				{
+					return IPDatagram.ReadHeader<RoutingLayout>(Buffer, Offset, IPPROTO.IPPROTO_ROUTING);
+				}
 			}
 			#endregion
 
@@ -343,6 +358,11 @@ namespace VellaTra.Internet
 				public byte Reserved;
 				public ushort FragmentOffset;
 				public uint Identification;
+
+				internal static FragmentLayout GetHeader(byte [] Buffer, int Offset)
+				{
+					return IPDatagram.ReadHeader<FragmentLayout>(Buffer, Offset, IPPROTO.IPPROTO_FRAGMENT);
+				}
 			}
 			#endregion
 
@@ -404,6 +424,11 @@ namespace VellaTra.Internet
 				public ushort Reserved;
 				public uint SPI;
 				public uint SequenceNumber;
+
+				internal static AuthenticationLayout GetHeader(byte [] Buffer, int Offset)
+				{
+					return IPDatagram.ReadHeader<AuthenticationLayout>(Buffer, Offset, IPPROTO.IPPROTO_AUTH);
+				}
 
 			}
 			#endregion
@@ -473,6 +498,11 @@ namespace VellaTra.Internet
 			public byte[] ip6_src;
 			[MarshalAs(UnmanagedType.ByValArray, SizeConst = 16)]
 			public byte[] ip6_dst;
+
+			internal static IPv6Header GetHeader(byte [] buffer, int offset)
+			{
+				return IPDatagram.ReadHeader<IPv6Header>(buffer, offset, IPPROTO.IPPROTO_IPV6);
+			}
 		}
 		#endregion
 
@@ -484,6 +514,7 @@ namespace VellaTra.Internet
 			: base(buffer, offsetToHeader)
 		{
 			header = IPv6Header.GetHeader(this.buffer, this.offsetToHeader);
+			ParseExtensionHeader();
 		}
 
 		public override int HeaderLength
@@ -639,7 +670,7 @@ namespace VellaTra.Internet
 					if (header.ThisHeaderType == IPPROTO.IPPROTO_FRAGMENT)
 					{
 						FragmentHeader fragHeader = (FragmentHeader)header;
-						return (BitExtractor.BitExtract((ushort)IPAddress.NetworkToHostOrder((short)this.header.ip6_flow), 0, 1) == 1);
+						return (BitExtractor.BitExtract((ushort)IPAddress.NetworkToHostOrder(BitConverter.ToInt16(fragHeader.Buffer, fragHeader.OffsetToExtension + 2)), 0, 1) == 1);
 					}
 				}
 				return false;
