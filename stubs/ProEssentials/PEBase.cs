@@ -1,0 +1,272 @@
+// Stand-in for Gigasoft.ProEssentials (the ProEssentials chart controls Pego, Pesgo, Pe3do, Pepco,
+// Pepso and their common base PEBase). A plain renderer stand-in: the controls keep what is set on
+// them and paint their main title and each subset of their Y data as a plain polyline. No axes,
+// grids, annotations, tables, hot spots or 3-D. Written from the callers in this project.
+// The classes are partial: stubs/ProEssentials/ChartMembers.cs adds what the chart classes set.
+using System;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.Drawing.Imaging;
+using System.Threading;
+using System.Windows.Forms;
+using Gigasoft.ProEssentials.EventArg;
+
+namespace Gigasoft.ProEssentials
+{
+    /// <summary>
+    /// Common base of the chart controls: the property groups, the chart events and the painting.
+    /// </summary>
+    public partial class PEBase : Control
+    {
+        public delegate void CustomGridNumberEventHandler(object sender, CustomGridNumberEventArgs e);
+        public delegate void GraphHotSpotEventHandler(object sender, GraphHotSpotEventArgs e);
+        public delegate void ZoomInEventHandler(object sender, EventArgs e);
+
+        // The stand-in draws no axes, hot spots or zoom boxes, so these are never raised.
+        public event CustomGridNumberEventHandler PeCustomGridNumber;
+        public event GraphHotSpotEventHandler PeGraphHotSpot;
+        public event ZoomInEventHandler PeZoomIn;
+
+        private static int m_iLastHObject = 0;
+
+        private const int c_iMargin = 8;
+
+        private GraphFunctionItems m_PeFunction;
+        private AnnotationItems m_PeAnnotation;
+        private UserInterfaceItems m_PeUserInterface;
+        private SpecialItems m_PeSpecial;
+        private DataItems m_PeData;
+        private StringItems m_PeString;
+
+        public PEBase()
+        {
+            m_PeFunction = new GraphFunctionItems(this);
+            m_PeAnnotation = new AnnotationItems();
+            m_PeUserInterface = new UserInterfaceItems();
+            m_PeSpecial = new SpecialItems(Interlocked.Increment(ref m_iLastHObject));
+            m_PeData = new DataItems();
+            m_PeString = new StringItems();
+
+            SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.UserPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.ResizeRedraw, true);
+        }
+
+        public GraphFunctionItems PeFunction { get { return m_PeFunction; } }
+        public AnnotationItems PeAnnotation { get { return m_PeAnnotation; } }
+        public UserInterfaceItems PeUserInterface { get { return m_PeUserInterface; } }
+        public SpecialItems PeSpecial { get { return m_PeSpecial; } }
+        public DataItems PeData { get { return m_PeData; } }
+        public StringItems PeString { get { return m_PeString; } }
+
+        /// <summary>
+        /// ChartMembers.cs may pick the colour of a subset's line (e.g. from its subset colours).
+        /// </summary>
+        partial void OnPickSubsetColor(int iSubset, ref Color color);
+
+        /// <summary>
+        /// ChartMembers.cs may replace the data range found in the data (e.g. by manual scales).
+        /// </summary>
+        partial void OnAdjustRange(ref double dMinX, ref double dMaxX, ref double dMinY, ref double dMaxY);
+
+        protected override void OnMouseMove(MouseEventArgs e)
+        {
+            m_PeUserInterface.Cursor.LastMouseMove = new Point(e.X, e.Y);
+            base.OnMouseMove(e);
+        }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            RenderChart(e.Graphics, ClientRectangle);
+            base.OnPaint(e);
+        }
+
+        /// <summary>
+        /// Number of subsets and points to draw: the sizes set on PeData, else the extent of Y.
+        /// </summary>
+        private void GetDataSize(out int nSubsets, out int nPoints)
+        {
+            nSubsets = (m_PeData.Subsets > 0) ? m_PeData.Subsets : m_PeData.Y.Count0;
+            nPoints = (m_PeData.Points > 0) ? m_PeData.Points : m_PeData.Y.Count1;
+        }
+
+        /// <summary>
+        /// X of a point: PeData.X where X data was given, else the point's index.
+        /// </summary>
+        private double GetX(int iSubset, int iPoint)
+        {
+            if (m_PeData.X.Count0 == 0)
+            {
+                return (double)iPoint;
+            }
+            return m_PeData.X[iSubset < m_PeData.X.Count0 ? iSubset : 0, iPoint];
+        }
+
+        private void GetRange(out double dMinX, out double dMaxX, out double dMinY, out double dMaxY)
+        {
+            int nSubsets, nPoints;
+            GetDataSize(out nSubsets, out nPoints);
+
+            dMinX = double.MaxValue;
+            dMaxX = double.MinValue;
+            dMinY = double.MaxValue;
+            dMaxY = double.MinValue;
+            for (int s = 0; s < nSubsets; s++)
+            {
+                for (int p = 0; p < nPoints; p++)
+                {
+                    double x = GetX(s, p);
+                    double y = m_PeData.Y[s, p];
+                    if (x < dMinX) dMinX = x;
+                    if (x > dMaxX) dMaxX = x;
+                    if (y < dMinY) dMinY = y;
+                    if (y > dMaxY) dMaxY = y;
+                }
+            }
+            if (dMinX > dMaxX)
+            {
+                dMinX = 0.0;
+                dMaxX = 1.0;
+            }
+            if (dMinY > dMaxY)
+            {
+                dMinY = 0.0;
+                dMaxY = 1.0;
+            }
+            OnAdjustRange(ref dMinX, ref dMaxX, ref dMinY, ref dMaxY);
+            if (dMaxX == dMinX)
+            {
+                dMinX -= 1.0;
+                dMaxX += 1.0;
+            }
+            if (dMaxY == dMinY)
+            {
+                dMinY -= 1.0;
+                dMaxY += 1.0;
+            }
+        }
+
+        /// <summary>
+        /// The area the polylines fill: the given bounds less a margin and the title's line.
+        /// </summary>
+        private Rectangle GetPlotArea(Graphics g, Rectangle rcBounds)
+        {
+            int iTop = rcBounds.Top + c_iMargin;
+            if (!String.IsNullOrEmpty(m_PeString.MainTitle))
+            {
+                iTop += (int)Math.Ceiling(g.MeasureString(m_PeString.MainTitle, Font).Height) + c_iMargin;
+            }
+            return new Rectangle(rcBounds.Left + c_iMargin, iTop,
+                                 Math.Max(1, rcBounds.Width - 2 * c_iMargin),
+                                 Math.Max(1, rcBounds.Bottom - c_iMargin - iTop));
+        }
+
+        /// <summary>
+        /// Paints the main title and each subset of the data as a polyline into the bounds.
+        /// </summary>
+        internal void RenderChart(Graphics g, Rectangle rcBounds)
+        {
+            Color[] aoDefaultColors = { Color.Lime, Color.Yellow, Color.Cyan, Color.Red, Color.Magenta, Color.Orange, Color.DodgerBlue, Color.White };
+
+            using (SolidBrush brBack = new SolidBrush(BackColor))
+            {
+                g.FillRectangle(brBack, rcBounds);
+            }
+            if (!String.IsNullOrEmpty(m_PeString.MainTitle))
+            {
+                using (SolidBrush brText = new SolidBrush(ForeColor))
+                using (StringFormat sf = new StringFormat())
+                {
+                    sf.Alignment = StringAlignment.Center;
+                    RectangleF rcTitle = new RectangleF(rcBounds.Left, rcBounds.Top + c_iMargin, rcBounds.Width, rcBounds.Height);
+                    g.DrawString(m_PeString.MainTitle, Font, brText, rcTitle, sf);
+                }
+            }
+
+            int nSubsets, nPoints;
+            GetDataSize(out nSubsets, out nPoints);
+            if (nSubsets <= 0 || nPoints < 2)
+            {
+                return;
+            }
+
+            double dMinX, dMaxX, dMinY, dMaxY;
+            GetRange(out dMinX, out dMaxX, out dMinY, out dMaxY);
+            Rectangle rcPlot = GetPlotArea(g, rcBounds);
+
+            g.SmoothingMode = SmoothingMode.AntiAlias;
+            PointF[] aPoints = new PointF[nPoints];
+            for (int s = 0; s < nSubsets; s++)
+            {
+                for (int p = 0; p < nPoints; p++)
+                {
+                    double x = GetX(s, p);
+                    double y = m_PeData.Y[s, p];
+                    aPoints[p] = new PointF((float)(rcPlot.Left + (x - dMinX) / (dMaxX - dMinX) * rcPlot.Width),
+                                            (float)(rcPlot.Bottom - (y - dMinY) / (dMaxY - dMinY) * rcPlot.Height));
+                }
+                Color color = aoDefaultColors[s % aoDefaultColors.Length];
+                OnPickSubsetColor(s, ref color);
+                using (Pen pen = new Pen(color, 1.0f))
+                {
+                    g.DrawLines(pen, aPoints);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Converts a pixel of the control to the data coordinates the polylines are drawn in.
+        /// </summary>
+        internal void PixelToGraph(int iPixelX, int iPixelY, out double dX, out double dY)
+        {
+            double dMinX, dMaxX, dMinY, dMaxY;
+            GetRange(out dMinX, out dMaxX, out dMinY, out dMaxY);
+            Rectangle rcPlot;
+            using (Bitmap bmp = new Bitmap(1, 1))
+            using (Graphics g = Graphics.FromImage(bmp))
+            {
+                rcPlot = GetPlotArea(g, ClientRectangle);
+            }
+            dX = dMinX + (double)(iPixelX - rcPlot.Left) / rcPlot.Width * (dMaxX - dMinX);
+            dY = dMinY + (double)(rcPlot.Bottom - iPixelY) / rcPlot.Height * (dMaxY - dMinY);
+        }
+
+        /// <summary>
+        /// Draws the chart at the asked size and saves it as a PNG file.
+        /// </summary>
+        internal void SavePng(int iWidth, int iHeight, string strPath)
+        {
+            using (Bitmap bmp = new Bitmap(Math.Max(1, iWidth), Math.Max(1, iHeight)))
+            {
+                using (Graphics g = Graphics.FromImage(bmp))
+                {
+                    RenderChart(g, new Rectangle(0, 0, bmp.Width, bmp.Height));
+                }
+                bmp.Save(strPath, ImageFormat.Png);
+            }
+        }
+    }
+
+    /// <summary>Scientific graph (x/y data).</summary>
+    public partial class Pesgo : PEBase
+    {
+    }
+
+    /// <summary>Graph over point indexes (bars, lines).</summary>
+    public partial class Pego : PEBase
+    {
+    }
+
+    /// <summary>3-D scientific graph (drawn flat by the stand-in).</summary>
+    public partial class Pe3do : PEBase
+    {
+    }
+
+    /// <summary>Pie chart (drawn as polylines by the stand-in).</summary>
+    public partial class Pepco : PEBase
+    {
+    }
+
+    /// <summary>Chart type the popup menus cast to (drawn as polylines by the stand-in).</summary>
+    public partial class Pepso : PEBase
+    {
+    }
+}
