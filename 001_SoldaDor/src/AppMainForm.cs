@@ -815,7 +815,7 @@ namespace SoldaDor
 
          switch (DevicesNAN.Device.OurDeviceType)
          {
-            case CalvaTro.DeviceType.DEVICE_MAXWAIN:
+            case CalvaTro.DeviceType.RFExplorer:
             case CalvaTro.DeviceType.DEVICE_AIRSHARK:
                // A span exactly equal to FREQ_SPAN_THRESHOLD passes; only larger spans trigger the
                // check.
@@ -853,7 +853,7 @@ namespace SoldaDor
                }
                break;
 
-            case CalvaTro.DeviceType.DEVICE_RTLSDR:
+            case CalvaTro.DeviceType.RtlSdr:
                if (iSpanFreq > CalvaTro.DataGlobals.FREQ_SPAN_THRESHOLD)
                {
                   ComponentFactory.Krypton.Toolkit.KryptonMessageBox.Show(string.Format("The frequency span is too large.  Please decrease the frequency span to {0} MHz or less.", (CalvaTro.DataGlobals.FREQ_SPAN_THRESHOLD / (int)(1000000))), "Frequency Span Too Large", MessageBoxButtons.OK, MessageBoxIcon.Hand);
@@ -1057,10 +1057,10 @@ namespace SoldaDor
 
       public static bool RequireDotNetVersion(int iMinVersion)
       {
-         CalvaTro.DataGlobals.DbgView_Printf(CalvaTro.DebugLevel.DEBUG_NONE, string.Format("Environment.Version.Major: {0}", Environment.Version.Major));
-         CalvaTro.DataGlobals.DbgView_Printf(CalvaTro.DebugLevel.DEBUG_NONE, string.Format("Startup Path: {0}", Application.StartupPath));
-         CalvaTro.DataGlobals.DbgView_Printf(CalvaTro.DebugLevel.DEBUG_NONE, string.Format("Application: {0}", System.Reflection.Assembly.GetExecutingAssembly().GetName()));
-         CalvaTro.DataGlobals.DbgView_Printf(CalvaTro.DebugLevel.DEBUG_NONE, string.Format("Version: {0}", System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString()));
+         CalvaTro.DataGlobals.DbgView_Printf(CalvaTro.DebugLevel.Zero, string.Format("Environment.Version.Major: {0}", Environment.Version.Major));
+         CalvaTro.DataGlobals.DbgView_Printf(CalvaTro.DebugLevel.Zero, string.Format("Startup Path: {0}", Application.StartupPath));
+         CalvaTro.DataGlobals.DbgView_Printf(CalvaTro.DebugLevel.Zero, string.Format("Application: {0}", System.Reflection.Assembly.GetExecutingAssembly().GetName()));
+         CalvaTro.DataGlobals.DbgView_Printf(CalvaTro.DebugLevel.Zero, string.Format("Version: {0}", System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString()));
 
          // Environment.Version is the CLR version, whose major number is 4 for every .NET
          // Framework 4.x. iMinVersion is therefore compared against 4, not 4.7. Application.Exit
@@ -1122,37 +1122,37 @@ namespace SoldaDor
                         }
                         switch (debugOption)
                         {
-                           case (int)CalvaTro.DebugLevel.DEBUG_NONE:
-                              CalvaTro.DataGlobals.OurDebugLevel = CalvaTro.DebugLevel.DEBUG_NONE;
+                           case (int)CalvaTro.DebugLevel.Zero:
+                              CalvaTro.DataGlobals.OurDebugLevel = CalvaTro.DebugLevel.Zero;
                               break;
 
-                           case (int)CalvaTro.DebugLevel.DEBUG_FILE_AND_LINE:
-                              CalvaTro.DataGlobals.OurDebugLevel = CalvaTro.DebugLevel.DEBUG_FILE_AND_LINE;
+                           case (int)CalvaTro.DebugLevel.One:
+                              CalvaTro.DataGlobals.OurDebugLevel = CalvaTro.DebugLevel.One;
                               break;
 
-                           case (int)CalvaTro.DebugLevel.DEBUG_ERROR:
-                              CalvaTro.DataGlobals.OurDebugLevel = CalvaTro.DebugLevel.DEBUG_ERROR;
+                           case (int)CalvaTro.DebugLevel.Two:
+                              CalvaTro.DataGlobals.OurDebugLevel = CalvaTro.DebugLevel.Two;
                               break;
 
-                           case (int)CalvaTro.DebugLevel.DEBUG_WARNING:
-                              CalvaTro.DataGlobals.OurDebugLevel = CalvaTro.DebugLevel.DEBUG_WARNING;
+                           case (int)CalvaTro.DebugLevel.Three:
+                              CalvaTro.DataGlobals.OurDebugLevel = CalvaTro.DebugLevel.Three;
                               break;
 
-                           case (int)CalvaTro.DebugLevel.DEBUG_INFO:
-                              CalvaTro.DataGlobals.OurDebugLevel = CalvaTro.DebugLevel.DEBUG_INFO;
+                           case (int)CalvaTro.DebugLevel.Four:
+                              CalvaTro.DataGlobals.OurDebugLevel = CalvaTro.DebugLevel.Four;
                               break;
 
-                           case (int)CalvaTro.DebugLevel.DEBUG_INFO_DAQ:
-                              CalvaTro.DataGlobals.OurDebugLevel = CalvaTro.DebugLevel.DEBUG_INFO_DAQ;
+                           case (int)CalvaTro.DebugLevel.Five:
+                              CalvaTro.DataGlobals.OurDebugLevel = CalvaTro.DebugLevel.Five;
                               break;
 
                            default:
-                              CalvaTro.DataGlobals.OurDebugLevel = CalvaTro.DebugLevel.DEBUG_NONE;
+                              CalvaTro.DataGlobals.OurDebugLevel = CalvaTro.DebugLevel.Zero;
                               break;
                         }
 
                         CalvaTro.DataGlobals.DbgView_PrintFileAndLineNumber(strWhichApp);
-                        CalvaTro.DataGlobals.DbgView_Printf(CalvaTro.DebugLevel.DEBUG_NONE, string.Format("DebugMode = {0}", debugOption));
+                        CalvaTro.DataGlobals.DbgView_Printf(CalvaTro.DebugLevel.Zero, string.Format("DebugMode = {0}", debugOption));
                         break;
                      }
 
@@ -1166,7 +1166,7 @@ namespace SoldaDor
          // -debug level.
          if (Process.GetCurrentProcess().ProcessName.ToLower().Contains("debug"))
          {
-            CalvaTro.DataGlobals.OurDebugLevel = CalvaTro.DebugLevel.DEBUG_INFO;
+            CalvaTro.DataGlobals.OurDebugLevel = CalvaTro.DebugLevel.Four;
          }
 
          return (true);
@@ -1387,7 +1387,7 @@ namespace SoldaDor
          //
          switch (DevicesNAN.Device.OurDeviceType)
          {
-            case CalvaTro.DeviceType.DEVICE_MAXWAIN:
+            case CalvaTro.DeviceType.RFExplorer:
                CalvaTro.DebugLogger.Update(string.Format("HandleLicenseManagement: DeviceType ==> RF Explorer"));
 
 
@@ -1451,7 +1451,7 @@ namespace SoldaDor
 
                break;
 
-            case CalvaTro.DeviceType.DEVICE_RTLSDR:
+            case CalvaTro.DeviceType.RtlSdr:
                CalvaTro.DebugLogger.Update(string.Format("HandleLicenseManagement: DeviceType ==> RtlSdr"));
 
                //
@@ -1460,7 +1460,7 @@ namespace SoldaDor
                DevicesNAN.DeviceProps.OurRfeCommunicator.Close();
                break;
 
-            case CalvaTro.DeviceType.DEVICE_INTERMOD_ASSIST:
+            case CalvaTro.DeviceType.IntermodAssist:
                CalvaTro.DebugLogger.Update(string.Format("HandleLicenseManagement: DeviceType ==> IntermodAssist"));
                break;
 
@@ -3322,17 +3322,17 @@ namespace SoldaDor
          //
          switch (DevicesNAN.Device.OurDeviceType)
          {
-            case CalvaTro.DeviceType.DEVICE_RTLSDR:
+            case CalvaTro.DeviceType.RtlSdr:
                DevicesNAN.DaqWorkerThread.Launch_AlwaysRunningThreadProc("", 0);
                break;
 
-            case CalvaTro.DeviceType.DEVICE_MAXWAIN:
+            case CalvaTro.DeviceType.RFExplorer:
             case CalvaTro.DeviceType.DEVICE_AIRSHARK:
                DevicesNAN.DaqWorkerThread.Launch_AlwaysRunningThreadProc("", 0);
                break;
 
             case CalvaTro.DeviceType.DEVICE_FROM_FILE:
-            case CalvaTro.DeviceType.DEVICE_BLUESLEUTH:
+            case CalvaTro.DeviceType.BlueSleuth:
             case CalvaTro.DeviceType.DEVICE_GPS:
                break;
 
@@ -3394,14 +3394,14 @@ namespace SoldaDor
                CalvaTro.DataGlobals.SpectrumTrace_EndFrequency = 1000f;
                break;
 
-            case CalvaTro.DeviceType.DEVICE_MAXWAIN:
+            case CalvaTro.DeviceType.RFExplorer:
             case CalvaTro.DeviceType.DEVICE_AIRSHARK:
-            case CalvaTro.DeviceType.DEVICE_RTLSDR:
+            case CalvaTro.DeviceType.RtlSdr:
                OurCharts.GetFullSpectrum.ChangeSubtitle("Step Size: " + strStepSizeHz + " Hz");
                break;
 
             case CalvaTro.DeviceType.DEVICE_FROM_FILE:
-            case CalvaTro.DeviceType.DEVICE_BLUESLEUTH:
+            case CalvaTro.DeviceType.BlueSleuth:
                break;
 
             default:
@@ -3666,7 +3666,7 @@ namespace SoldaDor
 
             // Only the RTL-SDR device uses the custom messages below. For every other device type
             // the method ends here, after default processing.
-            if (DevicesNAN.Device.OurDeviceType != CalvaTro.DeviceType.DEVICE_RTLSDR)
+            if (DevicesNAN.Device.OurDeviceType != CalvaTro.DeviceType.RtlSdr)
             {
                return;
             }
@@ -3683,7 +3683,7 @@ namespace SoldaDor
                   return;
                }
 
-               if (DevicesNAN.Device.OurDeviceType == CalvaTro.DeviceType.DEVICE_RTLSDR)
+               if (DevicesNAN.Device.OurDeviceType == CalvaTro.DeviceType.RtlSdr)
                {
                   try
                   {
@@ -3781,11 +3781,11 @@ namespace SoldaDor
                   return;
                }
 
-               CalvaTro.DataGlobals.DbgView_Printf(CalvaTro.DebugLevel.DEBUG_NONE, "WIN32.WM_NAN_DEVICEUNHEALTHY: Unhealthy Device Error...");
+               CalvaTro.DataGlobals.DbgView_Printf(CalvaTro.DebugLevel.Zero, "WIN32.WM_NAN_DEVICEUNHEALTHY: Unhealthy Device Error...");
 
                // Goes through the delegate assigned in InitThisApp, so InitThisApp must have
                // completed before a device is running.
-               DevicesNAN.Delegate.CrossThreadMethods_ShutdownRFExplorer(DevicesNAN.ShutdownType.Unhealthy);
+               DevicesNAN.Delegate.CrossThreadMethods_ShutdownRFExplorer(DevicesNAN.ShutdownType.CRITICAL_ERROR);
             }
             else if (m.Msg == (int)CalvaTro.WIN32.WM_NAN_RETUNEFAILED)
             {
@@ -3796,7 +3796,7 @@ namespace SoldaDor
                   return;
                }
 
-               if (DevicesNAN.Device.OurDeviceType != CalvaTro.DeviceType.DEVICE_RTLSDR)
+               if (DevicesNAN.Device.OurDeviceType != CalvaTro.DeviceType.RtlSdr)
                {
                   Trace.Assert(false);
                }
@@ -3819,7 +3819,7 @@ namespace SoldaDor
                   return;
                }
 
-               if (DevicesNAN.Device.OurDeviceType == CalvaTro.DeviceType.DEVICE_RTLSDR)
+               if (DevicesNAN.Device.OurDeviceType == CalvaTro.DeviceType.RtlSdr)
                {
                   try
                   {

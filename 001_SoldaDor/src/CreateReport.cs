@@ -69,7 +69,7 @@ namespace SoldaDor
             m_PdfDocument.Info.Keywords = "";
 
             // This font is used only for the description lines drawn under a chart.
-            m_fontDefault = new XFont("Verdana", 12, XFontStyle.Regular);
+            m_fontDefault = new XFont("Verdana", 12, XFontStyleEx.Regular);
 
             ArrayList astrDescription = new ArrayList();
 

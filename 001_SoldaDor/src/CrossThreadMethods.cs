@@ -240,7 +240,7 @@ namespace SoldaDor
                     }
 
                     CalvaTro.DataGlobals.Percent_ProgressScanning = iPercent;
-                    CalvaTro.DataGlobals.DbgView_Printf(CalvaTro.DebugLevel.DL_INFORM, $"ProgressBar = {iPercent}%", false);
+                    CalvaTro.DataGlobals.DbgView_Printf(CalvaTro.DebugLevel.Four, $"ProgressBar = {iPercent}%", false);
 
                     if (AppMainForm.m_MainForm.progressScanning_copy != null)
                     {
@@ -269,7 +269,7 @@ namespace SoldaDor
                                 AppMainForm.m_MainForm.progressScanning4_copy.Value = iPercent;
                                 AppMainForm.m_MainForm.progressScanning4_copy.Refresh();
                                 break;
-                            case WhichAppIsRunning.WINKNAN:
+                            case WhichAppIsRunning.WifiSurveyor:
                                 AppMainForm.m_MainForm.progressScanning4_copy.Value = iPercent;
                                 AppMainForm.m_MainForm.progressScanning4_copy.Refresh();
                                 break;
@@ -339,7 +339,7 @@ namespace SoldaDor
                         return;
                     }
 
-                    CalvaTro.DataGlobals.DbgView_Printf(CalvaTro.DebugLevel.DL_INFORM, $"WiFi ProgressBar = {iPercent}%", false);
+                    CalvaTro.DataGlobals.DbgView_Printf(CalvaTro.DebugLevel.Four, $"WiFi ProgressBar = {iPercent}%", false);
                     AppMainForm.m_MainForm.progressWifi_copy.Value = iPercent;
                     AppMainForm.m_MainForm.progressWifi_copy.Refresh();
                 }
@@ -380,7 +380,7 @@ namespace SoldaDor
                         return;
                     }
 
-                    CalvaTro.DataGlobals.DbgView_Printf(CalvaTro.DebugLevel.DL_INFORM, $"Bluetooth ProgressBar = {iPercent}%", false);
+                    CalvaTro.DataGlobals.DbgView_Printf(CalvaTro.DebugLevel.Four, $"Bluetooth ProgressBar = {iPercent}%", false);
                     AppMainForm.m_MainForm.progressBluetooth_copy.Value = iPercent;
                     AppMainForm.m_MainForm.progressBluetooth_copy.Refresh();
                 }
@@ -603,7 +603,7 @@ namespace SoldaDor
                             {
                                 // Only these two apps have the NetStumbler pages. Every other app
                                 // skips them.
-                                case WhichAppIsRunning.WINKNAN:
+                                case WhichAppIsRunning.WifiSurveyor:
                                 case WhichAppIsRunning.BSSIDCALCULATOR:
                                     if (CalvaTro.DataGlobals.SelectedPages[(int)WhichCharts.PAGE_NS_TIMECOURSES])
                                     {
@@ -834,25 +834,25 @@ namespace SoldaDor
                 {
                     // The five connection-loss cases show the same text. Only the caption code
                     // tells them apart.
-                    case DevicesNAN.ShutdownType.COMM_TERMINATING:
+                    case DevicesNAN.ShutdownType.NOT_CONNECTED_100:
                         KryptonMessageBox.Show("The RF Explorer device is no longer connected.  The application will now exit...", "Error: 100 -- NOT_CONNECTED", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         break;
-                    case DevicesNAN.ShutdownType.REINITIALIZE:
+                    case DevicesNAN.ShutdownType.NOT_CONNECTED_200:
                         KryptonMessageBox.Show("The RF Explorer device is no longer connected.  The application will now exit...", "Error: 200 -- NOT_CONNECTED", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         break;
-                    case DevicesNAN.ShutdownType.SOCKET_ERROR:
+                    case DevicesNAN.ShutdownType.NOT_CONNECTED_300:
                         KryptonMessageBox.Show("The RF Explorer device is no longer connected.  The application will now exit...", "Error: 300 -- NOT_CONNECTED", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         break;
-                    case DevicesNAN.ShutdownType.RFESA_SWITCH_MODE:
+                    case DevicesNAN.ShutdownType.NOT_CONNECTED_400:
                         KryptonMessageBox.Show("The RF Explorer device is no longer connected.  The application will now exit...", "Error: 400 -- NOT_CONNECTED", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         break;
-                    case DevicesNAN.ShutdownType.RFESA_CONNECTION_LOST:
+                    case DevicesNAN.ShutdownType.NOT_CONNECTED_500:
                         KryptonMessageBox.Show("The RF Explorer device is no longer connected.  The application will now exit...", "Error: 500 -- NOT_CONNECTED", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         break;
-                    case DevicesNAN.ShutdownType.PROBLEM_TALKING_TO_USB_DEVICE:
+                    case DevicesNAN.ShutdownType.CRITICAL_ERROR:
                         KryptonMessageBox.Show("A critical error has occurred -- the application can no longer access the hardware.  The application will now exit...", "Critical Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         break;
-                    case DevicesNAN.ShutdownType.INTERNAL_ERROR_DELAY:
+                    case DevicesNAN.ShutdownType.SCAN_DELAY:
                         KryptonMessageBox.Show("The scan delay has exceeded the maximimum value.  The application will now exit...", "Scan Delay", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         break;
                     case DevicesNAN.ShutdownType.INTERNAL_ERROR:

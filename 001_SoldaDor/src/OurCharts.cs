@@ -296,7 +296,7 @@ namespace SoldaDor
 			{
 				switch ( CalvaTro.DataGlobals.ThisApp )
 				{
-				case WhichAppIsRunning.APP_WIFIANALYZER_2_4:
+				case WhichAppIsRunning.WifiSurveyor:
 				case WhichAppIsRunning.APP_BLE_VENDORSETS:
 				case WhichAppIsRunning.APP_FOREX:
 					// These apps show no monitored frequency or band charts. With both counts at
@@ -314,7 +314,7 @@ namespace SoldaDor
 					break;
 
 				case WhichAppIsRunning.APP_RFEXPLORER:
-				case WhichAppIsRunning.APP_INTERMOD:
+				case WhichAppIsRunning.IntermodAssist:
 				case WhichAppIsRunning.APP_WIFISCANNER_2_4_5_0:
 					break;
 
@@ -490,7 +490,7 @@ namespace SoldaDor
 						GetCompareTraces.OurSpectrumType = SpectrumType.REALTIME;
 
 					if ( GetWhiteSpectrum != null )
-						GetWhiteSpectrum.OurSpectrumType = SpectrumType.WHITESPECTRUM;
+						GetWhiteSpectrum.OurSpectrumType = SpectrumType.WhiteSpace;
 
 					// Full Spectrum
 					if ( GetFullSpectrum != null )
@@ -633,7 +633,7 @@ namespace SoldaDor
 				}
 
 				// WiFi-Analyzer Specialized Charts
-				if ( CalvaTro.DataGlobals.ThisApp == WhichAppIsRunning.APP_WIFIANALYZER_2_4 )
+				if ( CalvaTro.DataGlobals.ThisApp == WhichAppIsRunning.WifiSurveyor )
 				{
 					// In the Wi-Fi analyzer the channel heatmap, spectrogram, timecourse and
 					// topographic charts are dereferenced without a null check. The form must
@@ -676,7 +676,7 @@ namespace SoldaDor
 				}
 
 				// WifiAnalyzer, WifiScanner
-				if ( CalvaTro.DataGlobals.ThisApp == WhichAppIsRunning.APP_WIFIANALYZER_2_4 || CalvaTro.DataGlobals.ThisApp == WhichAppIsRunning.APP_WIFISCANNER_2_4_5_0 )
+				if ( CalvaTro.DataGlobals.ThisApp == WhichAppIsRunning.WifiSurveyor || CalvaTro.DataGlobals.ThisApp == WhichAppIsRunning.APP_WIFISCANNER_2_4_5_0 )
 				{
 					// Both Wi-Fi apps rely on all seven NS charts existing, since none is
 					// null-checked here or in the reset and save paths.
@@ -831,7 +831,7 @@ namespace SoldaDor
 					}
 
 					// WiFi-Analyzer Specialized Charts
-					if ( CalvaTro.DataGlobals.ThisApp == WhichAppIsRunning.APP_WIFIANALYZER_2_4 )
+					if ( CalvaTro.DataGlobals.ThisApp == WhichAppIsRunning.WifiSurveyor )
 					{
 						// Only the grid-number callback is wired for these two channel charts. The
 						// topographic channel chart must exist, while the differential chart may
@@ -890,7 +890,7 @@ namespace SoldaDor
 				GetThresholdTrace.CreateChart( SpectrumType.REALTIME, DataGlobals.FullPointsPerScan );
 				CalvaTro.DataGlobals.OurMainUiContext.Post( UpdateGui.FastRedrawEx_Pesgo, GetThresholdTrace.TheChart.m_pesgo );
 
-				GetWhiteSpectrum.CreateChart( SpectrumType.WHITESPECTRUM, DataGlobals.FullPointsPerScan );
+				GetWhiteSpectrum.CreateChart( SpectrumType.WhiteSpace, DataGlobals.FullPointsPerScan );
 				CalvaTro.DataGlobals.OurMainUiContext.Post( UpdateGui.FastRedrawEx_Pesgo, GetWhiteSpectrum.TheChart.m_pesgo );
 
 				int iRemainder = 0;
@@ -917,20 +917,20 @@ namespace SoldaDor
 				// refresh their alert threshold annotation.
 				for ( int i = 0; i < NBarCharts; i++ )
 				{
-					GetBarCharts[ i ].TheChart.UpdateAlertThresholdForMonitoredAnnotation( SpectrumType.MONITOREDFREQUENCIES );
-					GetBarCharts[ i ].TheChart.ClearMaxHoldMarkers( SpectrumType.MONITOREDFREQUENCIES );
+					GetBarCharts[ i ].TheChart.UpdateAlertThresholdForMonitoredAnnotation( SpectrumType.MonitoredFrequencies );
+					GetBarCharts[ i ].TheChart.ClearMaxHoldMarkers( SpectrumType.MonitoredFrequencies );
 					CalvaTro.DataGlobals.OurMainUiContext.Post( UpdateGui.FastRedrawEx_Pego, GetBarCharts[ i ].TheChart.m_pego );
 				}
 				for ( int i = 0; i < NBandCharts; i++ )
 				{
-					GetBandCharts[ i ].TheChart.UpdateAlertThresholdForMonitoredAnnotation( SpectrumType.MONITOREDBANDS );
+					GetBandCharts[ i ].TheChart.UpdateAlertThresholdForMonitoredAnnotation( SpectrumType.MonitoredBands );
 					CalvaTro.DataGlobals.OurMainUiContext.Post( UpdateGui.FastRedrawEx_Pego, GetBandCharts[ i ].TheChart.m_pego );
 				}
 
 			}
 
 			// WiFi-Analyzer Specialized Charts
-			if ( CalvaTro.DataGlobals.ThisApp == WhichAppIsRunning.APP_WIFIANALYZER_2_4 )
+			if ( CalvaTro.DataGlobals.ThisApp == WhichAppIsRunning.WifiSurveyor )
 			{
 				InitialProperties opirCh = new InitialProperties();
 
@@ -993,7 +993,7 @@ namespace SoldaDor
 			}
 
 			// WifiAnalyzer, WifiScanner
-			if ( CalvaTro.DataGlobals.ThisApp == WhichAppIsRunning.APP_WIFIANALYZER_2_4 || CalvaTro.DataGlobals.ThisApp == WhichAppIsRunning.APP_WIFISCANNER_2_4_5_0 )
+			if ( CalvaTro.DataGlobals.ThisApp == WhichAppIsRunning.WifiSurveyor || CalvaTro.DataGlobals.ThisApp == WhichAppIsRunning.APP_WIFISCANNER_2_4_5_0 )
 			{
 				// The last-known BSSID list is created on first use and emptied on every reset, so
 				// the survey grid and the charts start with no access points.
@@ -1086,7 +1086,7 @@ namespace SoldaDor
 		public static void ResetWifiCharts()
 		{
 			// WifiAnalyzer, WifiScanner
-			if ( CalvaTro.DataGlobals.ThisApp == WhichAppIsRunning.APP_WIFIANALYZER_2_4 || CalvaTro.DataGlobals.ThisApp == WhichAppIsRunning.APP_WIFISCANNER_2_4_5_0 )
+			if ( CalvaTro.DataGlobals.ThisApp == WhichAppIsRunning.WifiSurveyor || CalvaTro.DataGlobals.ThisApp == WhichAppIsRunning.APP_WIFISCANNER_2_4_5_0 )
 			{
 				if ( AppMainForm.m_aoBssidInfos_LKG == null )
 					AppMainForm.m_aoBssidInfos_LKG = new ArrayList();
@@ -1490,7 +1490,7 @@ namespace SoldaDor
 						GetChannelHeatmap.SaveToFile( PngFilenameChannelHeatmap );
 
 					// WiFi and BLE Scanner Charts
-					if ( CalvaTro.DataGlobals.ThisApp == WhichAppIsRunning.APP_WIFIANALYZER_2_4 || CalvaTro.DataGlobals.ThisApp == WhichAppIsRunning.APP_WIFISCANNER_2_4_5_0 )
+					if ( CalvaTro.DataGlobals.ThisApp == WhichAppIsRunning.WifiSurveyor || CalvaTro.DataGlobals.ThisApp == WhichAppIsRunning.APP_WIFISCANNER_2_4_5_0 )
 					{
 						// The NS charts are exported straight through ProEssentials at the report
 						// chart size taken from PdfChartWidth and PdfChartHeight.

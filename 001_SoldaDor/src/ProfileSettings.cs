@@ -53,17 +53,17 @@ namespace SoldaDor
             // asserts, but the profile file has already been written.
             switch( DataGlobals.ThisApp )
             {
-                case WhichAppIsRunning.Imd:
+                case WhichAppIsRunning.IntermodAssist:
                     xmlFile.WriteMonitoredFrequencies();
                     break;
 
                 case WhichAppIsRunning.TsgMainForm:
                 case WhichAppIsRunning.AnalyzerNANMainForm:
-                case WhichAppIsRunning.None:
+                case WhichAppIsRunning.Unknown:
                     // do nothing.
                     break;
 
-                case WhichAppIsRunning.WifiMainForm:
+                case WhichAppIsRunning.WifiSurveyor:
                     xmlFile.WriteMonitoredFrequencies();
                     break;
 
@@ -126,13 +126,13 @@ namespace SoldaDor
                     prof.ManualScaleSetting = f.GetSliderManualScaling.Value;
                     break;
 
-                case WhichAppIsRunning.WifiMainForm:
+                case WhichAppIsRunning.WifiSurveyor:
                 case WhichAppIsRunning.AnalyzerNANMainForm:
                     prof.ManualScaleSetting = f.GetSliderManualScaling.Value;
                     prof.WhiteSpaceThresholdSetting = f.GetSliderWhiteSpaceThreshold.Value;
                     break;
 
-                case WhichAppIsRunning.Imd:
+                case WhichAppIsRunning.IntermodAssist:
                     prof.LowerScaleSetting = f.GetSliderLower.Value;
                     prof.UpperScaleSetting = f.GetSliderUpper.Value;
                     prof.WhiteSpaceThresholdSetting = f.GetSliderWhiteSpaceThreshold.Value;
@@ -140,7 +140,7 @@ namespace SoldaDor
                     prof.UseAutoScaling = f.GetCheckUseAutoScaling.Checked;
                     break;
 
-                case WhichAppIsRunning.None:
+                case WhichAppIsRunning.Unknown:
                     break;
 
                 default:
@@ -150,7 +150,7 @@ namespace SoldaDor
 
             switch( Device.OurDeviceType )
             {
-                case DeviceType.RF_EXPLORER_2G:
+                case DeviceType.RFExplorer:
                     IpcDevices.GetNBuckets();
                     break;
 
@@ -173,8 +173,8 @@ namespace SoldaDor
             switch( DataGlobals.ThisApp )
             {
                 case WhichAppIsRunning.TsgMainForm:
-                case WhichAppIsRunning.WifiMainForm:
-                case WhichAppIsRunning.Imd:
+                case WhichAppIsRunning.WifiSurveyor:
+                case WhichAppIsRunning.IntermodAssist:
                 case WhichAppIsRunning.AnalyzerNANMainForm:
                     // Combo index 0 is the Native entry and is stored as "-1". Any other index n
                     // maps to step-size table entry n - 1, so index 3 reads table entry 2.
@@ -194,7 +194,7 @@ namespace SoldaDor
                     }
                     break;
 
-                case WhichAppIsRunning.None:
+                case WhichAppIsRunning.Unknown:
                     break;
 
                 default:
@@ -205,7 +205,7 @@ namespace SoldaDor
 
             switch( DataGlobals.ThisApp )
             {
-                case WhichAppIsRunning.Imd:
+                case WhichAppIsRunning.IntermodAssist:
                     prof.m_strSignalBandwidth = TortaLix.CtlMainIMD.m_MainForm.GetNumtxtSignalBandwidth.Text;
                     prof.m_strStepSize = TortaLix.CtlMainIMD.m_MainForm.GetNumtxtStepSize.Text;
                     prof.Test2Tx3rds = TortaLix.CtlMainIMD.m_MainForm.GetCheckBox2Tx3rdOrder.Checked;
@@ -259,9 +259,9 @@ namespace SoldaDor
                     break;
 
                 case WhichAppIsRunning.TsgMainForm:
-                case WhichAppIsRunning.WifiMainForm:
+                case WhichAppIsRunning.WifiSurveyor:
                 case WhichAppIsRunning.AnalyzerNANMainForm:
-                case WhichAppIsRunning.None:
+                case WhichAppIsRunning.Unknown:
                     break;
 
                 default:
@@ -274,7 +274,7 @@ namespace SoldaDor
             {
                 // Wifi saves both frequency and band thresholds, while Imd saves only the
                 // frequency threshold. Both are stored raw and converted to dBm when applied.
-                case WhichAppIsRunning.WifiMainForm:
+                case WhichAppIsRunning.WifiSurveyor:
                     // what the user most recently set it to:
                     prof.AlertThresholdForMonitoredFrequencies_Raw = DataGlobals.AlertThresholdForMonitoredFrequencies;
 
@@ -282,14 +282,14 @@ namespace SoldaDor
                     prof.AlertThresholdForMonitoredBands_Raw = DataGlobals.AlertThresholdForMonitoredBands;
                     break;
 
-                case WhichAppIsRunning.Imd:
+                case WhichAppIsRunning.IntermodAssist:
                     // what the user most recently set it to:
                     prof.AlertThresholdForMonitoredFrequencies_Raw = DataGlobals.AlertThresholdForMonitoredFrequencies;
                     break;
 
                 case WhichAppIsRunning.TsgMainForm:
                 case WhichAppIsRunning.AnalyzerNANMainForm:
-                case WhichAppIsRunning.None:
+                case WhichAppIsRunning.Unknown:
                     // do nothing
                     break;
 
@@ -413,7 +413,7 @@ namespace SoldaDor
                 switch( DataGlobals.ThisApp )
                 {
                     case WhichAppIsRunning.TsgMainForm:
-                    case WhichAppIsRunning.WifiMainForm:
+                    case WhichAppIsRunning.WifiSurveyor:
                     case WhichAppIsRunning.AnalyzerNANMainForm:
                         f.GetSliderManualScaling.Value = prof.ManualScaleSetting;
                         // Setting Value alone does not run the slider logic, so the MouseUp
@@ -421,14 +421,14 @@ namespace SoldaDor
                         Delegate.sliderXXXX_MouseUp( f.GetSliderManualScaling, null );
                         break;
 
-                    case WhichAppIsRunning.Imd:
+                    case WhichAppIsRunning.IntermodAssist:
                         f.GetSliderLower.Value = prof.LowerScaleSetting;
                         f.GetSliderUpper.Value = prof.UpperScaleSetting;
                         Delegate.sliderXXXX_MouseUp( f.GetSliderLower, null );
                         Delegate.sliderXXXX_MouseUp( f.GetSliderUpper, null );
                         break;
 
-                    case WhichAppIsRunning.None:
+                    case WhichAppIsRunning.Unknown:
                         break;
 
                     default:
@@ -443,7 +443,7 @@ namespace SoldaDor
                 // so we're adding code repetition across these cases:
                 switch( DataGlobals.ThisApp )
                 {
-                    case WhichAppIsRunning.WifiMainForm:
+                    case WhichAppIsRunning.WifiSurveyor:
                     case WhichAppIsRunning.AnalyzerNANMainForm:
                         f.GetSliderWhiteSpaceThreshold.Value = prof.WhiteSpaceThresholdSetting;
                         // The ValueChanged handler is called directly with the new value.
@@ -451,7 +451,7 @@ namespace SoldaDor
 
                         break;
 
-                    case WhichAppIsRunning.Imd:
+                    case WhichAppIsRunning.IntermodAssist:
                         f.GetSliderWhiteSpaceThreshold.Value = prof.WhiteSpaceThresholdSetting;
                         Delegate.sliderXXXX_ValueChanged( f.GetSliderWhiteSpaceThreshold, f.GetSliderWhiteSpaceThreshold.Value );
 
@@ -466,7 +466,7 @@ namespace SoldaDor
                         return false;
 
                     case WhichAppIsRunning.TsgMainForm:
-                    case WhichAppIsRunning.None:
+                    case WhichAppIsRunning.Unknown:
                         // do nothing
                         break;
 
@@ -481,7 +481,7 @@ namespace SoldaDor
                         nPointsPerSpan = IpcDevices.GetNBuckets();
                         break;
 
-                    case DeviceType.RF_EXPLORER_2G:
+                    case DeviceType.RFExplorer:
                         nPointsPerSpan = IpcDevices.GetNBuckets();
                         break;
 
@@ -519,7 +519,7 @@ namespace SoldaDor
                 switch( DataGlobals.ThisApp )
                 {
                     case WhichAppIsRunning.TsgMainForm:
-                    case WhichAppIsRunning.WifiMainForm:
+                    case WhichAppIsRunning.WifiSurveyor:
                     case WhichAppIsRunning.AnalyzerNANMainForm:
                         // The checkbox mirrors the global. The control differs between the
                         // analyzer-style apps and Imd.
@@ -529,14 +529,14 @@ namespace SoldaDor
                         }
                         break;
 
-                    case WhichAppIsRunning.Imd:
+                    case WhichAppIsRunning.IntermodAssist:
                         if( null != AppMainForm.m_MainForm.chkHideMaximaByDefault_copy )
                         {
                             AppMainForm.m_MainForm.chkHideMaximaByDefault_copy.Checked = Globals.HideMaximaAndDeltaTracesByDefault;
                         }
                         break;
 
-                    case WhichAppIsRunning.None:
+                    case WhichAppIsRunning.Unknown:
                         break;
 
                     default:
@@ -552,14 +552,14 @@ namespace SoldaDor
                 switch( DataGlobals.ThisApp )
                 {
                     case WhichAppIsRunning.TsgMainForm:
-                    case WhichAppIsRunning.WifiMainForm:
-                    case WhichAppIsRunning.Imd:
+                    case WhichAppIsRunning.WifiSurveyor:
+                    case WhichAppIsRunning.IntermodAssist:
                     case WhichAppIsRunning.AnalyzerNANMainForm:
                         switch( Device.OurDeviceType )
                         {
                             // RF_EXPLORER_2GPLUS is not listed here, so its resolution is left
                             // unchanged by the profile.
-                            case DeviceType.RF_EXPLORER_2G:
+                            case DeviceType.RFExplorer:
                             case DeviceType.RF_EXPLORER_RF2_STEALTH_W_TG:
                             case DeviceType.RF_EXPLORER_PLUS_NO_TG:
                                 int i;
@@ -597,7 +597,7 @@ namespace SoldaDor
                         }
                         break;
 
-                    case WhichAppIsRunning.None:
+                    case WhichAppIsRunning.Unknown:
                         break;
 
                     default:
@@ -613,16 +613,16 @@ namespace SoldaDor
                 // its import fails below, the GUI stays on auto-generate with no imported file.
                 switch( DataGlobals.ThisApp )
                 {
-                    case WhichAppIsRunning.Imd:
+                    case WhichAppIsRunning.IntermodAssist:
                         DataGlobals.ImportedPAWS4400XmlFile = "";
                         AppMainForm.m_MainForm.rdoAutoGenerate_copy.Checked = true;
                         AppMainForm.m_MainForm.rdoImportExisting_copy.Checked = false;
                         break;
 
                     case WhichAppIsRunning.TsgMainForm:
-                    case WhichAppIsRunning.WifiMainForm:
+                    case WhichAppIsRunning.WifiSurveyor:
                     case WhichAppIsRunning.AnalyzerNANMainForm:
-                    case WhichAppIsRunning.None:
+                    case WhichAppIsRunning.Unknown:
                         break;
 
                     default:
@@ -636,7 +636,7 @@ namespace SoldaDor
 
                 switch( DataGlobals.ThisApp )
                 {
-                    case WhichAppIsRunning.Imd:
+                    case WhichAppIsRunning.IntermodAssist:
                         // "Frequencies to test"
                         if( prof.m_strDefaultFrequencySet.Equals( "auto-generate", StringComparison.OrdinalIgnoreCase ) )
                         {
@@ -719,9 +719,9 @@ namespace SoldaDor
                         break;
 
                     case WhichAppIsRunning.TsgMainForm:
-                    case WhichAppIsRunning.WifiMainForm:
+                    case WhichAppIsRunning.WifiSurveyor:
                     case WhichAppIsRunning.AnalyzerNANMainForm:
-                    case WhichAppIsRunning.None:
+                    case WhichAppIsRunning.Unknown:
                         break;
 
                     default:
@@ -735,7 +735,7 @@ namespace SoldaDor
                 // monitored frequencies (alert thresholds)
                 switch( DataGlobals.ThisApp )
                 {
-                    case WhichAppIsRunning.WifiMainForm:
+                    case WhichAppIsRunning.WifiSurveyor:
                         // Raw is converted to dBm, truncated to an integer, then converted back to
                         // raw. The global therefore holds the re-converted raw value, not the
                         // exact number stored in the profile. The dBm copy on the form and the raw
@@ -744,7 +744,7 @@ namespace SoldaDor
                         DataGlobals.AlertThresholdForMonitoredFrequencies = Helpers.SignalStrength_DbmToRaw_IW1800( frmMonitoredFrequencies.AlertThresholdForMonitoredFrequencies_dBm );
                         for( int n = 0 ; n < OurCharts.NBarCharts ; n++ )
                         {
-                            OurCharts.GetBarCharts[n].TheChart.UpdateAlertThresholdForMonitoredAnnotation( SpectrumType.BarChart );
+                            OurCharts.GetBarCharts[n].TheChart.UpdateAlertThresholdForMonitoredAnnotation( SpectrumType.MonitoredFrequencies );
                         }
                         // Fixed at 160 entries. Both the global and the profile arrays must have
                         // at least 160 filled elements.
@@ -762,7 +762,7 @@ namespace SoldaDor
                         DataGlobals.AlertThresholdForMonitoredBands = Helpers.SignalStrength_DbmToRaw_IW1800( frmMonitoredBands.AlertThresholdForMonitoredBands_dBm );
                         for( int n = 0 ; n < OurCharts.NBandCharts ; n++ )
                         {
-                            OurCharts.GetBandCharts[n].TheChart.UpdateAlertThresholdForMonitoredAnnotation( SpectrumType.FrequencyBand );
+                            OurCharts.GetBandCharts[n].TheChart.UpdateAlertThresholdForMonitoredAnnotation( SpectrumType.MonitoredBands );
                         }
 
                         // (2) tabled alert thresholds, user has updated for any band(s)
@@ -775,18 +775,18 @@ namespace SoldaDor
                         }
                         break;
 
-                    case WhichAppIsRunning.Imd:
+                    case WhichAppIsRunning.IntermodAssist:
                         frmMonitoredFrequencies.AlertThresholdForMonitoredFrequencies_dBm = Convert.ToInt32( Helpers.SignalStrength_RawToDbm_IW1800( Convert.ToInt32( prof.AlertThresholdForMonitoredFrequencies_Raw ) ) );
                         DataGlobals.AlertThresholdForMonitoredFrequencies = Helpers.SignalStrength_DbmToRaw_IW1800( frmMonitoredFrequencies.AlertThresholdForMonitoredFrequencies_dBm );
                         for( int n = 0 ; n < OurCharts.NBarCharts ; n++ )
                         {
-                            OurCharts.GetBarCharts[n].TheChart.UpdateAlertThresholdForMonitoredAnnotation( SpectrumType.BarChart );
+                            OurCharts.GetBarCharts[n].TheChart.UpdateAlertThresholdForMonitoredAnnotation( SpectrumType.MonitoredFrequencies );
                         }
                         break;
 
                     case WhichAppIsRunning.TsgMainForm:
                     case WhichAppIsRunning.AnalyzerNANMainForm:
-                    case WhichAppIsRunning.None:
+                    case WhichAppIsRunning.Unknown:
                         // do nothing
                         break;
 

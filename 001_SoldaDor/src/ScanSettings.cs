@@ -109,12 +109,12 @@ namespace SoldaDor
             // main form does not exist yet.
             for (int i = 0; i < OurCharts.NBarCharts; i++)
             {
-                OurCharts.GetBarCharts[i].TheChart.UpdateAlertThresholdForMonitoredAnnotation(SpectrumType.SpectrumTypeMonitoredFrequencies);
+                OurCharts.GetBarCharts[i].TheChart.UpdateAlertThresholdForMonitoredAnnotation(SpectrumType.MonitoredFrequencies);
             }
 
             for (int i = 0; i < OurCharts.NBandCharts; i++)
             {
-                OurCharts.GetBandCharts[i].TheChart.UpdateAlertThresholdForMonitoredAnnotation(SpectrumType.SpectrumTypeMonitoredBands);
+                OurCharts.GetBandCharts[i].TheChart.UpdateAlertThresholdForMonitoredAnnotation(SpectrumType.MonitoredBands);
             }
 
             // With no main form, the form fields are skipped, but the reference trace reset and
@@ -194,7 +194,7 @@ namespace SoldaDor
                 case DeviceType.DeviceTypeLite:
                     nBuckets = MIN_BUCKETS;
                     break;
-                case DeviceType.DeviceTypeRtlPlus:
+                case DeviceType.RtlSdr:
                     nBuckets = IpcDevices.GetNBuckets();
                     break;
                 case DeviceType.DeviceTypeRsa:
@@ -263,7 +263,7 @@ namespace SoldaDor
 
             // RtlPlus returns here, so MIN_FREQ_SPAN keeps its previous value for this device
             // type.
-            if (DeviceType.DeviceTypeRtlPlus == Device.OurDeviceType)
+            if (DeviceType.RtlSdr == Device.OurDeviceType)
             {
                 IpcDevices.StepSizeHZ = -1;
                 stepsize = IpcDevices.StepSizeHZ;

@@ -111,7 +111,7 @@ namespace SoldaDor
 
                 // Only RtlPlus messages are processed. Every other device type gets 0 for every
                 // message ID.
-                if (Device.OurDeviceType != DeviceType.DeviceTypeRtlPlus)
+                if (Device.OurDeviceType != DeviceType.RtlSdr)
                 {
                     r = 0;
                     return r;
@@ -127,7 +127,7 @@ namespace SoldaDor
                         return r;
                     }
 
-                    if (Device.OurDeviceType == DeviceType.DeviceTypeRtlPlus)
+                    if (Device.OurDeviceType == DeviceType.RtlSdr)
                     {
                         try
                         {
@@ -180,7 +180,7 @@ namespace SoldaDor
 
                             if (percent >= 0 && percent <= 100)
                             {
-                                Delegate.CrossThreadMethods_SubscanProgressBar.Invoke(percent);
+                                DevicesNAN.Delegate.CrossThreadMethods_SubscanProgressBar.Invoke(percent);
                             }
                         }
                         catch (System.Exception ex)
@@ -210,10 +210,10 @@ namespace SoldaDor
                         return r;
                     }
 
-                    DataGlobals.DbgView_Printf(DebugLevel.DLEVEL_GENERAL, "WIN32.WM_NAN_DEVICEUNHEALTHY: Unhealthy Device Error...");
+                    DataGlobals.DbgView_Printf(DebugLevel.Zero, "WIN32.WM_NAN_DEVICEUNHEALTHY: Unhealthy Device Error...");
                     // A device fault requests shutdown through the cross-thread method rather than
                     // from this callback thread.
-                    Delegate.CrossThreadMethods_ShutdownRFExplorer.Invoke(ShutdownType.DEVICEUNHEALTHY);
+                    DevicesNAN.Delegate.CrossThreadMethods_ShutdownRFExplorer.Invoke(ShutdownType.CRITICAL_ERROR);
 
                     r = 0;
                     return r;
@@ -226,7 +226,7 @@ namespace SoldaDor
                         return r;
                     }
 
-                    if (Device.OurDeviceType != DeviceType.DeviceTypeRtlPlus)
+                    if (Device.OurDeviceType != DeviceType.RtlSdr)
                     {
                         System.Diagnostics.Trace.Assert(false);
                         r = 0;
@@ -244,7 +244,7 @@ namespace SoldaDor
                         return r;
                     }
 
-                    if (Device.OurDeviceType != DeviceType.DeviceTypeRtlPlus)
+                    if (Device.OurDeviceType != DeviceType.RtlSdr)
                     {
                         r = 0;
                         return r;
@@ -261,7 +261,7 @@ namespace SoldaDor
                         return r;
                     }
 
-                    if (Device.OurDeviceType == DeviceType.DeviceTypeRtlPlus)
+                    if (Device.OurDeviceType == DeviceType.RtlSdr)
                     {
                         try
                         {

@@ -10,7 +10,6 @@ using System.Xml;
 using RFExplorerCommunicator;
 using CalvaTro;
 using CalvaTro.Charts;
-using CalvaTro.Devices;
 
 namespace SoldaDor
 {
@@ -49,22 +48,22 @@ namespace SoldaDor
             m_strUseAutoScaling = "false";
             m_strSubscanSizeMHz = "100";
             // WifiSurveyor overrides the general whitespace threshold of -85 with -80.
-            if (WhichAppIsRunning.AppWifiSurveyor == DataGlobals.ThisApp)
+            if (WhichAppIsRunning.WifiSurveyor == DataGlobals.ThisApp)
             {
                 m_strWhiteSpaceThresholdSetting = "-80";
             }
             switch (DataGlobals.ThisApp)
             {
-                case WhichAppIsRunning.AppTouchstone:
-                case WhichAppIsRunning.AppTouchstonePro:
-                case WhichAppIsRunning.AppWifiSurveyor:
+                case WhichAppIsRunning.Touchstone:
+                case WhichAppIsRunning.TouchstonePro:
+                case WhichAppIsRunning.WifiSurveyor:
                 case WhichAppIsRunning.AppTVWhiteSpace:
-                case WhichAppIsRunning.AppBlueSleuth:    
+                case WhichAppIsRunning.BlueSleuth:    
                     // "-1" is the step size for these apps, while ClearWaves gets 50000; the XML
                     // tag resolution_bandwidth overrides it.
                     m_strStepSizeHZ = "-1";
                     break;
-                case WhichAppIsRunning.AppClearWaves:
+                case WhichAppIsRunning.ClearWaves:
                     m_strStepSizeHZ = "50000";
                     break;
                 default:
@@ -276,23 +275,23 @@ namespace SoldaDor
             //First read in the master file for this app to set our class state
             switch (DataGlobals.ThisApp)
             {
-                case WhichAppIsRunning.AppTouchstone:
+                case WhichAppIsRunning.Touchstone:
                     m_strXmlMasterFilename = "Touchstone-Master.xml";
                     break;
 
-                case WhichAppIsRunning.AppTouchstonePro:
+                case WhichAppIsRunning.TouchstonePro:
                     m_strXmlMasterFilename = "TouchstonePro-Master.xml";
                     break;
 
-                case WhichAppIsRunning.AppWifiSurveyor:
+                case WhichAppIsRunning.WifiSurveyor:
                     m_strXmlMasterFilename = "WifiSurveyor-Master.xml";
                     break;
 
-                case WhichAppIsRunning.AppClearWaves:
+                case WhichAppIsRunning.ClearWaves:
                     m_strXmlMasterFilename = "ClearWaves-Master.xml";
                     break;
 
-                case WhichAppIsRunning.AppBlueSleuth:    
+                case WhichAppIsRunning.BlueSleuth:    
                     m_strXmlMasterFilename = "BlueSleuth-Master.xml";
                     break;
 
@@ -314,27 +313,27 @@ namespace SoldaDor
             //These apps work with Monitored Frequencies as well. So, update the last profile to have them
             switch (DataGlobals.ThisApp)
             {
-                case WhichAppIsRunning.AppTouchstonePro:
+                case WhichAppIsRunning.TouchstonePro:
                     MasterReader(XmlHelper.GetXmlDataFilename("MonitoredFrequencies", m_strXmlMasterFilename), ref m_aoXmlListOfMonitoredFrequencies, "Blob");
                     MasterReader(XmlHelper.GetXmlDataFilename("Monitoredbands", m_strXmlMasterFilename), ref m_aoXmlListOfMonitoredBands, "Blob");
                     // After the extra files are read, control joins the shared case, whose inner
                     // switch links the monitored data into the profiles per app.
-                    goto case WhichAppIsRunning.AppTouchstone;
+                    goto case WhichAppIsRunning.Touchstone;
 
-                case WhichAppIsRunning.AppClearWaves:
+                case WhichAppIsRunning.ClearWaves:
                     MasterReader(XmlHelper.GetXmlDataFilename("MonitoredFrequencies", m_strXmlMasterFilename), ref m_aoXmlListOfMonitoredFrequencies, "Blob");
-                    goto case WhichAppIsRunning.AppTouchstone;
+                    goto case WhichAppIsRunning.Touchstone;
 
-                case WhichAppIsRunning.AppTouchstone:
-                case WhichAppIsRunning.AppWifiSurveyor:
+                case WhichAppIsRunning.Touchstone:
+                case WhichAppIsRunning.WifiSurveyor:
                 case WhichAppIsRunning.AppTVWhiteSpace:
-                case WhichAppIsRunning.AppBlueSleuth:  
+                case WhichAppIsRunning.BlueSleuth:  
                     //Only for TouchstonePro, for ClearWaves, and for Touchstone
                     switch (DataGlobals.ThisApp)
                     {
                         // This inner switch runs for every app reaching the shared case; only
                         // TouchstonePro and ClearWaves copy monitored data.
-                        case WhichAppIsRunning.AppTouchstonePro:
+                        case WhichAppIsRunning.TouchstonePro:
                             foreach (MasterElem ListElem in m_aoXmlListOfPreconfiguredProfiles)
                             {
                                 // Every profile receives the same array reference, not a copy, so
@@ -361,7 +360,7 @@ namespace SoldaDor
                             }
                             break;
 
-                        case WhichAppIsRunning.AppClearWaves:
+                        case WhichAppIsRunning.ClearWaves:
                             foreach (object ListElem in m_aoXmlListOfPreconfiguredProfiles)
                             {
                                 (ListElem as MasterElem).m_aoMonitoredFrequencies = (m_aoXmlListOfMonitoredFrequencies[0] as MasterElem).m_aoMonitoredFrequencies;
@@ -375,10 +374,10 @@ namespace SoldaDor
                             }
                             break;
 
-                        case WhichAppIsRunning.AppTouchstone:
-                        case WhichAppIsRunning.AppWifiSurveyor:
+                        case WhichAppIsRunning.Touchstone:
+                        case WhichAppIsRunning.WifiSurveyor:
                         case WhichAppIsRunning.AppTVWhiteSpace:
-                        case WhichAppIsRunning.AppBlueSleuth:    
+                        case WhichAppIsRunning.BlueSleuth:    
                             break;
 
                         default:

@@ -278,7 +278,7 @@ namespace SoldaDor
 
          // This is set before the switch, which never touches it, so WifiSurveyor starts at -80
          // rather than -85.
-         if (WhichAppIsRunning.WhichApp_WifiSurveyor == DataGlobals.ThisApp)
+         if (WhichAppIsRunning.WifiSurveyor == DataGlobals.ThisApp)
             m_strSliderWhiteSpaceThreshold = "-80";
 
          switch (DataGlobals.ThisApp)
@@ -286,9 +286,9 @@ namespace SoldaDor
             //TS, TSP, WS, RP, & BS
             case WhichAppIsRunning.WhichApp_SweepAnalyzer:
             case WhichAppIsRunning.WhichApp_SweepAnalyzerPro:
-            case WhichAppIsRunning.WhichApp_WifiSurveyor:
+            case WhichAppIsRunning.WifiSurveyor:
             case WhichAppIsRunning.WhichApp_ProfessionalSweepAnalyzer:
-            case WhichAppIsRunning.WhichApp_BlueSleuth:
+            case WhichAppIsRunning.BlueSleuth:
                // These "n/a" values read as false through the bool properties. The int properties
                // over them, such as SubscanSize and NearHit2Tx3rds, throw FormatException.
                m_strStepSizeHZ = "-1";   //But if we are loading from file we will not reset to -1
@@ -330,7 +330,7 @@ namespace SoldaDor
                break;
 
             //Intermodulation Analysis
-            case WhichAppIsRunning.WhichApp_ClearWaves:
+            case WhichAppIsRunning.ClearWaves:
                m_strStepSizeHZ = "50000";    //Need to do this programmatically rather than user input
                m_strDefaultFrequencySet = "auto-generate";
                m_strSmoothing = "true";
@@ -424,16 +424,16 @@ namespace SoldaDor
                case WhichAppIsRunning.WhichApp_SweepAnalyzerPro:
                   frmSplash_TouchstonePro.IncrementProgressBar();
                   break;
-               case WhichAppIsRunning.WhichApp_WifiSurveyor:
+               case WhichAppIsRunning.WifiSurveyor:
                   frmSplash_WifiSurveyor.IncrementProgressBar();
                   break;
-               case WhichAppIsRunning.WhichApp_ClearWaves:
+               case WhichAppIsRunning.ClearWaves:
                   if (DataGlobals.IsClearWavesForRackPro)
                      frmSplashRackPRO.IncrementProgressBar();
                   else
                      frmSplash_Clearwaves.IncrementProgressBar();
                   break;
-               case WhichAppIsRunning.WhichApp_BlueSleuth:
+               case WhichAppIsRunning.BlueSleuth:
                   frmSplash_BlueSleuth.IncrementProgressBar();
                   break;
                default:
@@ -468,7 +468,7 @@ namespace SoldaDor
             // settings; the sweep variants keep the constructor's defaults for all of these.
             switch (DataGlobals.ThisApp)  //RF Explorer for Windows Applications
             {
-               case WhichAppIsRunning.WhichApp_ClearWaves:
+               case WhichAppIsRunning.ClearWaves:
                   oThisScanProfile.m_strSmoothing = oMasterElem.m_strSmoothing;
                   oThisScanProfile.m_strApplyBaselineFilter = oMasterElem.m_strApplyBaselineFilter;
                   oThisScanProfile.m_strFastScanOnly = oMasterElem.m_strFastScanOnly;
@@ -514,9 +514,9 @@ namespace SoldaDor
 
                case WhichAppIsRunning.WhichApp_SweepAnalyzer:
                case WhichAppIsRunning.WhichApp_SweepAnalyzerPro:
-               case WhichAppIsRunning.WhichApp_WifiSurveyor:
+               case WhichAppIsRunning.WifiSurveyor:
                case WhichAppIsRunning.WhichApp_ProfessionalSweepAnalyzer:
-               case WhichAppIsRunning.WhichApp_BlueSleuth:
+               case WhichAppIsRunning.BlueSleuth:
                   break;
             }
 

@@ -4,9 +4,9 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using ChartsBRAVATIX;
+using ChartsNAN;
 using CalvaTro;
-using DevicesBRAVATIX;
+using DevicesNAN;
 using GridCtrl;
 
 namespace SoldaDor
@@ -347,7 +347,7 @@ namespace SoldaDor
 
         public PdfText_WhiteSpace() : base()
         {
-            m_fontDefault = new PdfSharp.Drawing.XFont("Verdana", 12, PdfSharp.Drawing.XFontStyle.Regular);
+            m_fontDefault = new PdfSharp.Drawing.XFont("Verdana", 12, PdfSharp.Drawing.XFontStyleEx.Regular);
         }
 
         public void DrawPage_WhiteSpaceSpans(PdfSharp.Pdf.PdfDocument document, PdfSharp.Pdf.PdfPage page, ArrayList arrWhiteSpaceRegions)

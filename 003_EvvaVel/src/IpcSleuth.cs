@@ -1,4 +1,3 @@
-using NamedPipeWrapper;
 
 namespace EvvaVel { public partial class IpcSleuth
 {

@@ -4,8 +4,6 @@ using System.Runtime.InteropServices;
 using CalvaTro;
 using System.Management;
 using System.Net.NetworkInformation;
-using Rawether;
-using NamedPipeWrapper;
 
 namespace EvvaVel
 {

@@ -1,5 +1,5 @@
 using Gigasoft.ProEssentials;
-using ControlsBRAVATIX;
+using ControlsNAN;
 using CalvaTro;
 using System;
 using System.Diagnostics;

@@ -119,58 +119,58 @@ namespace EvvaVel
 				// Each custom chart is cast to the control class it must derive from; if that base
 				// class changes, the matching case here must change too, or the cast throws
 				// InvalidCastException.
-				case "ChartsBRAVATIX.BasicAPTimecourse":
+				case "ChartsNAN.BasicAPTimecourse":
 					hObject = (((Gigasoft.ProEssentials.Pesgo)sender).PeSpecial as Gigasoft.ProEssentials.SpecialItems).HObject;
 					break;
-				case "ChartsBRAVATIX.BasicChannelHeatmap":
+				case "ChartsNAN.BasicChannelHeatmap":
 					hObject = (((Gigasoft.ProEssentials.Pesgo)sender).PeSpecial as Gigasoft.ProEssentials.SpecialItems).HObject;
 					break;
-				case "ChartsBRAVATIX.BasicChannelTimecourse":
+				case "ChartsNAN.BasicChannelTimecourse":
 					hObject = (((Gigasoft.ProEssentials.Pego)sender).PeSpecial as Gigasoft.ProEssentials.SpecialItems).HObject;
 					break;
-				case "ChartsBRAVATIX.BasicHeatmap":
+				case "ChartsNAN.BasicHeatmap":
 					hObject = (((Gigasoft.ProEssentials.Pesgo)sender).PeSpecial as Gigasoft.ProEssentials.SpecialItems).HObject;
 					break;
-				case "ChartsBRAVATIX.BasicTopographicChannels":
+				case "ChartsNAN.BasicTopographicChannels":
 					hObject = (((Gigasoft.ProEssentials.Pesgo)sender).PeSpecial as Gigasoft.ProEssentials.SpecialItems).HObject;
 					break;
-				case "ChartsBRAVATIX.BasicTopographicSpectrum":
+				case "ChartsNAN.BasicTopographicSpectrum":
 					hObject = (((Gigasoft.ProEssentials.Pesgo)sender).PeSpecial as Gigasoft.ProEssentials.SpecialItems).HObject;
 					break;
-				case "ChartsBRAVATIX.BasicTraces":
+				case "ChartsNAN.BasicTraces":
 					hObject = (((Gigasoft.ProEssentials.Pesgo)sender).PeSpecial as Gigasoft.ProEssentials.SpecialItems).HObject;
 					break;
-				case "ChartsBRAVATIX.MonitoredFrequencies":
+				case "ChartsNAN.MonitoredFrequencies":
 					hObject = (((Gigasoft.ProEssentials.Pego)sender).PeSpecial as Gigasoft.ProEssentials.SpecialItems).HObject;
 					break;
-				case "ChartsBRAVATIX.Scanner_BssidTimecourses":
+				case "ChartsNAN.Scanner_BssidTimecourses":
 					hObject = (((Gigasoft.ProEssentials.Pesgo)sender).PeSpecial as Gigasoft.ProEssentials.SpecialItems).HObject;
 					break;
-				case "ChartsBRAVATIX.Scanner_BssidParabolas":
+				case "ChartsNAN.Scanner_BssidParabolas":
 					hObject = (((Gigasoft.ProEssentials.Pesgo)sender).PeSpecial as Gigasoft.ProEssentials.SpecialItems).HObject;
 					break;
-				case "ChartsBRAVATIX.Scanner_ChannelHeatmap":
+				case "ChartsNAN.Scanner_ChannelHeatmap":
 					hObject = (((Gigasoft.ProEssentials.Pesgo)sender).PeSpecial as Gigasoft.ProEssentials.SpecialItems).HObject;
 					break;
-				case "ChartsBRAVATIX.Scanner_ChannelTimecourse":
+				case "ChartsNAN.Scanner_ChannelTimecourse":
 					hObject = (((Gigasoft.ProEssentials.Pego)sender).PeSpecial as Gigasoft.ProEssentials.SpecialItems).HObject;
 					break;
-				case "ChartsBRAVATIX.Sleuth_BestChannelHeatmap2":
+				case "ChartsNAN.Sleuth_BestChannelHeatmap2":
 					hObject = (((Gigasoft.ProEssentials.Pesgo)sender).PeSpecial as Gigasoft.ProEssentials.SpecialItems).HObject;
 					break;
-				case "ChartsBRAVATIX.Sleuth_ChannelTimecourse2":
+				case "ChartsNAN.Sleuth_ChannelTimecourse2":
 					hObject = (((Gigasoft.ProEssentials.Pego)sender).PeSpecial as Gigasoft.ProEssentials.SpecialItems).HObject;
 					break;
-				case "ChartsBRAVATIX.Sleuth_CollectiveRfSingleTimecourse2":
+				case "ChartsNAN.Sleuth_CollectiveRfSingleTimecourse2":
 					hObject = (((Gigasoft.ProEssentials.Pego)sender).PeSpecial as Gigasoft.ProEssentials.SpecialItems).HObject;
 					break;
-				case "ChartsBRAVATIX.Sleuth_SpectrumHeatmap2":
+				case "ChartsNAN.Sleuth_SpectrumHeatmap2":
 					hObject = (((Gigasoft.ProEssentials.Pesgo)sender).PeSpecial as Gigasoft.ProEssentials.SpecialItems).HObject;
 					break;
-				case "ChartsBRAVATIX.Sleuth_TopographicChannels2":
+				case "ChartsNAN.Sleuth_TopographicChannels2":
 					hObject = (((Gigasoft.ProEssentials.Pesgo)sender).PeSpecial as Gigasoft.ProEssentials.SpecialItems).HObject;
 					break;
-				case "ChartsBRAVATIX.Sleuth_TopographicSpectrum2":
+				case "ChartsNAN.Sleuth_TopographicSpectrum2":
 					hObject = (((Gigasoft.ProEssentials.Pesgo)sender).PeSpecial as Gigasoft.ProEssentials.SpecialItems).HObject;
 					break;
 				case "BasicDifferentialSpectrum":
@@ -197,46 +197,46 @@ namespace EvvaVel
 				case "BasicStackedBars":
 					hObject = (((Gigasoft.ProEssentials.Pego)sender).PeSpecial as Gigasoft.ProEssentials.SpecialItems).HObject;
 					break;			
-				case "ChartsBRAVATIX.Playback_BssidTimecourses":
+				case "ChartsNAN.Playback_BssidTimecourses":
 					hObject = (((Gigasoft.ProEssentials.Pesgo)sender).PeSpecial as Gigasoft.ProEssentials.SpecialItems).HObject;
 					break;
-				case "ChartsBRAVATIX.Playback_ChannelHeatmap":
+				case "ChartsNAN.Playback_ChannelHeatmap":
 					hObject = (((Gigasoft.ProEssentials.Pesgo)sender).PeSpecial as Gigasoft.ProEssentials.SpecialItems).HObject;
 					break;
-				case "ChartsBRAVATIX.Playback_ChannelTimecourse":
+				case "ChartsNAN.Playback_ChannelTimecourse":
 					hObject = (((Gigasoft.ProEssentials.Pego)sender).PeSpecial as Gigasoft.ProEssentials.SpecialItems).HObject;
 					break;
-				case "ChartsBRAVATIX.Playback_FullSpectrum2":
+				case "ChartsNAN.Playback_FullSpectrum2":
 					hObject = (((Gigasoft.ProEssentials.Pesgo)sender).PeSpecial as Gigasoft.ProEssentials.SpecialItems).HObject;
 					break;
-				case "ChartsBRAVATIX.Playback_SpectrumHeatmap2":
+				case "ChartsNAN.Playback_SpectrumHeatmap2":
 					hObject = (((Gigasoft.ProEssentials.Pesgo)sender).PeSpecial as Gigasoft.ProEssentials.SpecialItems).HObject;
 					break;
-				case "ChartsBRAVATIX.Scanner_ChannelSpectrogram":
+				case "ChartsNAN.Scanner_ChannelSpectrogram":
 					hObject = (((Gigasoft.ProEssentials.Pesgo)sender).PeSpecial as Gigasoft.ProEssentials.SpecialItems).HObject;
 					break;
-				case "ChartsBRAVATIX.Scanner_ChannelUsage":
+				case "ChartsNAN.Scanner_ChannelUsage":
 					hObject = (((Gigasoft.ProEssentials.Pego)sender).PeSpecial as Gigasoft.ProEssentials.SpecialItems).HObject;
 					break;
-				case "ChartsBRAVATIX.Scanner_DifferentialBssids":
+				case "ChartsNAN.Scanner_DifferentialBssids":
 					hObject = (((Gigasoft.ProEssentials.Pego)sender).PeSpecial as Gigasoft.ProEssentials.SpecialItems).HObject;
 					break;
-				case "ChartsBRAVATIX.Sleuth_ChannelSpectrogram2":
+				case "ChartsNAN.Sleuth_ChannelSpectrogram2":
 					hObject = (((Gigasoft.ProEssentials.Pe3do)sender).PeSpecial as Gigasoft.ProEssentials.SpecialItems).HObject;
 					break;
-				case "ChartsBRAVATIX.Sleuth_DifferentialChannels2":
+				case "ChartsNAN.Sleuth_DifferentialChannels2":
 					hObject = (((Gigasoft.ProEssentials.Pego)sender).PeSpecial as Gigasoft.ProEssentials.SpecialItems).HObject;
 					break;
-				case "ChartsBRAVATIX.Sleuth_DifferentialSpectrum2":
+				case "ChartsNAN.Sleuth_DifferentialSpectrum2":
 					hObject = (((Gigasoft.ProEssentials.Pesgo)sender).PeSpecial as Gigasoft.ProEssentials.SpecialItems).HObject;
 					break;
-				case "ChartsBRAVATIX.Sleuth_FullSpectrum2":
+				case "ChartsNAN.Sleuth_FullSpectrum2":
 					hObject = (((Gigasoft.ProEssentials.Pesgo)sender).PeSpecial as Gigasoft.ProEssentials.SpecialItems).HObject;
 					break;
-				case "ChartsBRAVATIX.Sleuth_Piechart2":
+				case "ChartsNAN.Sleuth_Piechart2":
 					hObject = (((Gigasoft.ProEssentials.Pepco)sender).PeSpecial as Gigasoft.ProEssentials.SpecialItems).HObject;
 					break;
-				case "ChartsBRAVATIX.Sleuth_SelectSpectrum2":
+				case "ChartsNAN.Sleuth_SelectSpectrum2":
 					hObject = (((Gigasoft.ProEssentials.Pesgo)sender).PeSpecial as Gigasoft.ProEssentials.SpecialItems).HObject;
 					break;					
 				// An unlisted type fails the assertion, then -1 is returned as "no handle";

@@ -146,20 +146,20 @@ namespace EvvaVel
 			// carries on, while an unlisted value returns false.
 			switch(DataGlobals.ThisApp)
 			{
-				case WhichAppIsRunning.VeraLinkMain:
-				case WhichAppIsRunning.PacCapTransmitterMain:
+				case WhichAppIsRunning.VeraLink:
+				case WhichAppIsRunning.PacCapTransmitter:
 					break;
-				case WhichAppIsRunning.AirHornMain:
-				case WhichAppIsRunning.AirHornDbxMain:
+				case WhichAppIsRunning.AirHORN:
+				case WhichAppIsRunning.AirHornDbx:
 					break;
-				case WhichAppIsRunning.WifiEagleMain:
-				case WhichAppIsRunning.WifiCopperMain:
-				case WhichAppIsRunning.IMMITestMain:
+				case WhichAppIsRunning.WifiEagle:
+				case WhichAppIsRunning.WifiCopper:
+				case WhichAppIsRunning.IMMITest:
 				case WhichAppIsRunning.PacCapReceiverMain:
 					break;
-				case WhichAppIsRunning.AirSleuthProMain:
-				case WhichAppIsRunning.WifiSleuthMain:
-				case WhichAppIsRunning.AirSleuthLiteMain:
+				case WhichAppIsRunning.AirSleuthPro:
+				case WhichAppIsRunning.WifiSleuth:
+				case WhichAppIsRunning.AirSleuthLite:
 					break;
 				case WhichAppIsRunning.AutomatedTestingMain:
 				case WhichAppIsRunning.PostProcessingMain:
@@ -178,25 +178,25 @@ namespace EvvaVel
 			// Only the demo-capable apps may continue without an adapter.
 			switch(DataGlobals.ThisApp)
 			{
-				case WhichAppIsRunning.AirHornMain:
-				case WhichAppIsRunning.AirHornDbxMain:
-				case WhichAppIsRunning.WifiCopperMain:
-				case WhichAppIsRunning.VeraLinkMain:
-				case WhichAppIsRunning.IMMITestMain:
+				case WhichAppIsRunning.AirHORN:
+				case WhichAppIsRunning.AirHornDbx:
+				case WhichAppIsRunning.WifiCopper:
+				case WhichAppIsRunning.VeraLink:
+				case WhichAppIsRunning.IMMITest:
 				case WhichAppIsRunning.PacCapReceiverMain:
-				case WhichAppIsRunning.PacCapTransmitterMain:
+				case WhichAppIsRunning.PacCapTransmitter:
 					bAvailableForDemoMode = false;
 					break;
-				case WhichAppIsRunning.WifiEagleMain:
+				case WhichAppIsRunning.WifiEagle:
 					bAvailableForDemoMode = true;
 					break;
-				case WhichAppIsRunning.AirSleuthProMain:
+				case WhichAppIsRunning.AirSleuthPro:
 					bAvailableForDemoMode = true;
 					break;
-				case WhichAppIsRunning.WifiSleuthMain:
+				case WhichAppIsRunning.WifiSleuth:
 					bAvailableForDemoMode = true;
 					break;
-				case WhichAppIsRunning.AirSleuthLiteMain:
+				case WhichAppIsRunning.AirSleuthLite:
 					bAvailableForDemoMode = true;
 					break;
 				case WhichAppIsRunning.Unknown:
@@ -248,9 +248,9 @@ namespace EvvaVel
 
 			switch(DataGlobals.ThisApp)
 			{
-				case WhichAppIsRunning.WifiEagleMain:
-				case WhichAppIsRunning.IMMITestMain:
-				case WhichAppIsRunning.PacCapTransmitterMain:
+				case WhichAppIsRunning.WifiEagle:
+				case WhichAppIsRunning.IMMITest:
+				case WhichAppIsRunning.PacCapTransmitter:
 				{
 					// The engine is initialised either in this process or over named pipes, and
 					// every engine call below follows the same flag. Initialisation comes before
@@ -265,8 +265,8 @@ namespace EvvaVel
 					}
 					break;
 				}
-				case WhichAppIsRunning.AirSleuthLiteMain:
-				case WhichAppIsRunning.AirSleuthProMain:
+				case WhichAppIsRunning.AirSleuthLite:
+				case WhichAppIsRunning.AirSleuthPro:
 				{
 					if(DataGlobals.UsingNamedPipesIPC == false)
 					{
@@ -284,11 +284,11 @@ namespace EvvaVel
 					IfxSleuthEngine.ThisInstance.ExecInitializer();
 					break;
 				}
-				case WhichAppIsRunning.WifiSleuthMain:
-				case WhichAppIsRunning.AirHornMain:
-				case WhichAppIsRunning.WifiCopperMain:
-				case WhichAppIsRunning.AirHornDbxMain:
-				case WhichAppIsRunning.VeraLinkMain:
+				case WhichAppIsRunning.WifiSleuth:
+				case WhichAppIsRunning.AirHORN:
+				case WhichAppIsRunning.WifiCopper:
+				case WhichAppIsRunning.AirHornDbx:
+				case WhichAppIsRunning.VeraLink:
 				case WhichAppIsRunning.PacCapReceiverMain:
 				{
 					break;
@@ -311,16 +311,16 @@ namespace EvvaVel
 
 			switch(DataGlobals.ThisApp)
 			{
-				case WhichAppIsRunning.AirSleuthProMain:
-				case WhichAppIsRunning.AirSleuthLiteMain:
-				case WhichAppIsRunning.WifiSleuthMain:
-				case WhichAppIsRunning.AirHornMain:
-				case WhichAppIsRunning.WifiEagleMain:
-				case WhichAppIsRunning.WifiCopperMain:
-				case WhichAppIsRunning.AirHornDbxMain:
-				case WhichAppIsRunning.IMMITestMain:
-				case WhichAppIsRunning.PacCapTransmitterMain:
-				case WhichAppIsRunning.VeraLinkMain:
+				case WhichAppIsRunning.AirSleuthPro:
+				case WhichAppIsRunning.AirSleuthLite:
+				case WhichAppIsRunning.WifiSleuth:
+				case WhichAppIsRunning.AirHORN:
+				case WhichAppIsRunning.WifiEagle:
+				case WhichAppIsRunning.WifiCopper:
+				case WhichAppIsRunning.AirHornDbx:
+				case WhichAppIsRunning.IMMITest:
+				case WhichAppIsRunning.PacCapTransmitter:
+				case WhichAppIsRunning.VeraLink:
 				case WhichAppIsRunning.PacCapReceiverMain:
 				{
 					IfxW32N55.ThisInstance.EnumInfo_Dump();
@@ -334,12 +334,12 @@ namespace EvvaVel
 
 			switch(DataGlobals.ThisApp)
 			{
-				case WhichAppIsRunning.WifiEagleMain:
-				case WhichAppIsRunning.WifiCopperMain:
-				case WhichAppIsRunning.AirHornMain:
-				case WhichAppIsRunning.AirHornDbxMain:
-				case WhichAppIsRunning.PacCapTransmitterMain:
-				case WhichAppIsRunning.VeraLinkMain:
+				case WhichAppIsRunning.WifiEagle:
+				case WhichAppIsRunning.WifiCopper:
+				case WhichAppIsRunning.AirHORN:
+				case WhichAppIsRunning.AirHornDbx:
+				case WhichAppIsRunning.PacCapTransmitter:
+				case WhichAppIsRunning.VeraLink:
 				case WhichAppIsRunning.PacCapReceiverMain:
 				{
 					// Apps not listed here leave s_bFoundMacAddr as it was. It is static, so it
@@ -347,14 +347,14 @@ namespace EvvaVel
 					s_bFoundMacAddr = IfxW32N55.ThisInstance.EnumInfo_GetMacAddrZydasDevice(ref s_strMacAddr__PossibleDevice);
 					break;
 				}
-				case WhichAppIsRunning.IMMITestMain:
+				case WhichAppIsRunning.IMMITest:
 				{
 					s_bFoundMacAddr = IfxW32N55.ThisInstance.EnumInfo_GetMacAddr80211Device(ref s_strMacAddr__PossibleDevice);
 					break;
 				}
-				case WhichAppIsRunning.AirSleuthLiteMain:
-				case WhichAppIsRunning.WifiSleuthMain:
-				case WhichAppIsRunning.AirSleuthProMain:
+				case WhichAppIsRunning.AirSleuthLite:
+				case WhichAppIsRunning.WifiSleuth:
+				case WhichAppIsRunning.AirSleuthPro:
 				{
 					s_bFoundMacAddr = IfxW32N55.ThisInstance.EnumInfo_GetMacAddrHomeRFDevice(ref s_strMacAddr__PossibleDevice);
 					break;
@@ -395,7 +395,7 @@ namespace EvvaVel
 						CalvaTro.ScannerControl.UserWishesToUseDemoMode = true;
 						switch(DataGlobals.ThisApp)
 						{
-							case WhichAppIsRunning.WifiEagleMain:
+							case WhichAppIsRunning.WifiEagle:
 							{
 								if(DataGlobals.UsingNamedPipesIPC == false)
 								{
@@ -407,9 +407,9 @@ namespace EvvaVel
 								}
 								break;
 							}
-							case WhichAppIsRunning.AirSleuthLiteMain:
-							case WhichAppIsRunning.WifiSleuthMain:
-							case WhichAppIsRunning.AirSleuthProMain:
+							case WhichAppIsRunning.AirSleuthLite:
+							case WhichAppIsRunning.WifiSleuth:
+							case WhichAppIsRunning.AirSleuthPro:
 							{
 								if(DataGlobals.UsingNamedPipesIPC == false)
 								{
@@ -457,12 +457,12 @@ namespace EvvaVel
 					switch(DataGlobals.ThisApp)
 					{
 						case WhichAppIsRunning.Unknown:
-						case WhichAppIsRunning.AirSleuthProMain:
-						case WhichAppIsRunning.AirSleuthLiteMain:
-						case WhichAppIsRunning.WifiSleuthMain:
-						case WhichAppIsRunning.WifiEagleMain:
-						case WhichAppIsRunning.IMMITestMain:
-						case WhichAppIsRunning.PacCapTransmitterMain:
+						case WhichAppIsRunning.AirSleuthPro:
+						case WhichAppIsRunning.AirSleuthLite:
+						case WhichAppIsRunning.WifiSleuth:
+						case WhichAppIsRunning.WifiEagle:
+						case WhichAppIsRunning.IMMITest:
+						case WhichAppIsRunning.PacCapTransmitter:
 						case WhichAppIsRunning.AutomatedTestingMain:
 						case WhichAppIsRunning.PostProcessingMain:
 						case WhichAppIsRunning.TrainingMain:
@@ -471,9 +471,9 @@ namespace EvvaVel
 						{
 							break;
 						}
-						case WhichAppIsRunning.WifiCopperMain:
-						case WhichAppIsRunning.AirHornMain:
-						case WhichAppIsRunning.AirHornDbxMain:
+						case WhichAppIsRunning.WifiCopper:
+						case WhichAppIsRunning.AirHORN:
+						case WhichAppIsRunning.AirHornDbx:
 						{
 							OtherForms.frmNoWirelessDevice frmNoWirelessDevice = new OtherForms.frmNoWirelessDevice();
 							frmNoWirelessDevice.ShowDialog();
@@ -483,7 +483,7 @@ namespace EvvaVel
 							}
 							return false;
 						}
-						case WhichAppIsRunning.VeraLinkMain:
+						case WhichAppIsRunning.VeraLink:
 						case WhichAppIsRunning.PacCapReceiverMain:
 						{
 							OtherForms.frmNoWirelessDevice3 frmNoWirelessDevice3 = new OtherForms.frmNoWirelessDevice3();
@@ -513,13 +513,13 @@ namespace EvvaVel
 				switch(DataGlobals.ThisApp)
 				{
 					case WhichAppIsRunning.Unknown:
-					case WhichAppIsRunning.AirSleuthLiteMain:
-					case WhichAppIsRunning.WifiSleuthMain:
-					case WhichAppIsRunning.AirSleuthProMain:
-					case WhichAppIsRunning.WifiEagleMain:
-					case WhichAppIsRunning.WifiCopperMain:
-					case WhichAppIsRunning.AirHornMain:
-					case WhichAppIsRunning.AirHornDbxMain:
+					case WhichAppIsRunning.AirSleuthLite:
+					case WhichAppIsRunning.WifiSleuth:
+					case WhichAppIsRunning.AirSleuthPro:
+					case WhichAppIsRunning.WifiEagle:
+					case WhichAppIsRunning.WifiCopper:
+					case WhichAppIsRunning.AirHORN:
+					case WhichAppIsRunning.AirHornDbx:
 					case WhichAppIsRunning.AutomatedTestingMain:
 					case WhichAppIsRunning.PostProcessingMain:
 					case WhichAppIsRunning.TrainingMain:
@@ -533,7 +533,7 @@ namespace EvvaVel
 						CheckForRegistrationCode(s_strMacAddr__PossibleDevice, Callback_InitializationStatus);
 						break;
 					}
-					case WhichAppIsRunning.IMMITestMain:
+					case WhichAppIsRunning.IMMITest:
 					{
 						// These apps are granted Success from the found MAC address alone, with no
 						// registration code read or requested. The product id is fixed per app so
@@ -543,14 +543,14 @@ namespace EvvaVel
 						Authorizor.TheProductIdThatWorked = AuthorizorProductID.IMMITest;
 						break;
 					}
-					case WhichAppIsRunning.PacCapTransmitterMain:
+					case WhichAppIsRunning.PacCapTransmitter:
 					{
 						Authorizor.Value = AuthorizationResult.Success;
 						Authorizor.TheMacAddressThatWorked = s_strMacAddr__PossibleDevice;
 						Authorizor.TheProductIdThatWorked = AuthorizorProductID.PacCapTransmitter;
 						break;
 					}
-					case WhichAppIsRunning.VeraLinkMain:
+					case WhichAppIsRunning.VeraLink:
 					case WhichAppIsRunning.PacCapReceiverMain:
 					{
 						Authorizor.Value = AuthorizationResult.Success;
@@ -574,13 +574,13 @@ namespace EvvaVel
 					{
 						switch(DataGlobals.ThisApp)
 						{
-							case WhichAppIsRunning.WifiEagleMain:
-							case WhichAppIsRunning.WifiCopperMain:
-							case WhichAppIsRunning.AirHornMain:
-							case WhichAppIsRunning.AirHornDbxMain:
-							case WhichAppIsRunning.IMMITestMain:
-							case WhichAppIsRunning.PacCapTransmitterMain:
-							case WhichAppIsRunning.VeraLinkMain:
+							case WhichAppIsRunning.WifiEagle:
+							case WhichAppIsRunning.WifiCopper:
+							case WhichAppIsRunning.AirHORN:
+							case WhichAppIsRunning.AirHornDbx:
+							case WhichAppIsRunning.IMMITest:
+							case WhichAppIsRunning.PacCapTransmitter:
+							case WhichAppIsRunning.VeraLink:
 							case WhichAppIsRunning.PacCapReceiverMain:
 							{
 								if(DataGlobals.UsingNamedPipesIPC == false)
@@ -603,9 +603,9 @@ namespace EvvaVel
 								}
 								break;
 							}
-							case WhichAppIsRunning.AirSleuthLiteMain:
-							case WhichAppIsRunning.WifiSleuthMain:
-							case WhichAppIsRunning.AirSleuthProMain:
+							case WhichAppIsRunning.AirSleuthLite:
+							case WhichAppIsRunning.WifiSleuth:
+							case WhichAppIsRunning.AirSleuthPro:
 							{
 								if(DataGlobals.UsingNamedPipesIPC == false)
 								{
@@ -674,13 +674,13 @@ namespace EvvaVel
 						string strActiveDeviceName = "";
 						switch(DataGlobals.ThisApp)
 						{
-							case WhichAppIsRunning.WifiEagleMain:
-							case WhichAppIsRunning.WifiCopperMain:
-							case WhichAppIsRunning.AirHornMain:
-							case WhichAppIsRunning.AirHornDbxMain:
-							case WhichAppIsRunning.PacCapTransmitterMain:
-							case WhichAppIsRunning.VeraLinkMain:
-							case WhichAppIsRunning.IMMITestMain:
+							case WhichAppIsRunning.WifiEagle:
+							case WhichAppIsRunning.WifiCopper:
+							case WhichAppIsRunning.AirHORN:
+							case WhichAppIsRunning.AirHornDbx:
+							case WhichAppIsRunning.PacCapTransmitter:
+							case WhichAppIsRunning.VeraLink:
+							case WhichAppIsRunning.IMMITest:
 							case WhichAppIsRunning.PacCapReceiverMain:
 							{
 								IfxW32N55.ThisInstance.EnumInfo_GetDeviceNameAirHORNDevice(s_strActiveMACAddress, ref strActiveDeviceName);
@@ -713,9 +713,9 @@ namespace EvvaVel
 								CalvaTro.DebugLogger.WriteToLogEx(ThisAssembly.ModuleName, "PerformSecurityCheck: ActiveServiceName = "+ToggleWZCService.ActiveServiceName.ToString());
 								break;
 							}
-							case WhichAppIsRunning.AirSleuthLiteMain:
-							case WhichAppIsRunning.WifiSleuthMain:
-							case WhichAppIsRunning.AirSleuthProMain:
+							case WhichAppIsRunning.AirSleuthLite:
+							case WhichAppIsRunning.WifiSleuth:
+							case WhichAppIsRunning.AirSleuthPro:
 							{
 								if(DataGlobals.UsingNamedPipesIPC == false)
 								{
@@ -768,7 +768,7 @@ namespace EvvaVel
 						CalvaTro.ScannerControl.UserWishesToUseDemoMode = true;
 						switch(DataGlobals.ThisApp)
 						{
-							case WhichAppIsRunning.WifiEagleMain:
+							case WhichAppIsRunning.WifiEagle:
 							{
 								if(DataGlobals.UsingNamedPipesIPC == false)
 								{
@@ -780,9 +780,9 @@ namespace EvvaVel
 								}
 								break;
 							}
-							case WhichAppIsRunning.AirSleuthLiteMain:
-							case WhichAppIsRunning.WifiSleuthMain:
-							case WhichAppIsRunning.AirSleuthProMain:
+							case WhichAppIsRunning.AirSleuthLite:
+							case WhichAppIsRunning.WifiSleuth:
+							case WhichAppIsRunning.AirSleuthPro:
 							{
 								if(DataGlobals.UsingNamedPipesIPC == false)
 								{
@@ -835,52 +835,52 @@ namespace EvvaVel
 				{
 					case AuthorizorProductID.AirHorn:
 					{
-						Authorizor.TheRunningApp = WhichAppIsRunning.AirHornMain;
+						Authorizor.TheRunningApp = WhichAppIsRunning.AirHORN;
 						break;
 					}
 					case AuthorizorProductID.AirHornDbx:
 					{
-						Authorizor.TheRunningApp = WhichAppIsRunning.AirHornDbxMain;
+						Authorizor.TheRunningApp = WhichAppIsRunning.AirHornDbx;
 						break;
 					}
 					case AuthorizorProductID.WifiCopper:
 					{
-						Authorizor.TheRunningApp = WhichAppIsRunning.WifiCopperMain;
+						Authorizor.TheRunningApp = WhichAppIsRunning.WifiCopper;
 						break;
 					}
 					case AuthorizorProductID.WifiEagle:
 					{
-						Authorizor.TheRunningApp = WhichAppIsRunning.WifiEagleMain;
+						Authorizor.TheRunningApp = WhichAppIsRunning.WifiEagle;
 						break;
 					}
 					case AuthorizorProductID.VeraLink:
 					{
-						Authorizor.TheRunningApp = WhichAppIsRunning.VeraLinkMain;
+						Authorizor.TheRunningApp = WhichAppIsRunning.VeraLink;
 						break;
 					}
 					case AuthorizorProductID.IMMITest:
 					{
-						Authorizor.TheRunningApp = WhichAppIsRunning.IMMITestMain;
+						Authorizor.TheRunningApp = WhichAppIsRunning.IMMITest;
 						break;
 					}
 					case AuthorizorProductID.PacCapTransmitter:
 					{
-						Authorizor.TheRunningApp = WhichAppIsRunning.PacCapTransmitterMain;
+						Authorizor.TheRunningApp = WhichAppIsRunning.PacCapTransmitter;
 						break;
 					}
 					case AuthorizorProductID.AirSleuthPro:
 					{
-						Authorizor.TheRunningApp = WhichAppIsRunning.AirSleuthProMain;
+						Authorizor.TheRunningApp = WhichAppIsRunning.AirSleuthPro;
 						break;
 					}
 					case AuthorizorProductID.AirSleuthLite:
 					{
-						Authorizor.TheRunningApp = WhichAppIsRunning.AirSleuthLiteMain;
+						Authorizor.TheRunningApp = WhichAppIsRunning.AirSleuthLite;
 						break;
 					}
 					case AuthorizorProductID.WifiSleuth:
 					{
-						Authorizor.TheRunningApp = WhichAppIsRunning.WifiSleuthMain;
+						Authorizor.TheRunningApp = WhichAppIsRunning.WifiSleuth;
 						break;
 					}
 					default:
@@ -1016,10 +1016,10 @@ namespace EvvaVel
 							{
 								switch(DataGlobals.ThisApp)
 								{
-									case WhichAppIsRunning.WifiEagleMain:
-									case WhichAppIsRunning.AirHornMain:
-									case WhichAppIsRunning.AirHornDbxMain:
-									case WhichAppIsRunning.WifiCopperMain:
+									case WhichAppIsRunning.WifiEagle:
+									case WhichAppIsRunning.AirHORN:
+									case WhichAppIsRunning.AirHornDbx:
+									case WhichAppIsRunning.WifiCopper:
 									{
 										if(DataGlobals.UsingNamedPipesIPC == false)
 										{
@@ -1038,9 +1038,9 @@ namespace EvvaVel
 										}
 										break;
 									}
-									case WhichAppIsRunning.AirSleuthProMain:
-									case WhichAppIsRunning.WifiSleuthMain:
-									case WhichAppIsRunning.AirSleuthLiteMain:
+									case WhichAppIsRunning.AirSleuthPro:
+									case WhichAppIsRunning.WifiSleuth:
+									case WhichAppIsRunning.AirSleuthLite:
 									{
 										if(DataGlobals.UsingNamedPipesIPC == false)
 										{
@@ -1087,44 +1087,44 @@ namespace EvvaVel
 			// from the state the dialog leaves in Authorizor.
 			switch(DataGlobals.ThisApp)
 			{
-				case WhichAppIsRunning.AirHornMain:
+				case WhichAppIsRunning.AirHORN:
 				{
 					MyEncryption.frmMain_AirHORN frm = new MyEncryption.frmMain_AirHORN( strMacAddr_PossibleDevice );
 					frm.ListOfSerialNumbers.AddRange( s_astrListOfSerialNumbers );
 					frm.ShowDialog();
 					break;
 				}
-				case WhichAppIsRunning.AirHornDbxMain:
+				case WhichAppIsRunning.AirHornDbx:
 				{
 					MyEncryption.frmMain_AirHornDbx frm = new MyEncryption.frmMain_AirHornDbx( strMacAddr_PossibleDevice );
 					frm.ListOfSerialNumbers.AddRange( s_astrListOfSerialNumbers );
 					frm.ShowDialog();
 					break;
 				}
-				case WhichAppIsRunning.WifiCopperMain:
+				case WhichAppIsRunning.WifiCopper:
 				{
 					MyEncryption.frmMain_WifiCopper frm = new MyEncryption.frmMain_WifiCopper( strMacAddr_PossibleDevice );
 					frm.ListOfSerialNumbers.AddRange( s_astrListOfSerialNumbers );
 					frm.ShowDialog();
 					break;
 				}
-				case WhichAppIsRunning.WifiEagleMain:
+				case WhichAppIsRunning.WifiEagle:
 				{
 					MyEncryption.frmMain_WifiEagle frm = new MyEncryption.frmMain_WifiEagle( strMacAddr_PossibleDevice );
 					frm.ListOfSerialNumbers.AddRange( s_astrListOfSerialNumbers );
 					frm.ShowDialog();
 					break;
 				}
-				case WhichAppIsRunning.IMMITestMain:
+				case WhichAppIsRunning.IMMITest:
 				{
 					MyEncryption.frmMain_IMMITest frm = new MyEncryption.frmMain_IMMITest( strMacAddr_PossibleDevice );
 					frm.ListOfSerialNumbers.AddRange( s_astrListOfSerialNumbers );
 					frm.ShowDialog();
 					break;
 				}
-				case WhichAppIsRunning.AirSleuthProMain:
-				case WhichAppIsRunning.AirSleuthLiteMain:
-				case WhichAppIsRunning.WifiSleuthMain:
+				case WhichAppIsRunning.AirSleuthPro:
+				case WhichAppIsRunning.AirSleuthLite:
+				case WhichAppIsRunning.WifiSleuth:
 				{
 					MyEncryption.frmMain_Sleuth frm = new MyEncryption.frmMain_Sleuth( strMacAddr_PossibleDevice );
 					frm.ListOfSerialNumbers.AddRange( s_astrListOfSerialNumbers );
@@ -1145,7 +1145,7 @@ namespace EvvaVel
 				// verify that the product returned is correct
 				switch(DataGlobals.ThisApp)
 				{
-					case WhichAppIsRunning.AirHornMain:
+					case WhichAppIsRunning.AirHORN:
 					{
 						if(MyEncryption.Authorizor.TheProductIdThatWorked != MyEncryption.AuthorizorProductID.AirHorn)
 						{
@@ -1153,7 +1153,7 @@ namespace EvvaVel
 						}
 						break;
 					}
-					case WhichAppIsRunning.AirHornDbxMain:
+					case WhichAppIsRunning.AirHornDbx:
 					{
 						if(MyEncryption.Authorizor.TheProductIdThatWorked != MyEncryption.AuthorizorProductID.AirHornDbx)
 						{
@@ -1161,7 +1161,7 @@ namespace EvvaVel
 						}
 						break;
 					}
-					case WhichAppIsRunning.WifiCopperMain:
+					case WhichAppIsRunning.WifiCopper:
 					{
 						if(MyEncryption.Authorizor.TheProductIdThatWorked != MyEncryption.AuthorizorProductID.WifiCopper)
 						{
@@ -1169,7 +1169,7 @@ namespace EvvaVel
 						}
 						break;
 					}
-					case WhichAppIsRunning.WifiEagleMain:
+					case WhichAppIsRunning.WifiEagle:
 					{
 						if(MyEncryption.Authorizor.TheProductIdThatWorked != MyEncryption.AuthorizorProductID.WifiEagle)
 						{
@@ -1177,7 +1177,7 @@ namespace EvvaVel
 						}
 						break;
 					}
-					case WhichAppIsRunning.IMMITestMain:
+					case WhichAppIsRunning.IMMITest:
 					{
 						if(MyEncryption.Authorizor.TheProductIdThatWorked != MyEncryption.AuthorizorProductID.IMMITest)
 						{
@@ -1185,7 +1185,7 @@ namespace EvvaVel
 						}
 						break;
 					}
-					case WhichAppIsRunning.PacCapTransmitterMain:
+					case WhichAppIsRunning.PacCapTransmitter:
 					{
 						if(MyEncryption.Authorizor.TheProductIdThatWorked != MyEncryption.AuthorizorProductID.PacCapTransmitter)
 						{
@@ -1193,7 +1193,7 @@ namespace EvvaVel
 						}
 						break;
 					}
-					case WhichAppIsRunning.AirSleuthLiteMain:
+					case WhichAppIsRunning.AirSleuthLite:
 					{
 						if(MyEncryption.Authorizor.TheProductIdThatWorked != MyEncryption.AuthorizorProductID.AirSleuthLite)
 						{
@@ -1201,7 +1201,7 @@ namespace EvvaVel
 						}
 						break;
 					}
-					case WhichAppIsRunning.AirSleuthProMain:
+					case WhichAppIsRunning.AirSleuthPro:
 					{
 						if(MyEncryption.Authorizor.TheProductIdThatWorked != MyEncryption.AuthorizorProductID.AirSleuthPro)
 						{
@@ -1209,7 +1209,7 @@ namespace EvvaVel
 						}
 						break;
 					}
-					case WhichAppIsRunning.WifiSleuthMain:
+					case WhichAppIsRunning.WifiSleuth:
 					{
 						if(MyEncryption.Authorizor.TheProductIdThatWorked != MyEncryption.AuthorizorProductID.WifiSleuth)
 						{
@@ -1248,10 +1248,10 @@ namespace EvvaVel
 					File.WriteAllText( strFilePath, strRegistrationCode );
 					switch(DataGlobals.ThisApp)
 					{
-						case WhichAppIsRunning.WifiEagleMain:
-						case WhichAppIsRunning.WifiCopperMain:
-						case WhichAppIsRunning.AirHornMain:
-						case WhichAppIsRunning.AirHornDbxMain:
+						case WhichAppIsRunning.WifiEagle:
+						case WhichAppIsRunning.WifiCopper:
+						case WhichAppIsRunning.AirHORN:
+						case WhichAppIsRunning.AirHornDbx:
 						{
 							if(DataGlobals.UsingNamedPipesIPC == false)
 							{
@@ -1267,9 +1267,9 @@ namespace EvvaVel
 							}
 							break;
 						}
-						case WhichAppIsRunning.AirSleuthProMain:
-						case WhichAppIsRunning.AirSleuthLiteMain:
-						case WhichAppIsRunning.WifiSleuthMain:
+						case WhichAppIsRunning.AirSleuthPro:
+						case WhichAppIsRunning.AirSleuthLite:
+						case WhichAppIsRunning.WifiSleuth:
 						{
 							if(DataGlobals.UsingNamedPipesIPC == false)
 							{

@@ -1,7 +1,7 @@
 namespace EvvaVel
 {
     using ComponentFactory.Krypton.Toolkit;
-    using ControlsBRAVATIX;
+    using ControlsNAN;
     using System;
     using System.ComponentModel;
     using System.Drawing;

@@ -7,7 +7,6 @@ using System.Management;
 using System.Net.NetworkInformation;
 using ComponentFactory.Krypton.Toolkit;
 using System.Net.Sockets;
-using Rawether;
 
 namespace CalvaTro
 {

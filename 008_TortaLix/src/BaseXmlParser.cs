@@ -3,7 +3,7 @@ using System.IO;
 using System.Xml;
 using System.Diagnostics;
 using CalvaTro;
-using ControlsBRAVATIX;
+using ControlsNAN;
 
 
 namespace TortaLix

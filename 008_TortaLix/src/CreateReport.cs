@@ -55,7 +55,7 @@ namespace TortaLix
             //-------------------------------------------------------------------
             // default fonts
             //-------------------------------------------------------------------
-            m_fontDefault = new XFont("Verdana", 12, XFontStyle.Regular);
+            m_fontDefault = new XFont("Verdana", 12, XFontStyleEx.Regular);
 
             //-------------------------------------------------------------------
             // Create the first page: Intermod Spectrum

@@ -18,15 +18,10 @@ using ComponentFactory.Krypton.Toolkit;
 using ComponentFactory.Krypton.Navigator;
 using GridCtrl;
 using XComponent.SliderBar;
-using ChartsBRAVATIX;
+using ChartsNAN;
 using MenuControls;
 using IniParser;
 using IniParser.Model;
-using NamespaceMyTools;
-using NamespaceDataAquisition;
-using NamespaceTimelineChart;
-using NamespaceStackBarChart;
-using NamespaceMiscTools;
 using CalvaTro;
 using System.Data.OleDb;
 
@@ -41,7 +36,7 @@ namespace TortaLix
 		public static Globals m_oGlobals = null;
 		public static XmlData m_XmlData = null;
 		
-		public static CalvaTro.CalcMode m_eMostRecentCalcMode = CalvaTro.CalcMode.UNDEFINED;
+		public static CalvaTro.CalcMode m_eMostRecentCalcMode = CalvaTro.CalcMode.Unknown;
 		public static GridCtrl.GlacialList m_oGridCtrl = null;
 		public static ArrayList m_arrWhiteSpaceRegions = null;
 		protected static long[] m_ai64SpectrumTraceFrequencies = null;

@@ -7,7 +7,6 @@ using ChartsNAN;
 using ComponentFactory.Krypton.Toolkit;
 using CalvaTro;
 using GridCtrl;
-using ZensaVo.Others;
 using XComponent.SliderBar;
 
 namespace TortaLix

@@ -7,8 +7,8 @@ using System.IO;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using ChartsBRAVATIX;
-using ControlsBRAVATIX;
+using ChartsNAN;
+using ControlsNAN;
 using ComponentFactory.Krypton.Navigator;
 using ComponentFactory.Krypton.Toolkit;
 using global::GridCtrl;
@@ -16,10 +16,7 @@ using Gigasoft.ProEssentials.Enums;
 using PdfSharp.Drawing;
 using PdfSharp.Pdf; 
 using System.Drawing.Drawing2D; 
-using ClassesBRAVATIX;
-using PAWS4400;
 using MenuControls;
-using SharedCalvaTro;
 using Calculator;
 using ZensaVo;
 
@@ -42,11 +39,11 @@ namespace TortaLix
 			GridCtrl.GLColumn glColumn3 = new GridCtrl.GLColumn();
 			this.splitMainIMD = new ComponentFactory.Krypton.Toolkit.KryptonSplitContainer();
 			this.splitUpper = new ComponentFactory.Krypton.Toolkit.KryptonSplitContainer();
-			this.customPanel1 = new ControlsBRAVATIX.CustomPanel();
+			this.customPanel1 = new ControlsNAN.CustomPanel();
 			this.splitUpperLHS = new ComponentFactory.Krypton.Toolkit.KryptonSplitContainer();
 			this.navWhichMode = new ComponentFactory.Krypton.Navigator.KryptonNavigator();
 			this.pageSmartImport = new ComponentFactory.Krypton.Navigator.KryptonPage();
-			this.customPanel12 = new ControlsBRAVATIX.CustomPanel();
+			this.customPanel12 = new ControlsNAN.CustomPanel();
 			this.label35 = new System.Windows.Forms.Label();
 			this.label27 = new System.Windows.Forms.Label();
 			this.lblSmartImportEndFreqMHz = new System.Windows.Forms.Label();
@@ -61,7 +58,7 @@ namespace TortaLix
 			this.lblSmartImportedXmlFilename = new System.Windows.Forms.Label();
 			this.label28 = new System.Windows.Forms.Label();
 			this.pageIntermodAnalysis = new ComponentFactory.Krypton.Navigator.KryptonPage();
-			this.customPanel10 = new ControlsBRAVATIX.CustomPanel();
+			this.customPanel10 = new ControlsNAN.CustomPanel();
 			this.btnCreateReport_IMD = new ComponentFactory.Krypton.Toolkit.KryptonButton();
 			this.btnUseLastTrace = new ComponentFactory.Krypton.Toolkit.KryptonButton();
 			this.label1 = new System.Windows.Forms.Label();
@@ -74,7 +71,7 @@ namespace TortaLix
 			this.lblWhiteSpaceThreshold = new System.Windows.Forms.Label();
 			this.btnStopTrace2 = new ComponentFactory.Krypton.Toolkit.KryptonButton();
 			this.pageSmartSet = new ComponentFactory.Krypton.Navigator.KryptonPage();
-			this.customPanel9 = new ControlsBRAVATIX.CustomPanel();
+			this.customPanel9 = new ControlsNAN.CustomPanel();
 			this.calcEndFreq_Smart = new Calculator.CalculatorBox();
 			this.object_fffb34db_ba2a_47f6_90e0_bf9c3c736db7 = new Calculator.ComboButton(this.components);
 			this.calcStartFreq_Smart = new Calculator.CalculatorBox();
@@ -90,7 +87,7 @@ namespace TortaLix
 			this.kryptonLabel9 = new ComponentFactory.Krypton.Toolkit.KryptonLabel();
 			this.label43 = new System.Windows.Forms.Label();
 			this.pageSpectrumTrace = new ComponentFactory.Krypton.Navigator.KryptonPage();
-			this.customPanel8 = new ControlsBRAVATIX.CustomPanel();
+			this.customPanel8 = new ControlsNAN.CustomPanel();
 			this.label21 = new System.Windows.Forms.Label();
 			this.label25 = new System.Windows.Forms.Label();
 			this.lblTraceImportEndFreqMHz = new System.Windows.Forms.Label();
@@ -107,7 +104,7 @@ namespace TortaLix
 			this.label34 = new System.Windows.Forms.Label();
 			this.btnStopTrace = new ComponentFactory.Krypton.Toolkit.KryptonButton();
 			this.pageValidate = new ComponentFactory.Krypton.Navigator.KryptonPage();
-			this.customPanel7 = new ControlsBRAVATIX.CustomPanel();
+			this.customPanel7 = new ControlsNAN.CustomPanel();
 			this.label19 = new System.Windows.Forms.Label();
 			this.btnImportFrequencySetXml = new ComponentFactory.Krypton.Toolkit.KryptonButton();
 			this.label29 = new System.Windows.Forms.Label();
@@ -120,10 +117,10 @@ namespace TortaLix
 			this.label13 = new System.Windows.Forms.Label();
 			this.label33 = new System.Windows.Forms.Label();
 			this.btnValidateFrequencySet = new ComponentFactory.Krypton.Toolkit.KryptonButton();
-			this.simpleLine2 = new ControlsBRAVATIX.SimpleLine();
+			this.simpleLine2 = new ControlsNAN.SimpleLine();
 			this.label32 = new System.Windows.Forms.Label();
 			this.pageGenerate = new ComponentFactory.Krypton.Navigator.KryptonPage();
-			this.customPanel5 = new ControlsBRAVATIX.CustomPanel();
+			this.customPanel5 = new ControlsNAN.CustomPanel();
 			this.btnValidateProgrammatically = new ComponentFactory.Krypton.Toolkit.KryptonButton();
 			this.kryptonLabel1 = new ComponentFactory.Krypton.Toolkit.KryptonLabel();
 			this.label5 = new System.Windows.Forms.Label();
@@ -142,7 +139,7 @@ namespace TortaLix
 			this.kryptonLabel2 = new ComponentFactory.Krypton.Toolkit.KryptonLabel();
 			this.lblEndFrequency = new System.Windows.Forms.Label();
 			this.pageSmartTrace = new ComponentFactory.Krypton.Navigator.KryptonPage();
-			this.customPanel11 = new ControlsBRAVATIX.CustomPanel();
+			this.customPanel11 = new ControlsNAN.CustomPanel();
 			this.label6 = new System.Windows.Forms.Label();
 			this.label7 = new System.Windows.Forms.Label();
 			this.lblTraceImportEndFreqMHz2 = new System.Windows.Forms.Label();
@@ -158,14 +155,14 @@ namespace TortaLix
 			this.btnStartSmartTrace = new ComponentFactory.Krypton.Toolkit.KryptonButton();
 			this.label11 = new System.Windows.Forms.Label();
 			this.btnStopSmartTrace = new ComponentFactory.Krypton.Toolkit.KryptonButton();
-			this.customPanel6 = new ControlsBRAVATIX.CustomPanel();
+			this.customPanel6 = new ControlsNAN.CustomPanel();
 			this.calcSignalBandwidth = new Calculator.CalculatorBox();
 			this.object_f8a0463b_df8b_4f66_a500_5fc552361d3a = new Calculator.ComboButton(this.components);
 			this.comboButton15 = new Calculator.ComboButton(this.components);
 			this.lblKHzSignalBandwidth = new System.Windows.Forms.Label();
 			this.lblSignalBandwidth2 = new System.Windows.Forms.Label();
 			this.lblSignalBandwidth1 = new System.Windows.Forms.Label();
-			this.simpleLine5 = new ControlsBRAVATIX.SimpleLine();
+			this.simpleLine5 = new ControlsNAN.SimpleLine();
 			this.lblIgnoreIntermods2 = new System.Windows.Forms.Label();
 			this.lblIgnoreIntermods1 = new System.Windows.Forms.Label();
 			this.lblKHzStepSize = new System.Windows.Forms.Label();
@@ -183,7 +180,7 @@ namespace TortaLix
 			this.comboButton11 = new Calculator.ComboButton(this.components);
 			this.comboButton12 = new Calculator.ComboButton(this.components);
 			this.chkMaxSepAllFrequencies = new ComponentFactory.Krypton.Toolkit.KryptonCheckBox();
-			this.simpleLine1 = new ControlsBRAVATIX.SimpleLine();
+			this.simpleLine1 = new ControlsNAN.SimpleLine();
 			this.lblMHzAll = new System.Windows.Forms.Label();
 			this.lblNearHit2Tx3rd = new System.Windows.Forms.Label();
 			this.lblMHz3Tx3rd = new System.Windows.Forms.Label();
@@ -215,12 +212,12 @@ namespace TortaLix
 			this.comboButton2 = new Calculator.ComboButton(this.components);
 			this.comboButton6 = new Calculator.ComboButton(this.components);
 			this.chk3Tx3rdOrder = new ComponentFactory.Krypton.Toolkit.KryptonCheckBox();
-			this.customPanel2 = new ControlsBRAVATIX.CustomPanel();
+			this.customPanel2 = new ControlsNAN.CustomPanel();
 			this.richText = new ComponentFactory.Krypton.Toolkit.KryptonRichTextBox();
 			this.splitLower = new ComponentFactory.Krypton.Toolkit.KryptonSplitContainer();
-			this.customPanel3 = new ControlsBRAVATIX.CustomPanel();
+			this.customPanel3 = new ControlsNAN.CustomPanel();
 			this.chartWhiteSpectrum = new ZensaVo.ctlIntermodTraceIW();
-			this.customPanel4 = new ControlsBRAVATIX.CustomPanel();
+			this.customPanel4 = new ControlsNAN.CustomPanel();
 			this.gridTransmitters = new GridCtrl.GlacialList();
 			((System.ComponentModel.ISupportInitialize)(this.splitMainIMD)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.splitMainIMD.Panel1)).BeginInit();
@@ -1325,7 +1322,7 @@ namespace TortaLix
 			// 
 			// simpleLine2
 			// 
-			this.simpleLine2.Appearance = ControlsBRAVATIX.SimpleLine.LineType.Horizontal;
+			this.simpleLine2.Appearance = ControlsNAN.SimpleLine.LineType.Horizontal;
 			this.simpleLine2.BackColor = System.Drawing.Color.Transparent;
 			this.simpleLine2.ForeColor = System.Drawing.Color.White;
 			this.simpleLine2.LineColor = System.Drawing.Color.White;
@@ -1908,7 +1905,7 @@ namespace TortaLix
 			// 
 			// simpleLine5
 			// 
-			this.simpleLine5.Appearance = ControlsBRAVATIX.SimpleLine.LineType.Horizontal;
+			this.simpleLine5.Appearance = ControlsNAN.SimpleLine.LineType.Horizontal;
 			this.simpleLine5.BackColor = System.Drawing.Color.Transparent;
 			this.simpleLine5.ForeColor = System.Drawing.Color.White;
 			this.simpleLine5.LineColor = System.Drawing.Color.White;
@@ -2110,7 +2107,7 @@ namespace TortaLix
 			// 
 			// simpleLine1
 			// 
-			this.simpleLine1.Appearance = ControlsBRAVATIX.SimpleLine.LineType.Horizontal;
+			this.simpleLine1.Appearance = ControlsNAN.SimpleLine.LineType.Horizontal;
 			this.simpleLine1.BackColor = System.Drawing.Color.Transparent;
 			this.simpleLine1.ForeColor = System.Drawing.Color.White;
 			this.simpleLine1.LineColor = System.Drawing.Color.White;
@@ -2522,7 +2519,7 @@ namespace TortaLix
 			this.chartWhiteSpectrum.Location = new System.Drawing.Point(12, 3);
 			this.chartWhiteSpectrum.Margin = new System.Windows.Forms.Padding(4);
 			this.chartWhiteSpectrum.Name = "chartWhiteSpectrum";
-			this.chartWhiteSpectrum.OurSpectrumType = ChartsBRAVATIX.SpectrumType.IntermodTrace;
+			this.chartWhiteSpectrum.OurSpectrumType = ChartsNAN.SpectrumType.IntermodTrace;
 			this.chartWhiteSpectrum.Size = new System.Drawing.Size(150, 126);
 			this.chartWhiteSpectrum.TabIndex = 8;
 			this.chartWhiteSpectrum.TheChart = null;

@@ -35,13 +35,13 @@ namespace TortaLix
             
             switch(oTest.m_eType)
             {
-            case TypeOfIntermod._2Tx3rdOrder: 
+            case TypeOfIntermod.IMD_2Tx3rd: 
                 i64LocalHitFreq = CtlMainIMD._2TX_THIRD_ORDER_NEAR_HIT;
                 break;
-            case TypeOfIntermod._3Tx3rdOrder: 
+            case TypeOfIntermod.IMD_3Tx3rd: 
                 i64LocalHitFreq = CtlMainIMD._3TX_THIRD_ORDER_NEAR_HIT;
                 break;
-            case TypeOfIntermod._2Tx5thOrder: 
+            case TypeOfIntermod.IMD_2Tx5th: 
                 i64LocalHitFreq = CtlMainIMD._2TX_FIFTH_ORDER_NEAR_HIT;
                 break;
             default: 
@@ -77,7 +77,7 @@ namespace TortaLix
                         // A 3-transmitter product farther than the 3Tx spacing limit from this
                         // frequency is set to -1, the same value the generators use for a
                         // discarded product.
-                        if (oTest.m_eType == TypeOfIntermod._3Tx3rdOrder && CtlMainIMD.TestFor_3TX_THIRD_ORDER_MAX_BETWEEN_FREQS && Math.Abs(i64OtherFreq - i64Cand) > CtlMainIMD._3TX_THIRD_ORDER_MAX_BETWEEN_FREQS)
+                        if (oTest.m_eType == TypeOfIntermod.IMD_3Tx3rd && CtlMainIMD.TestFor_3TX_THIRD_ORDER_MAX_BETWEEN_FREQS && Math.Abs(i64OtherFreq - i64Cand) > CtlMainIMD._3TX_THIRD_ORDER_MAX_BETWEEN_FREQS)
                         {
                             i64Cand = -1L;
                         }
@@ -122,13 +122,13 @@ namespace TortaLix
             
             switch(eType)
             {
-            case TypeOfIntermod._2Tx3rdOrder: 
+            case TypeOfIntermod.IMD_2Tx3rd: 
                 i64LocalHitFreq = CtlMainIMD._2TX_THIRD_ORDER_NEAR_HIT;
                 break;
-            case TypeOfIntermod._3Tx3rdOrder: 
+            case TypeOfIntermod.IMD_3Tx3rd: 
                 i64LocalHitFreq = CtlMainIMD._3TX_THIRD_ORDER_NEAR_HIT;
                 break;
-            case TypeOfIntermod._2Tx5thOrder: 
+            case TypeOfIntermod.IMD_2Tx5th: 
                 i64LocalHitFreq = CtlMainIMD._2TX_FIFTH_ORDER_NEAR_HIT;
                 break;
             default: 
@@ -187,13 +187,13 @@ namespace TortaLix
             }
             switch(eType)
             {
-            case TypeOfIntermod._2Tx3rdOrder: 
+            case TypeOfIntermod.IMD_2Tx3rd: 
                 i64LocalHitFreq = CtlMainIMD._2TX_THIRD_ORDER_NEAR_HIT;
                 break;
-            case TypeOfIntermod._3Tx3rdOrder: 
+            case TypeOfIntermod.IMD_3Tx3rd: 
                 i64LocalHitFreq = CtlMainIMD._3TX_THIRD_ORDER_NEAR_HIT;
                 break;
-            case TypeOfIntermod._2Tx5thOrder: 
+            case TypeOfIntermod.IMD_2Tx5th: 
                 i64LocalHitFreq = CtlMainIMD._2TX_FIFTH_ORDER_NEAR_HIT;
                 break;
             default: 
@@ -218,7 +218,7 @@ namespace TortaLix
                         i64Cand = aoProd[i].m_i64IntmodProduct;
                         i64OtherFreq = ai64CompatibleFreqsHz[j];
                         ++i64CandThisIMD;
-                        if (eType == TypeOfIntermod._3Tx3rdOrder && CtlMainIMD.TestFor_3TX_THIRD_ORDER_MAX_BETWEEN_FREQS && Math.Abs(i64OtherFreq - i64Cand) > CtlMainIMD._3TX_THIRD_ORDER_MAX_BETWEEN_FREQS)
+                        if (eType == TypeOfIntermod.IMD_3Tx3rd && CtlMainIMD.TestFor_3TX_THIRD_ORDER_MAX_BETWEEN_FREQS && Math.Abs(i64OtherFreq - i64Cand) > CtlMainIMD._3TX_THIRD_ORDER_MAX_BETWEEN_FREQS)
                         {
                             i64Cand = -1L;
                         }
@@ -595,7 +595,7 @@ namespace TortaLix
                         IntermodProduct oProd = new IntermodProduct();
                         // For product A the compatible frequency is f1 and the candidate is f2,
                         // which matches 2*f1 - f2.
-                        oProd.m_eType = TypeOfIntermod._2Tx3rdOrder;
+                        oProd.m_eType = TypeOfIntermod.IMD_2Tx3rd;
                         oProd.m_i64Candidate = i64NextCandidate;
                         oProd.m_i64f1 = i64Frequency1;
                         oProd.m_i64f2 = i64NextCandidate;
@@ -608,7 +608,7 @@ namespace TortaLix
                     if (-1L != i64InterMod2Tx3B)
                     {
                         IntermodProduct oProd2 = new IntermodProduct();
-                        oProd2.m_eType = TypeOfIntermod._2Tx3rdOrder;
+                        oProd2.m_eType = TypeOfIntermod.IMD_2Tx3rd;
                         oProd2.m_i64Candidate = i64NextCandidate;
                         // For product B the roles are swapped, so f1 is the candidate, which
                         // matches 2*candidate - other.
@@ -670,7 +670,7 @@ namespace TortaLix
                     if (-1L != i64InterMod2Tx5A)
                     {
                         IntermodProduct oProd = new IntermodProduct();
-                        oProd.m_eType = TypeOfIntermod._2Tx5thOrder;
+                        oProd.m_eType = TypeOfIntermod.IMD_2Tx5th;
                         oProd.m_i64Candidate = i64NextCandidate;
                         // Order matters for the 5th-order products: for A, f1 carries the factor
                         // 3.
@@ -685,7 +685,7 @@ namespace TortaLix
                     if (-1L != i64InterMod2Tx5B)
                     {
                         IntermodProduct oProd2 = new IntermodProduct();
-                        oProd2.m_eType = TypeOfIntermod._2Tx5thOrder;
+                        oProd2.m_eType = TypeOfIntermod.IMD_2Tx5th;
                         oProd2.m_i64Candidate = i64NextCandidate;
                         oProd2.m_i64f1 = i64NextCandidate;
                         oProd2.m_i64f2 = i64Frequency1;
@@ -767,7 +767,7 @@ namespace TortaLix
                         if (-1L != i64InterMod3Tx3A)
                         {
                             IntermodProduct oProd = new IntermodProduct();
-                            oProd.m_eType = TypeOfIntermod._3Tx3rdOrder;
+                            oProd.m_eType = TypeOfIntermod.IMD_3Tx3rd;
                             oProd.m_i64Candidate = i64NextCandidate;
                             // Stored so that f1 + f2 - f3 reproduces the product. Product A is
                             // Freq1 + Freq2 - candidate.
@@ -782,7 +782,7 @@ namespace TortaLix
                         if (-1L != i64InterMod3Tx3B)
                         {
                             IntermodProduct oProd2 = new IntermodProduct();
-                            oProd2.m_eType = TypeOfIntermod._3Tx3rdOrder;
+                            oProd2.m_eType = TypeOfIntermod.IMD_3Tx3rd;
                             oProd2.m_i64Candidate = i64NextCandidate;
                             // Product B is Freq1 + candidate - Freq2, stored in that order.
                             oProd2.m_i64f1 = i64Frequency1;
@@ -796,7 +796,7 @@ namespace TortaLix
                         if (-1L != i64InterMod3Tx3C)
                         {
                             IntermodProduct oProd3 = new IntermodProduct();
-                            oProd3.m_eType = TypeOfIntermod._3Tx3rdOrder;
+                            oProd3.m_eType = TypeOfIntermod.IMD_3Tx3rd;
                             oProd3.m_i64Candidate = i64NextCandidate;
                             // Product C is Freq2 + candidate - Freq1, stored in that order.
                             oProd3.m_i64f1 = i64Frequency2;

@@ -6,7 +6,7 @@ using System.Xml.Schema;
 
 using ZensaVo;
 using CalvaTro;
-using ControlsBRAVATIX;
+using ControlsNAN;
 
 namespace TortaLix
 {
@@ -631,11 +631,11 @@ namespace TortaLix
 					{
 						// A reserved frequency that conflicts is demoted to class D whichever pass
 						// it survived.
-						oElement.m_eWhichClass	= WhichClass.D;
+						oElement.m_eWhichClass	= WhichClass.eClassD;
 					}
 					else
 					{
-						oElement.m_eWhichClass	= WhichClass.A;
+						oElement.m_eWhichClass	= WhichClass.eClassA;
 					}
 					oElement.m_arrWhichChannelBands.Clear();
 					if( DataGlobals.CountChannelBands > 0 )
@@ -678,11 +678,11 @@ namespace TortaLix
 						}
 						if( oElement.m_bIsReservedConflicted )
 						{
-							oElement.m_eWhichClass	= WhichClass.D;
+							oElement.m_eWhichClass	= WhichClass.eClassD;
 						}
 						else
 						{
-							oElement.m_eWhichClass	= WhichClass.C;
+							oElement.m_eWhichClass	= WhichClass.eClassC;
 						}
 						oElement.m_arrWhichChannelBands.Clear();
 						if( DataGlobals.CountChannelBands > 0 )
@@ -720,13 +720,13 @@ namespace TortaLix
 						}
 						if( oElement.m_bIsReservedConflicted )
 						{
-							oElement.m_eWhichClass	= WhichClass.D;
+							oElement.m_eWhichClass	= WhichClass.eClassD;
 						}
 						else
 						{
 							// Both branches set class D, so a frequency that survived only the
 							// first pass is always class D, whether or not it is reserved.
-							oElement.m_eWhichClass	= WhichClass.D;
+							oElement.m_eWhichClass	= WhichClass.eClassD;
 						}
 						oElement.m_arrWhichChannelBands.Clear();
 						if( DataGlobals.CountChannelBands > 0 )
@@ -755,13 +755,13 @@ namespace TortaLix
 				{
 					switch(aFreqClassUnionTotalSet[j].m_eWhichClass)
 					{
-						case WhichClass.A:
+						case WhichClass.eClassA:
 							arrClassAFreqs.Add(aFreqClassUnionTotalSet[j]);
 							break;
-						case WhichClass.C:
+						case WhichClass.eClassC:
 							arrClassCFreqs.Add(aFreqClassUnionTotalSet[j]);
 							break;
-						case WhichClass.D:
+						case WhichClass.eClassD:
 							arrClassDFreqs.Add(aFreqClassUnionTotalSet[j]);
 							break;
 						default:
@@ -857,7 +857,7 @@ namespace TortaLix
 				// an unfilled slot is null and the exception handler ends the run.
 				for( int l = 0; l < aFreqClassUnionTotalSet.Length ; l ++ )
 				{
-					if(aFreqClassUnionTotalSet[l].m_eWhichClass== WhichClass.A)
+					if(aFreqClassUnionTotalSet[l].m_eWhichClass== WhichClass.eClassA)
 					{
 						aFreqClassUnionTotalSet[l].m_iRadius_IntermodCollisions = RADIUS_INTERNAL_COLLISIONS;
 						aFreqClassUnionTotalSet[l].m_iCount_TotalIntermodCollisions = 
@@ -879,7 +879,7 @@ namespace TortaLix
 
 				for( int l = 0; l < aFreqClassUnionTotalSet.Length ; l ++ )
 				{
-					if(aFreqClassUnionTotalSet[l].m_eWhichClass== WhichClass.C)
+					if(aFreqClassUnionTotalSet[l].m_eWhichClass== WhichClass.eClassC)
 					{
 						aFreqClassUnionTotalSet[l].m_iRadius_IntermodCollisions = RADIUS_INTERNAL_COLLISIONS;
 						aFreqClassUnionTotalSet[l].m_iCount_TotalIntermodCollisions = 
@@ -895,7 +895,7 @@ namespace TortaLix
 
 				for( int l = 0; l < aFreqClassUnionTotalSet.Length ; l ++ )
 				{
-					if(aFreqClassUnionTotalSet[l].m_eWhichClass== WhichClass.D)
+					if(aFreqClassUnionTotalSet[l].m_eWhichClass== WhichClass.eClassD)
 					{
 						aFreqClassUnionTotalSet[l].m_iRadius_IntermodCollisions = RADIUS_INTERNAL_COLLISIONS;
 						aFreqClassUnionTotalSet[l].m_iCount_TotalIntermodCollisions = 
@@ -933,13 +933,13 @@ namespace TortaLix
 					oElement.m_arrWhichChannelBands.AddRange(aFreqClassUnionTotalSet[l].m_arrWhichChannelBands);
 					switch(aFreqClassUnionTotalSet[l].m_eWhichClass)
 					{
-						case WhichClass.A:
+						case WhichClass.eClassA:
 							arrClassAFreqs.Add(oElement);
 							break;
-						case WhichClass.C:
+						case WhichClass.eClassC:
 							arrClassCFreqs.Add(oElement);
 							break;
-						case WhichClass.D:
+						case WhichClass.eClassD:
 							arrClassDFreqs.Add(oElement);
 							break;
 						default:
@@ -956,7 +956,7 @@ namespace TortaLix
 				// sort the class D frequencies
 				arrClassDFreqs.Sort(new mySmartFreqComparer());
 
-				ThreadProcWrapper_Worker.CrossThreadMessageTo_SendMessageToMainHwnd(InteropDataType.SmartSetCalculationFinished);
+				ThreadProcWrapper_Worker.CrossThreadMessageTo_SendMessageToMainHwnd(InteropDataType.DataType_SmartFrequencySet);
 				CopySmartFrequencySetToGrowingListOfIMDCompatibleFrequencies();
 			}
 			catch (Exception msg)

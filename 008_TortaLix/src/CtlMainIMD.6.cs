@@ -5,9 +5,9 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using ComponentFactory.Krypton.Toolkit;
 using CalvaTro;
-using ChartsBRAVATIX;
+using ChartsNAN;
 
-using WIN32 = OurCharts.WIN32;
+using WIN32 = CalvaTro.WIN32;
 
 
 namespace TortaLix
@@ -31,7 +31,7 @@ namespace TortaLix
 			{
 				try
 				{
-					if( Constants.WM_COPYDATA == m.Msg )
+					if( DataGlobals.WM_COPYDATA == m.Msg )
 					{
 						// Messages that arrive before the main form is set, or while it is
 						// closing, are dropped so no chart or grid is touched during teardown.
@@ -58,7 +58,7 @@ namespace TortaLix
 								CalcMode eCalcMode = DataGlobals.OurCalcMode;
 								// In these modes this message only stops here: the grid is not
 								// refreshed from RegularFreqSet at all.
-								if( eCalcMode == CalcMode.CM102_PAWS4400_FREQ_SET ||
+								if( eCalcMode == CalcMode.CandidatesFromPAWS4400XmlFile ||
 									eCalcMode == CalcMode.CM108_FIXED_FREQ_SET ||
 									eCalcMode == CalcMode.CM110_SMART_FREQ_SET ||
 									eCalcMode == CalcMode.CM111_SMART_FREQ_SET_UHF )
@@ -86,7 +86,7 @@ namespace TortaLix
 								// Modes that have a spectrum trace redraw the trace with the
 								// white-space threshold. All other modes draw only the
 								// transmitters.
-								if( DataGlobals.OurCalcMode == CalcMode.CM106_SPECTRUM_TRACE_FREQ_SET ||
+								if( DataGlobals.OurCalcMode == CalcMode.GenerateFromSpectrumTrace ||
 									DataGlobals.OurCalcMode == CalcMode.CM110_SMART_FREQ_SET ||
 									DataGlobals.OurCalcMode == CalcMode.CM109_ASSIGN_FIXED_FREQ )
 								{
@@ -106,7 +106,7 @@ namespace TortaLix
 								break;
 							}
 
-							case InteropDataType.IDT701_UPDATE_CHART_SPECTRUM_TRACE:
+							case InteropDataType.DataType_FullSpectrum:
 							{
 								if( false == ShowChartsDuringFrequencySetGeneration )
 									return;
@@ -118,7 +118,7 @@ namespace TortaLix
 								break;
 							}
 
-							case InteropDataType.IDT715_UPDATE_CHART_SMART_FREQ_SET:
+							case InteropDataType.DataType_SmartFrequencySet:
 							{
 								if( false == ShowChartsDuringFrequencySetGeneration )
 									return;
@@ -222,7 +222,7 @@ namespace TortaLix
 			
 			if( 1 == WIN32.IsWindow(handle) )
 			{
-				iRetVal = WIN32.SendMessageTimeout( handle, Constants.WM_COPYDATA,
+				iRetVal = WIN32.SendMessageTimeout( handle, DataGlobals.WM_COPYDATA,
 													IntPtr.Zero,			// wParam
 													ref cds,				// lParam
 													timeout,				// SendMessageTimeoutFlags.SMTO_ABORTIFHUNG | SendMessageTimeoutFlags.SMTO_NORMAL,
@@ -386,7 +386,7 @@ namespace TortaLix
 		{
 			try
 			{
-				DataGlobals.DbgView_Printf( DebugLevel.DL4, string.Format( "strCsvFilename = {0}", strCsvFilename ), true );
+				DataGlobals.DbgView_Printf( DebugLevel.Four, string.Format( "strCsvFilename = {0}", strCsvFilename ), true );
 
 				m_XmlData  = XmlData.Instance;
 				// A return value of -1 means the trace could not be read. Both this and zero
@@ -394,20 +394,20 @@ namespace TortaLix
 				int iCount_WhiteSpaceRegions = XmlData.InitSpectrumTrace( strCsvFilename, ref m_arrWhiteSpaceRegions );
 				if( -1 == iCount_WhiteSpaceRegions )
 				{
-					DataGlobals.DbgView_Printf( DebugLevel.DL4, string.Format( "iCount_WhiteSpaceRegions = {0}", iCount_WhiteSpaceRegions ), true );
+					DataGlobals.DbgView_Printf( DebugLevel.Four, string.Format( "iCount_WhiteSpaceRegions = {0}", iCount_WhiteSpaceRegions ), true );
 
 					return (0);
 				}
 				if( iCount_WhiteSpaceRegions < 1 )
 				{
-					DataGlobals.DbgView_Printf( DebugLevel.DL4, string.Format( "iCount_WhiteSpaceRegions = {0}", iCount_WhiteSpaceRegions ), true );
+					DataGlobals.DbgView_Printf( DebugLevel.Four, string.Format( "iCount_WhiteSpaceRegions = {0}", iCount_WhiteSpaceRegions ), true );
 
 					return (0);
 				}
 
 				// The step control is read in kHz and stored in Hz.
 				STEP_SIZE = (long)Convert.ToDecimal(m_MainForm.calcStepSize.Value)*1000;		// [STEP] Hz
-				DataGlobals.DbgView_Printf( DebugLevel.DL4, string.Format( "STEP_SIZE = {0}", STEP_SIZE ), true );
+				DataGlobals.DbgView_Printf( DebugLevel.Four, string.Format( "STEP_SIZE = {0}", STEP_SIZE ), true );
 
 				if( iCount_WhiteSpaceRegions < 1 )
 				{
@@ -420,21 +420,21 @@ namespace TortaLix
 
 					iCount_WhiteSpaceRegions = 1;
 
-					DataGlobals.DbgView_Printf( DebugLevel.DL4, string.Format( "iCount_WhiteSpaceRegions = {0}", iCount_WhiteSpaceRegions ), true );
+					DataGlobals.DbgView_Printf( DebugLevel.Four, string.Format( "iCount_WhiteSpaceRegions = {0}", iCount_WhiteSpaceRegions ), true );
 				}
 
-				DataGlobals.DbgView_Printf( DebugLevel.DL4, string.Format( "START_FREQ_HZ >= DataGlobals.PAWS4400_MIN_FREQ = {0}", START_FREQ_HZ >= DataGlobals.PAWS4400_MIN_FREQ ), true );
-				DataGlobals.DbgView_Printf( DebugLevel.DL4, string.Format( "END_FREQ_HZ <= DataGlobals.PAWS4400_MAX_FREQ = {0}", END_FREQ_HZ <= DataGlobals.PAWS4400_MAX_FREQ ), true );
-				DataGlobals.DbgView_Printf( DebugLevel.DL4, string.Format( "END_FREQ_HZ > START_FREQ_HZ = {0}", END_FREQ_HZ > START_FREQ_HZ ), true );
+				DataGlobals.DbgView_Printf( DebugLevel.Four, string.Format( "START_FREQ_HZ >= DataGlobals.PAWS4400_MIN_FREQ = {0}", START_FREQ_HZ >= DataGlobals.PAWS4400_MIN_FREQ ), true );
+				DataGlobals.DbgView_Printf( DebugLevel.Four, string.Format( "END_FREQ_HZ <= DataGlobals.PAWS4400_MAX_FREQ = {0}", END_FREQ_HZ <= DataGlobals.PAWS4400_MAX_FREQ ), true );
+				DataGlobals.DbgView_Printf( DebugLevel.Four, string.Format( "END_FREQ_HZ > START_FREQ_HZ = {0}", END_FREQ_HZ > START_FREQ_HZ ), true );
 
 				DataGlobals.SpectrumTrace_StartFrequency = (float)START_FREQ_HZ;
 				DataGlobals.SpectrumTrace_EndFrequency = (float)END_FREQ_HZ;
 
-				DataGlobals.DbgView_Printf( DebugLevel.DL4, string.Format( "CALL CrossThreadMethod_ResetAllCharts()" ), true );
+				DataGlobals.DbgView_Printf( DebugLevel.Four, string.Format( "CALL CrossThreadMethod_ResetAllCharts()" ), true );
 				ThreadProcWrapper_Worker.CrossThreadMethod_ResetAllCharts();
 
-				DataGlobals.DbgView_Printf( DebugLevel.DL4, string.Format( "CALL SendMessageToMainHwnd()" ), true );
-				ThreadProcWrapper_Worker.CrossThreadMessageTo_SendMessageToMainHwnd(InteropDataType.IDT701_UPDATE_CHART_SPECTRUM_TRACE);
+				DataGlobals.DbgView_Printf( DebugLevel.Four, string.Format( "CALL SendMessageToMainHwnd()" ), true );
+				ThreadProcWrapper_Worker.CrossThreadMessageTo_SendMessageToMainHwnd(InteropDataType.DataType_FullSpectrum);
 
 				MyIntDictionary TmpSet = new MyIntDictionary();
 				int iCount_CandidatesCreated = 0;
@@ -452,7 +452,7 @@ namespace TortaLix
 
 						TmpSet.Add( i64NextCandidate );
 
-						DataGlobals.DbgView_Printf( DebugLevel.DL4, string.Format( "TmpSet.Add({0})", i64NextCandidate ), true );
+						DataGlobals.DbgView_Printf( DebugLevel.Four, string.Format( "TmpSet.Add({0})", i64NextCandidate ), true );
 					}
 
 					iCount_CandidatesCreated += iNCandidatesCreated;
@@ -460,7 +460,7 @@ namespace TortaLix
 
 				// THIS IS THE ORDER THAT WE WANT TO VISIT THE CANDIDATE FREQUENCIES
 
-				DataGlobals.DbgView_Printf( DebugLevel.DL4, string.Format( "Shuffle TmpIDS" ), true );
+				DataGlobals.DbgView_Printf( DebugLevel.Four, string.Format( "Shuffle TmpIDS" ), true );
 
 				int[] aTmpIDS = new int[iCount_CandidatesCreated];
 				for( int i = 0; i < iCount_CandidatesCreated; i++ )
@@ -473,13 +473,13 @@ namespace TortaLix
 				int[] aTmpIDS_OutOfOrder;
 				if( true == UseShuffledIndices )
 				{
-					DataGlobals.DbgView_Printf( DebugLevel.DL4, string.Format( "CALL MyShuffle" ), true );
+					DataGlobals.DbgView_Printf( DebugLevel.Four, string.Format( "CALL MyShuffle" ), true );
 
 					aTmpIDS_OutOfOrder = MyShuffle( aTmpIDS, 2 );
 				}
 				else
 				{
-					DataGlobals.DbgView_Printf( DebugLevel.DL4, string.Format( "Copy TmpIDS" ), true );
+					DataGlobals.DbgView_Printf( DebugLevel.Four, string.Format( "Copy TmpIDS" ), true );
 
 					aTmpIDS_OutOfOrder = new int[iCount_CandidatesCreated];
 					for( int jj = 0; jj < iCount_CandidatesCreated; jj++ )
@@ -488,7 +488,7 @@ namespace TortaLix
 					}
 				}
 
-				DataGlobals.DbgView_Printf( DebugLevel.DL4, string.Format( "Prepare list of candidate frequencies..." ), true );
+				DataGlobals.DbgView_Printf( DebugLevel.Four, string.Format( "Prepare list of candidate frequencies..." ), true );
 
 				CandidateSet = new MyIntDictionary();
 				CandidateSet.Clear();
@@ -503,14 +503,14 @@ namespace TortaLix
 					{
 						i64NextCandidate = START_FREQ_HZ;
 
-						DataGlobals.DbgView_Printf( DebugLevel.DL4, string.Format( "*** ERROR: i64NextCandidate = {0}, START_FREQ_HZ = {1}", i64NextCandidate, START_FREQ_HZ ), true );
+						DataGlobals.DbgView_Printf( DebugLevel.Four, string.Format( "*** ERROR: i64NextCandidate = {0}, START_FREQ_HZ = {1}", i64NextCandidate, START_FREQ_HZ ), true );
 
 						System.Diagnostics.Trace.Assert(false);
 					}
 
 					CandidateSet.Add( i64NextCandidate );
 
-					DataGlobals.DbgView_Printf( DebugLevel.DL4, string.Format( "CandidateSet.Add({0})", i64NextCandidate ), true );
+					DataGlobals.DbgView_Printf( DebugLevel.Four, string.Format( "CandidateSet.Add({0})", i64NextCandidate ), true );
 				}
 
 				return iCount_CandidatesCreated;
@@ -610,7 +610,7 @@ public static int PopulateCandidates_FromPAWS4400XmlFile( string strXmlFilename 
 		DataGlobals.GrowingListOfIMDCompatibleFrequencies.Add( i64NextCandidate );
 	}
 
-	if( DataGlobals.OurCalcMode == CalcMode.CM102_PAWS4400_FREQ_SET ||
+	if( DataGlobals.OurCalcMode == CalcMode.CandidatesFromPAWS4400XmlFile ||
 		DataGlobals.OurCalcMode == CalcMode.CM109_ASSIGN_FIXED_FREQ )
 	{
 		// Only these modes show the loaded set as the result right away, sorted before it is
@@ -1040,7 +1040,7 @@ break;
 															aiTransmitterFreqsHz );
 			if( iCount_2Tx3rds > 0 )
 				iCount_2Tx3rd_Hits = CountHits_CandidateProductsVersusTransmitters(
-																	TypeOfIntermod.IMD_101_2TX_3RD,
+																	TypeOfIntermod.IMD_2Tx3rd,
 																	o_CandidateProductDict2d_2Tx3rds,
 																	aiTransmitterFreqsHz );
 
@@ -1051,7 +1051,7 @@ break;
 															aiTransmitterFreqsHz );
 			if( iCount_3Tx3rds > 0 )
 				iCount_3Tx3rd_Hits = CountHits_CandidateProductsVersusTransmitters(
-																	TypeOfIntermod.IMD_104_3TX_3RD,
+																	TypeOfIntermod.IMD_3Tx3rd,
 																	o_CandidateProductDict3d_3Tx3rds,
 																	aiTransmitterFreqsHz );
 			
@@ -1063,7 +1063,7 @@ break;
 
 			if( iCount_2Tx5ths > 0 )
 				iCount_2Tx5th_Hits = CountHits_CandidateProductsVersusTransmitters(
-																	TypeOfIntermod.IMD_108_2TX_5TH,
+																	TypeOfIntermod.IMD_2Tx5th,
 																	o_CandidateProductDict3d_2Tx5ths,
 																	aiTransmitterFreqsHz );
 

@@ -560,14 +560,14 @@ namespace TortaLix
 										frmEnterDescription dlg = new frmEnterDescription(sf);
 										dlg.ShowDialog();
 										  
-										ChartsBRAVATIX.TransmittersGrid.UpdateGridSmartFrequencySet(gridTransmitters, false);
+										ChartsNAN.TransmittersGrid.UpdateGridSmartFrequencySet(gridTransmitters, false);
 
 										if (NotusedFreqSet.Count > 0)
 										{
-											ChartsBRAVATIX.TransmittersGrid.AppendLine(gridTransmitters, "");
-											ChartsBRAVATIX.TransmittersGrid.AppendLine(gridTransmitters, "");
-											ChartsBRAVATIX.TransmittersGrid.AppendLine(gridTransmitters, "Not Used:");
-											ChartsBRAVATIX.TransmittersGrid.UpdateGridRegularFrequencySet(gridTransmitters, NotusedFreqSet, true);
+											ChartsNAN.TransmittersGrid.AppendLine(gridTransmitters, "");
+											ChartsNAN.TransmittersGrid.AppendLine(gridTransmitters, "");
+											ChartsNAN.TransmittersGrid.AppendLine(gridTransmitters, "Not Used:");
+											ChartsNAN.TransmittersGrid.UpdateGridRegularFrequencySet(gridTransmitters, NotusedFreqSet, true);
 										}										
 									}
 									break;
@@ -577,14 +577,14 @@ namespace TortaLix
 										frmEnterDescription dlg = new frmEnterDescription(sf);
 										dlg.ShowDialog();
 										  
-									    ChartsBRAVATIX.TransmittersGrid.UpdateGridRegularFrequencySet(gridTransmitters, CalvaTro.DataGlobals.RegularFreqSet, false);
+									    ChartsNAN.TransmittersGrid.UpdateGridRegularFrequencySet(gridTransmitters, CalvaTro.DataGlobals.RegularFreqSet, false);
 
 										if (NotusedFreqSet.Count > 0)
 										{
-											ChartsBRAVATIX.TransmittersGrid.AppendLine(gridTransmitters, "");
-											ChartsBRAVATIX.TransmittersGrid.AppendLine(gridTransmitters, "");
-											ChartsBRAVATIX.TransmittersGrid.AppendLine(gridTransmitters, "Not Used:");
-											ChartsBRAVATIX.TransmittersGrid.UpdateGridRegularFrequencySet(gridTransmitters, NotusedFreqSet, true);
+											ChartsNAN.TransmittersGrid.AppendLine(gridTransmitters, "");
+											ChartsNAN.TransmittersGrid.AppendLine(gridTransmitters, "");
+											ChartsNAN.TransmittersGrid.AppendLine(gridTransmitters, "Not Used:");
+											ChartsNAN.TransmittersGrid.UpdateGridRegularFrequencySet(gridTransmitters, NotusedFreqSet, true);
 										}										
 									}
 									break;
@@ -650,14 +650,14 @@ namespace TortaLix
 										// The dialog is created only to reuse its
 										// description-update logic; it is never shown.
 										dlg.ApplyNewDescription("");
-										ChartsBRAVATIX.TransmittersGrid.UpdateGridSmartFrequencySet(gridTransmitters, false);
+										ChartsNAN.TransmittersGrid.UpdateGridSmartFrequencySet(gridTransmitters, false);
 
 										if (NotusedFreqSet.Count > 0)
 										{
-											ChartsBRAVATIX.TransmittersGrid.AppendLine(gridTransmitters, "");
-											ChartsBRAVATIX.TransmittersGrid.AppendLine(gridTransmitters, "");
-											ChartsBRAVATIX.TransmittersGrid.AppendLine(gridTransmitters, "Not Used:");
-											ChartsBRAVATIX.TransmittersGrid.UpdateGridRegularFrequencySet(gridTransmitters, NotusedFreqSet, true);
+											ChartsNAN.TransmittersGrid.AppendLine(gridTransmitters, "");
+											ChartsNAN.TransmittersGrid.AppendLine(gridTransmitters, "");
+											ChartsNAN.TransmittersGrid.AppendLine(gridTransmitters, "Not Used:");
+											ChartsNAN.TransmittersGrid.UpdateGridRegularFrequencySet(gridTransmitters, NotusedFreqSet, true);
 										}										
 									}
 
@@ -667,14 +667,14 @@ namespace TortaLix
 									{
 										frmEnterDescription dlg = new frmEnterDescription(sf);
 										dlg.ApplyNewDescription("");
-									    ChartsBRAVATIX.TransmittersGrid.UpdateGridRegularFrequencySet(gridTransmitters, CalvaTro.DataGlobals.RegularFreqSet, false);
+									    ChartsNAN.TransmittersGrid.UpdateGridRegularFrequencySet(gridTransmitters, CalvaTro.DataGlobals.RegularFreqSet, false);
 
 										if (NotusedFreqSet.Count > 0)
 										{
-											ChartsBRAVATIX.TransmittersGrid.AppendLine(gridTransmitters, "");
-											ChartsBRAVATIX.TransmittersGrid.AppendLine(gridTransmitters, "");
-											ChartsBRAVATIX.TransmittersGrid.AppendLine(gridTransmitters, "Not Used:");
-											ChartsBRAVATIX.TransmittersGrid.UpdateGridRegularFrequencySet(gridTransmitters, NotusedFreqSet, true);
+											ChartsNAN.TransmittersGrid.AppendLine(gridTransmitters, "");
+											ChartsNAN.TransmittersGrid.AppendLine(gridTransmitters, "");
+											ChartsNAN.TransmittersGrid.AppendLine(gridTransmitters, "Not Used:");
+											ChartsNAN.TransmittersGrid.UpdateGridRegularFrequencySet(gridTransmitters, NotusedFreqSet, true);
 										}										
 									}
 									break;
@@ -714,14 +714,14 @@ namespace TortaLix
 									{
 										frmEnterDescription dlg = new frmEnterDescription(sf);
 										dlg.ApplyNewDescription(CopiedDescription);
-										ChartsBRAVATIX.TransmittersGrid.UpdateGridSmartFrequencySet(gridTransmitters, false);
+										ChartsNAN.TransmittersGrid.UpdateGridSmartFrequencySet(gridTransmitters, false);
 
 										if (NotusedFreqSet.Count > 0)
 										{
-											ChartsBRAVATIX.TransmittersGrid.AppendLine(gridTransmitters, "");
-											ChartsBRAVATIX.TransmittersGrid.AppendLine(gridTransmitters, "");
-											ChartsBRAVATIX.TransmittersGrid.AppendLine(gridTransmitters, "Not Used:");
-											ChartsBRAVATIX.TransmittersGrid.UpdateGridRegularFrequencySet(gridTransmitters, NotusedFreqSet, true);
+											ChartsNAN.TransmittersGrid.AppendLine(gridTransmitters, "");
+											ChartsNAN.TransmittersGrid.AppendLine(gridTransmitters, "");
+											ChartsNAN.TransmittersGrid.AppendLine(gridTransmitters, "Not Used:");
+											ChartsNAN.TransmittersGrid.UpdateGridRegularFrequencySet(gridTransmitters, NotusedFreqSet, true);
 										}										
 									}
 
@@ -731,14 +731,14 @@ namespace TortaLix
 									{
 										frmEnterDescription dlg = new frmEnterDescription(sf);
 										dlg.ApplyNewDescription(CopiedDescription);
-									    ChartsBRAVATIX.TransmittersGrid.UpdateGridRegularFrequencySet(gridTransmitters, CalvaTro.DataGlobals.RegularFreqSet, false);
+									    ChartsNAN.TransmittersGrid.UpdateGridRegularFrequencySet(gridTransmitters, CalvaTro.DataGlobals.RegularFreqSet, false);
 
 										if (NotusedFreqSet.Count > 0)
 										{
-											ChartsBRAVATIX.TransmittersGrid.AppendLine(gridTransmitters, "");
-											ChartsBRAVATIX.TransmittersGrid.AppendLine(gridTransmitters, "");
-											ChartsBRAVATIX.TransmittersGrid.AppendLine(gridTransmitters, "Not Used:");
-											ChartsBRAVATIX.TransmittersGrid.UpdateGridRegularFrequencySet(gridTransmitters, NotusedFreqSet, true);
+											ChartsNAN.TransmittersGrid.AppendLine(gridTransmitters, "");
+											ChartsNAN.TransmittersGrid.AppendLine(gridTransmitters, "");
+											ChartsNAN.TransmittersGrid.AppendLine(gridTransmitters, "Not Used:");
+											ChartsNAN.TransmittersGrid.UpdateGridRegularFrequencySet(gridTransmitters, NotusedFreqSet, true);
 										}										
 									}
 									break;

@@ -9,10 +9,10 @@ using System.Xml.Serialization;
 using System.Collections;
 using ZensaVo;
 using CalvaTro;
-using DorriLix;
 using XComponent.SliderBar;       // MACTrackBar
-using RaldaVan;
+using ChartsNAN;
 using Calculator;                 // ComboButton
+using ControlsNAN;                // CustomPanel, SimpleLine
 using ComponentFactory.Krypton.Navigator;
 using ComponentFactory.Krypton.Toolkit;
 using GridCtrl;
@@ -28,14 +28,11 @@ namespace TortaLix
     {
         /// <summary>
         /// The host assigns these callbacks for the report, refresh-scan and use-last-trace
-        /// buttons. Each one stays null until the host sets it, and each returns an int to the
-        /// caller.
+        /// buttons. Each one stays null until the host sets it; the delegate types (sender, e)
+        /// are declared in CtlMainIMD.10.cs.
         /// </summary>
-        public delegate int deltype_btnCreateReport();  // ... type ... - a function type 
         public deltype_btnCreateReport Callback_CreateReport_Intermod;
-        public delegate int deltype_btnRefreshScan();  // ... type ... - a function type 
         public deltype_btnRefreshScan Callback_RefreshScan_Intermod;
-        public delegate int deltype_btnUseLastTrace();  // ... type ... - a function type 
         public deltype_btnUseLastTrace Callback_UseLastTrace_Intermod;
 
         private System.ComponentModel.IContainer components;
@@ -833,7 +830,7 @@ namespace TortaLix
                 "https://downloads.vendor.example/IntermodAssist_Setup.exe";
 
             // create transmitter grid in right half of application
-            RaldaVan.TransmittersGrid.Init(ref gridTransmitters);
+            ChartsNAN.TransmittersGrid.Init(ref gridTransmitters);
 
             // set chart to second frequency single offset
             DataGlobals.NoTextHotSpot = true;

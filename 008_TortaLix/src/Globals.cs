@@ -2,7 +2,7 @@ using System;
 
 using CalvaTro;
 using GridCtrl;
-using ChartsBRAVATIX;
+using ChartsNAN;
 
 namespace TortaLix
 {

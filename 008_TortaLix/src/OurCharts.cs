@@ -51,7 +51,7 @@ namespace TortaLix
                 GetIntermodSpectrum = CtlMainIMD.m_MainForm.chartWhiteSpectrum; 
                 DataGlobals.SignalHoundBucketResults_Current.NumberOfBuckets = 14000;
 
-                GetIntermodSpectrum.OurSpectrumType = SpectrumType.WHITESPACE_SPECTRUM;
+                GetIntermodSpectrum.OurSpectrumType = SpectrumType.WhiteSpace;
 
                 GetIntermodSpectrum.InitExample1("Intermodulation-Compatible Frequencies (Frequency Set)", "");
 

@@ -20,7 +20,7 @@ namespace TortaLix
         private XFont m_fontDefault;
         public PdfText_Intermods()
         {
-            m_fontDefault = new XFont("Verdana", 12, XFontStyle.Regular);
+            m_fontDefault = new XFont("Verdana", 12, XFontStyleEx.Regular);
         }
 
         /// <summary>

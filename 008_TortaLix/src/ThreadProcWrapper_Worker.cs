@@ -6,7 +6,7 @@ using ComponentFactory.Krypton.Toolkit;
 using System.Drawing;
 using CalvaTro;
 using ZensaVo;
-using ControlsBRAVATIX;
+using ControlsNAN;
 using GridCtrl;
 
 

@@ -4,6 +4,7 @@ using System.Security.Cryptography;
 using System.Diagnostics;
 using System.IO;
 using DrameDor;
+using MyEncryption;
 
 
 namespace DrameDor

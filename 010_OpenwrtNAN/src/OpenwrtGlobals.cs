@@ -561,13 +561,13 @@ namespace OpenwrtNAN
             // can pass in one mode and fail in the other. Any other mode rejects every channel.
             switch (CalvaTro.IsmBand.Instance.CurrentIsmMode)
             {
-                case CalvaTro.IsmMode.ISM_24GHZ: // 2.4G Hz Wifi IEEE 802.11 b/g/n
+                case CalvaTro.IsmMode.ISM_24X: // 2.4G Hz Wifi IEEE 802.11 b/g/n
                     // 2.4 GHz accepts 1 to 13 only; 14, 0 and negatives are rejected.
                     if (iWhichChannel >= 1 && iWhichChannel <= 13)
                         return true;
                     break;
 
-                case CalvaTro.IsmMode.ISM_5GH: // 5.0G Hz Wifi IEEE 802.11 a
+                case CalvaTro.IsmMode.ISM_5X: // 5.0G Hz Wifi IEEE 802.11 a
                     // Only real channel numbers pass, not indices into this list: 36 is valid, 3
                     // is not.
                     switch (iWhichChannel)

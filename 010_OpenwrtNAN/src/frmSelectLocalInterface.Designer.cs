@@ -174,7 +174,7 @@ namespace OpenwrtNAN
             this.ctrlGrid.Location = new System.Drawing.Point(27, 25);
             this.ctrlGrid.Margin = new System.Windows.Forms.Padding(5);
             this.ctrlGrid.Name = "ctrlGrid";
-            this.ctrlGrid.OurGridType = GridNAN.TypesOfNANGrids.SelectLocalInterface;
+            this.ctrlGrid.OurGridType = GridNAN.TypesOfNANGrids.NetStress;
             this.ctrlGrid.Size = new System.Drawing.Size(735, 65);
             this.ctrlGrid.TabIndex = 6;
             this.ctrlGrid.WhichRowWasSelected = -1;

@@ -1,7 +1,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using ChartsBRAVATIX;
+using ChartsNAN;
 using Gigasoft.ProEssentials;
 using CalvaTro;
 

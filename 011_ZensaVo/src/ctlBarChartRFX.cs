@@ -9,8 +9,8 @@ namespace ZensaVo
         /// This stays null until an InitExample method runs. Each of those methods replaces it with
         /// a new RFXSimpleBar built over the same PeObject.
         /// </summary>
-        private ChartsBRAVATIX.RFXSimpleBar m_Chart = null;
-        public ChartsBRAVATIX.RFXSimpleBar TheChart { get { return m_Chart; } set { m_Chart = value; } }
+        private ChartsNAN.RFXSimpleBar m_Chart = null;
+        public ChartsNAN.RFXSimpleBar TheChart { get { return m_Chart; } set { m_Chart = value; } }
         /// <summary>
         /// This is the designer-created Pego. The handlers are wired to it rather than to TheChart,
         /// so they keep firing after an InitExample call replaces TheChart.
@@ -62,7 +62,7 @@ namespace ZensaVo
         public void InitExample_MonitoredFrequencies(string strTitle, string strSubTitle, int iStartFreqID, int iEndFreqID)
         {
             // Create the chart.
-            this.TheChart = new ChartsBRAVATIX.RFXSimpleBar(PeObject, strTitle, strSubTitle);
+            this.TheChart = new ChartsNAN.RFXSimpleBar(PeObject, strTitle, strSubTitle);
 
             System.Collections.ArrayList colors = new System.Collections.ArrayList();
             colors.Clear();
@@ -112,7 +112,7 @@ namespace ZensaVo
         public void InitExample_MonitoredBands(string strTitle, string strSubTitle, int iStartBandID, int iEndBandID)
         {
             // Create the chart.
-            this.TheChart = new ChartsBRAVATIX.RFXSimpleBar(PeObject, strTitle, strSubTitle);
+            this.TheChart = new ChartsNAN.RFXSimpleBar(PeObject, strTitle, strSubTitle);
 
             System.Collections.ArrayList colors = new System.Collections.ArrayList();
             colors.Clear();

@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using System.Collections;
 using System.Drawing;
 using Gigasoft.ProEssentials.Enums;
-using ChartsBRAVATIX;
+using ChartsNAN;
 using CalvaTro;
 using System.ComponentModel;
 
@@ -18,8 +18,8 @@ namespace ZensaVo
     //=============================================================================
     {
         private System.ComponentModel.IContainer components = null;
-        private ChartsBRAVATIX.Sleuth_BestChannelHeatmap2 m_Chart;
-        public ChartsBRAVATIX.Sleuth_BestChannelHeatmap2 TheChart { get { return m_Chart; } }
+        private ChartsNAN.Sleuth_BestChannelHeatmap2 m_Chart;
+        public ChartsNAN.Sleuth_BestChannelHeatmap2 TheChart { get { return m_Chart; } }
 
         public delegate void deltype_MouseMove(Object sender, System.Windows.Forms.MouseEventArgs e);
         public deltype_MouseMove Callback_MouseMove = null;
@@ -130,7 +130,7 @@ namespace ZensaVo
         //=============================================================================
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ctlBestChannelHeatmap_Sleuth));
-            this.m_Chart = new ChartsBRAVATIX.Sleuth_BestChannelHeatmap2();
+            this.m_Chart = new ChartsNAN.Sleuth_BestChannelHeatmap2();
             this.SuspendLayout();
             // 
             // PEChart

@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using Gigasoft.ProEssentials;
-using ChartsBRAVATIX;
+using ChartsNAN;
 using CalvaTro;
 using Gigasoft.ProEssentials.EventArg;
 using Gigasoft.ProEssentials.Enums;
@@ -170,7 +170,7 @@ namespace ZensaVo
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ctlChannelHeatmap_WifiSurveyor));
-            this.m_Chart = new ChartsBRAVATIX.ChannelHeatmap_WifiSurveyor();
+            this.m_Chart = new ChartsNAN.ChannelHeatmap_WifiSurveyor();
             this.SuspendLayout();
             // 
             // m_Chart

@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using Gigasoft.ProEssentials;
-using ChartsBRAVATIX;
+using ChartsNAN;
 using CalvaTro;
 using Gigasoft.ProEssentials.EventArg;
 using Gigasoft.ProEssentials.Enums;
@@ -172,7 +172,7 @@ namespace ZensaVo
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ctlChannelSpectrogram_WifiSurveyor));
-            this.m_Chart = new ChartsBRAVATIX.ChannelSpectrogram_WifiSurveyor();
+            this.m_Chart = new ChartsNAN.ChannelSpectrogram_WifiSurveyor();
             this.SuspendLayout();
             // 
             // m_Chart

@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 using Gigasoft.ProEssentials.Enums;
-using ChartsBRAVATIX;
+using ChartsNAN;
 using CalvaTro;
 using System.ComponentModel;
 
@@ -17,8 +17,8 @@ namespace ZensaVo
     //=============================================================================
     {
         private System.ComponentModel.IContainer components = null;
-        private ChartsBRAVATIX.Sleuth_ChannelTimecourse2 m_Chart;
-        public ChartsBRAVATIX.Sleuth_ChannelTimecourse2 TheChart {  get { return m_Chart; } }
+        private ChartsNAN.Sleuth_ChannelTimecourse2 m_Chart;
+        public ChartsNAN.Sleuth_ChannelTimecourse2 TheChart {  get { return m_Chart; } }
 
         public delegate void deltype_MouseMove(Object sender, System.Windows.Forms.MouseEventArgs e);
         public deltype_MouseMove Callback_MouseMove = null;
@@ -131,7 +131,7 @@ namespace ZensaVo
         private void InitializeComponent()
         //=============================================================================
         {
-            this.m_Chart = new ChartsBRAVATIX.Sleuth_ChannelTimecourse2();
+            this.m_Chart = new ChartsNAN.Sleuth_ChannelTimecourse2();
             this.SuspendLayout();
             // 
             // PEChart

@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using Gigasoft.ProEssentials;
-using ChartsBRAVATIX;
+using ChartsNAN;
 using CalvaTro;
 using Gigasoft.ProEssentials.EventArg;
 using Gigasoft.ProEssentials.Enums;

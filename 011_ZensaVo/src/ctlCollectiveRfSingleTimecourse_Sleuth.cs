@@ -8,7 +8,7 @@ using Gigasoft.ProEssentials.Enums;
 using Gigasoft.ProEssentials.EventArg;
 
 using CalvaTro;
-using ChartsBRAVATIX;
+using ChartsNAN;
 
 namespace ZensaVo
 {
@@ -37,9 +37,9 @@ namespace ZensaVo
         public delegate void deltype_PeZoomIn(object sender, System.EventArgs e);
         public deltype_PeZoomIn Callback_PeZoomIn = null;
 
-        private ChartsBRAVATIX.Sleuth_CollectiveRfSingleTimecourse2 m_Chart;
+        private ChartsNAN.Sleuth_CollectiveRfSingleTimecourse2 m_Chart;
         private System.ComponentModel.Container components = null;
-        public ChartsBRAVATIX.Sleuth_CollectiveRfSingleTimecourse2 TheChart { get { return (m_Chart); } }
+        public ChartsNAN.Sleuth_CollectiveRfSingleTimecourse2 TheChart { get { return (m_Chart); } }
 
         public ctlCollectiveRfSingleTimecourse_Sleuth()
         {
@@ -79,7 +79,7 @@ namespace ZensaVo
         /// </summary>
         public void InitExample1(string strTitle, string strSubTitle)
         {
-            ChartsBRAVATIX.InitialProperties myInitial = new ChartsBRAVATIX.InitialProperties();
+            ChartsNAN.InitialProperties myInitial = new ChartsNAN.InitialProperties();
             myInitial.PropChartTitle = strTitle;
             myInitial.PropChartSubtitle = strSubTitle;
             myInitial.PropXAxisLabel = "Real-Time (Hour:Min:Sec)";
@@ -129,7 +129,7 @@ namespace ZensaVo
         private void InitializeComponent()
         {
             ComponentResourceManager resources = new ComponentResourceManager(typeof(ctlCollectiveRfSingleTimecourse_Sleuth));
-            this.m_Chart = new ChartsBRAVATIX.Sleuth_CollectiveRfSingleTimecourse2();
+            this.m_Chart = new ChartsNAN.Sleuth_CollectiveRfSingleTimecourse2();
             this.SuspendLayout();
             // 
             // m_Chart

@@ -7,8 +7,8 @@ namespace ZensaVo
 {
     public partial class ctlCompareTracesRFX : UserControl
     {
-        private ChartsBRAVATIX.RFXCompareTraces m_Chart = null;
-        public ChartsBRAVATIX.RFXCompareTraces TheChart { get { return m_Chart; } set { m_Chart = value; } }
+        private ChartsNAN.RFXCompareTraces m_Chart = null;
+        public ChartsNAN.RFXCompareTraces TheChart { get { return m_Chart; } set { m_Chart = value; } }
         /// <summary>
         /// This is the designer-created Pesgo. The handlers are wired to it, so they keep firing
         /// when InitFullSpectrum replaces TheChart.
@@ -16,11 +16,11 @@ namespace ZensaVo
         public Gigasoft.ProEssentials.Pesgo PeObject { get { return m_pesgo; } }
 
 
-        public ChartsBRAVATIX.SpectrumType OurSpectrumType { get { return m_eSpectrumType; } set { m_eSpectrumType = value; } }
+        public ChartsNAN.SpectrumType OurSpectrumType { get { return m_eSpectrumType; } set { m_eSpectrumType = value; } }
         /// <summary>
         /// This stays NONE until a host sets it.
         /// </summary>
-        private ChartsBRAVATIX.SpectrumType m_eSpectrumType = ChartsBRAVATIX.SpectrumType.NONE;
+        private ChartsNAN.SpectrumType m_eSpectrumType = ChartsNAN.SpectrumType.NONE;
 
 
         public ctlCompareTracesRFX()
@@ -67,7 +67,7 @@ namespace ZensaVo
         public void InitFullSpectrum(string strTitle, string strSubTitle)
         {
             // Create the chart.
-            this.TheChart = new ChartsBRAVATIX.RFXCompareTraces(PeObject, strTitle, strSubTitle);
+            this.TheChart = new ChartsNAN.RFXCompareTraces(PeObject, strTitle, strSubTitle);
 
             System.Collections.ArrayList colors = new System.Collections.ArrayList();
             colors.Clear();

@@ -1,6 +1,6 @@
 using System.Drawing;
 using System.Windows.Forms;
-using ChartsBRAVATIX;
+using ChartsNAN;
 using CalvaTro;
 using Gigasoft.ProEssentials;
 

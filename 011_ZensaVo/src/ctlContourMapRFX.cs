@@ -3,7 +3,7 @@ using Gigasoft.ProEssentials;
 using Gigasoft.ProEssentials.EventArg;
 using System.Diagnostics;
 using CalvaTro;
-using ChartsBRAVATIX;
+using ChartsNAN;
 
 namespace ZensaVo
 {

@@ -5,7 +5,7 @@ using Gigasoft.ProEssentials;
 using Gigasoft.ProEssentials.EventArg;
 using System.Collections;
 using CalvaTro;
-using ChartsBRAVATIX;
+using ChartsNAN;
 
 namespace ZensaVo
 {

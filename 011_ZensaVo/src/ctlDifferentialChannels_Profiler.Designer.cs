@@ -28,7 +28,7 @@ namespace ZensaVo
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ctlDifferentialChannels_Sleuth));
-            this.m_Chart = new ChartsBRAVATIX.ChannelProfiler_DifferentialChannels2();
+            this.m_Chart = new ChartsNAN.ChannelProfiler_DifferentialChannels2();
             this.SuspendLayout();
             // 
             // m_Chart
@@ -57,6 +57,6 @@ namespace ZensaVo
 
         #endregion
 
-        private ChartsBRAVATIX.ChannelProfiler_DifferentialChannels2 m_Chart;
+        private ChartsNAN.ChannelProfiler_DifferentialChannels2 m_Chart;
     }
 }

@@ -26,7 +26,7 @@ namespace ZensaVo
         }
 
         // Provide a custom property to access the chart on this user control.
-        public ChartsBRAVATIX.ChannelProfiler_DifferentialChannels2 TheChart
+        public ChartsNAN.ChannelProfiler_DifferentialChannels2 TheChart
         {
             get
             {
@@ -58,7 +58,7 @@ namespace ZensaVo
         // Perform some sample startup initializations and create the user interface.
         public void InitExample1(string strTitle, string strSubTitle)
         {
-            ChartsBRAVATIX.InitialProperties initialProperties = new ChartsBRAVATIX.InitialProperties();
+            ChartsNAN.InitialProperties initialProperties = new ChartsNAN.InitialProperties();
             // Set chart specific properties
             initialProperties.PropChartTitle = strTitle;
             initialProperties.PropChartSubtitle = strSubTitle;

@@ -8,7 +8,7 @@ using Gigasoft.ProEssentials.Enums;
 using Gigasoft.ProEssentials.EventArg;
 
 using CalvaTro;
-using ChartsBRAVATIX;
+using ChartsNAN;
 
 namespace ZensaVo
 {
@@ -37,9 +37,9 @@ namespace ZensaVo
         public delegate void deltype_PeZoomIn(object sender, System.EventArgs e);
         public deltype_PeZoomIn Callback_PeZoomIn = null;
 
-        private ChartsBRAVATIX.Sleuth_DifferentialChannels2 m_Chart;
+        private ChartsNAN.Sleuth_DifferentialChannels2 m_Chart;
         private System.ComponentModel.Container components = null;
-        public ChartsBRAVATIX.Sleuth_DifferentialChannels2 TheChart { get { return (m_Chart); } }
+        public ChartsNAN.Sleuth_DifferentialChannels2 TheChart { get { return (m_Chart); } }
 
         public ctlDifferentialChannels_Sleuth()
         {
@@ -80,7 +80,7 @@ namespace ZensaVo
         /// </summary>
         public void InitExample1(string strTitle, string strSubTitle)
         {
-            ChartsBRAVATIX.InitialProperties myInitial = new ChartsBRAVATIX.InitialProperties();
+            ChartsNAN.InitialProperties myInitial = new ChartsNAN.InitialProperties();
             myInitial.PropChartTitle = strTitle;
             myInitial.PropChartSubtitle = strSubTitle;
             myInitial.PropXAxisLabel = "";
@@ -132,7 +132,7 @@ namespace ZensaVo
         private void InitializeComponent()
         {
             ComponentResourceManager resources = new ComponentResourceManager(typeof(ctlDifferentialChannels_Sleuth));
-            this.m_Chart = new ChartsBRAVATIX.Sleuth_DifferentialChannels2();
+            this.m_Chart = new ChartsNAN.Sleuth_DifferentialChannels2();
             this.SuspendLayout();
             // 
             // m_Chart

@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using Gigasoft.ProEssentials;
-using ChartsBRAVATIX;
+using ChartsNAN;
 using CalvaTro;
 using Gigasoft.ProEssentials.EventArg;
 using Gigasoft.ProEssentials.Enums;
@@ -170,7 +170,7 @@ namespace ZensaVo
         /// </summary>
         private void InitializeComponent()
         {
-            this.m_Chart = new ChartsBRAVATIX.DifferentialChannels_WifiSurveyor();
+            this.m_Chart = new ChartsNAN.DifferentialChannels_WifiSurveyor();
             this.SuspendLayout();
             // 
             // m_Chart

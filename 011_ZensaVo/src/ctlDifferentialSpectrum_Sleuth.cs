@@ -9,7 +9,7 @@ using Gigasoft.ProEssentials.Enums;
 using Gigasoft.ProEssentials.EventArg;
 
 using CalvaTro;
-using ChartsBRAVATIX;
+using ChartsNAN;
 
 namespace ZensaVo
 {
@@ -38,9 +38,9 @@ namespace ZensaVo
         public delegate void deltype_PeZoomIn(object sender, System.EventArgs e);
         public deltype_PeZoomIn Callback_PeZoomIn = null;
 
-        private ChartsBRAVATIX.Sleuth_DifferentialSpectrum2 m_Chart;
+        private ChartsNAN.Sleuth_DifferentialSpectrum2 m_Chart;
         private System.ComponentModel.Container components = null;
-        public ChartsBRAVATIX.Sleuth_DifferentialSpectrum2 TheChart { get { return (m_Chart); } }
+        public ChartsNAN.Sleuth_DifferentialSpectrum2 TheChart { get { return (m_Chart); } }
 
         public ctlDifferentialSpectrum_Sleuth()
         {
@@ -81,7 +81,7 @@ namespace ZensaVo
         /// </summary>
         public void InitExample1(string strTitle, string strSubTitle)
         {
-            ChartsBRAVATIX.InitialProperties myInitial = new ChartsBRAVATIX.InitialProperties();
+            ChartsNAN.InitialProperties myInitial = new ChartsNAN.InitialProperties();
             myInitial.PropChartTitle = strTitle;
             myInitial.PropChartSubtitle = strSubTitle;
             myInitial.PropXAxisLabel = "Frequency";
@@ -133,7 +133,7 @@ namespace ZensaVo
         private void InitializeComponent()
         {
             ComponentResourceManager resources = new ComponentResourceManager(typeof(ctlDifferentialSpectrum_Sleuth));
-            this.m_Chart = new ChartsBRAVATIX.Sleuth_DifferentialSpectrum2();
+            this.m_Chart = new ChartsNAN.Sleuth_DifferentialSpectrum2();
             this.SuspendLayout();
             // 
             // m_Chart

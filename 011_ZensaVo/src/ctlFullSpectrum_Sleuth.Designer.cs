@@ -4,7 +4,7 @@ using System.Collections;
 using System.Diagnostics;
 using System.Drawing;
 using Gigasoft.ProEssentials.Enums;
-using ChartsBRAVATIX;
+using ChartsNAN;
 using CalvaTro;
 using System.ComponentModel;
 
@@ -19,8 +19,8 @@ namespace ZensaVo
     //=============================================================================
     {
         private System.ComponentModel.IContainer components = null;
-        private ChartsBRAVATIX.Sleuth_FullSpectrum2 m_Chart;
-        public ChartsBRAVATIX.Sleuth_FullSpectrum2 TheChart {  get { return m_Chart; } }
+        private ChartsNAN.Sleuth_FullSpectrum2 m_Chart;
+        public ChartsNAN.Sleuth_FullSpectrum2 TheChart {  get { return m_Chart; } }
 
         public delegate void deltype_MouseMove(Object sender, System.Windows.Forms.MouseEventArgs e);
         public deltype_MouseMove Callback_MouseMove = null;
@@ -158,7 +158,7 @@ namespace ZensaVo
         //=============================================================================
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ctlFullSpectrum_Sleuth));
-            this.m_Chart = new ChartsBRAVATIX.Sleuth_FullSpectrum2();
+            this.m_Chart = new ChartsNAN.Sleuth_FullSpectrum2();
             this.SuspendLayout();
             // 
             // PEChart

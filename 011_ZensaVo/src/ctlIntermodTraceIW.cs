@@ -4,7 +4,7 @@ using System.Collections;
 using System.Drawing;
 using System.Diagnostics;
 using Gigasoft.ProEssentials.Enums;
-using ChartsBRAVATIX;
+using ChartsNAN;
 using CalvaTro;
 
 namespace ZensaVo
@@ -50,7 +50,7 @@ namespace ZensaVo
 			get { return(m_pesgo); } 
 		}
 
-		private SpectrumType m_eSpectrumType = SpectrumType.NotDefined;
+		private SpectrumType m_eSpectrumType = SpectrumType.NONE;
 
 		public SpectrumType OurSpectrumType 
 		{ 

@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using System.Collections;
 using System.Drawing;
 using Gigasoft.ProEssentials.Enums;
-using ChartsBRAVATIX;
+using ChartsNAN;
 using CalvaTro;
 
 namespace ZensaVo
@@ -147,7 +147,7 @@ namespace ZensaVo
 		private void InitializeComponent()
 		{
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ctlSpectrumHeatmap_Sleuth));
-			this.m_Chart = new ChartsBRAVATIX.Sleuth_SpectrumHeatmap2();
+			this.m_Chart = new ChartsNAN.Sleuth_SpectrumHeatmap2();
 			this.SuspendLayout();
 			// 
 			// m_Chart

@@ -6,7 +6,7 @@ using System.Collections;
 using Gigasoft.ProEssentials;
 using Gigasoft.ProEssentials.EventArg;
 using CalvaTro;
-using ChartsBRAVATIX;
+using ChartsNAN;
 
 namespace ZensaVo
 {
@@ -175,7 +175,7 @@ namespace ZensaVo
 					TheChart.SubsetColors		= SubsetColors;
 					break;
 
-				case WhichAppIsRunning.InterferenceSurveyor:
+				case WhichAppIsRunning.WifiSurveyor:
 					TheChart.NSubsets	= 4;
 					SubsetLabels.Add("Current");
 					SubsetLabels.Add("Shadow");

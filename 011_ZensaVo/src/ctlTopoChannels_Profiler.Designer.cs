@@ -28,7 +28,7 @@ namespace ZensaVo
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ctlTopoChannels_Profiler));
-            this.m_Chart = new ChartsBRAVATIX.ChannelProfiler_TopographicChannels2();
+            this.m_Chart = new ChartsNAN.ChannelProfiler_TopographicChannels2();
             this.SuspendLayout();
             // 
             // m_Chart
@@ -55,6 +55,6 @@ namespace ZensaVo
 
         #endregion
 
-        private ChartsBRAVATIX.ChannelProfiler_TopographicChannels2 m_Chart;
+        private ChartsNAN.ChannelProfiler_TopographicChannels2 m_Chart;
     }
 }

@@ -2,7 +2,7 @@ using System.Windows.Forms;
 using System.Drawing;
 using Gigasoft.ProEssentials.Enums;
 using CalvaTro;
-using ChartsBRAVATIX;
+using ChartsNAN;
 
 namespace ZensaVo
 {

@@ -575,7 +575,7 @@ namespace WifiNAN
                     {
                         // A continue inside a case applies to the enclosing foreach. An entry on a
                         // channel outside the selected band is dropped and the loop moves on.
-                        case IsmMode.TwoPoint4Ghz:
+                        case IsmMode.ISM_24X:
                             {
                                 // check for valid 2.4xGhz channel
                                 if (IsmBand.Instance.Is24xChannel(iChannel) == false)
@@ -584,7 +584,7 @@ namespace WifiNAN
                                 }
                                 break;
                             }
-                        case IsmMode.FiveGhz:
+                        case IsmMode.ISM_5X:
                             {
                                 // check for valid 5.xGhz channel
                                 if (IsmBand.Instance.Is5xChannel(iChannel) == false)

@@ -12,7 +12,6 @@ using CalvaTro;
 using GridNAN;
 using ChartsNAN;
 using DevicesNAN;
-using AppsNAN;
 
 
 namespace SoldaDor
@@ -44,7 +43,7 @@ namespace SoldaDor
                 return;
             }
 
-            AppMainForm.InitThisApp(WhichAppIsRunning.WHICH_IS_WIFISURVEYOR);
+            AppMainForm.InitThisApp(WhichAppIsRunning.WifiSurveyor);
             AppMainForm.InitCommandLine(args, "WifiSurveyor");
 
             //Check for .Net Version.
@@ -107,7 +106,7 @@ namespace SoldaDor
                     if (DataGlobals.RunInSimulationMode == true)
                     {
                         // 140210 --> Hardcode the simulation mode experience so the rest of the code expects a device as available
-                        DevicesNAN.Device.OurDeviceType = DeviceType.ONE_RF_EXPLORER;
+                        DevicesNAN.Device.OurDeviceType = DeviceType.RFExplorer;
                         // This first assignment is immediately overwritten by GetDeviceType, so
                         // simulation mode ends up with whatever GetDeviceType returns.
                         DevicesNAN.Device.OurDeviceType = DevicesNAN.Device.GetDeviceType(false);  // Don't update the UI...the setup dialogue will do this...

@@ -47,7 +47,7 @@ namespace SoldaDor
             m_IsmBand = IsmBand.Instance;
             // The ISM mode is set before the splash screen appears and before the charts are
             // created, so all later set-up starts in the 2.4 GHz USA band.
-            CalvaTro.IsmBand.Instance.CurrentIsmMode = CalvaTro.IsmMode.Wifi2400_USA;
+            CalvaTro.IsmBand.Instance.CurrentIsmMode = CalvaTro.IsmMode.ISM_24X;
 
             frmSplash_WifiSurveyor frmSplash = frmSplash_WifiSurveyor.Instance;
 
@@ -141,26 +141,26 @@ namespace SoldaDor
                             // The INI debug level is applied only while the level is still None,
                             // so a level set earlier keeps priority. Values outside 1 to 5, and 0,
                             // leave it unchanged.
-                            if (DataGlobals.OurDebugLevel == DebugLevel.None)
+                            if (DataGlobals.OurDebugLevel == DebugLevel.Zero)
                             {
                                 if (iValue != 0)
                                 {
                                     switch (iValue)
                                     {
                                         case 1:
-                                            DataGlobals.OurDebugLevel = DebugLevel.Event;
+                                            DataGlobals.OurDebugLevel = DebugLevel.One;
                                             break;
                                         case 2:
-                                            DataGlobals.OurDebugLevel = DebugLevel.Error;
+                                            DataGlobals.OurDebugLevel = DebugLevel.Two;
                                             break;
                                         case 3:
-                                            DataGlobals.OurDebugLevel = DebugLevel.Warning;
+                                            DataGlobals.OurDebugLevel = DebugLevel.Three;
                                             break;
                                         case 4:
-                                            DataGlobals.OurDebugLevel = DebugLevel.Info;
+                                            DataGlobals.OurDebugLevel = DebugLevel.Four;
                                             break;
                                         case 5:
-                                            DataGlobals.OurDebugLevel = DebugLevel.Debug;
+                                            DataGlobals.OurDebugLevel = DebugLevel.Five;
                                             break;
                                     }
                                 }
@@ -308,7 +308,7 @@ namespace SoldaDor
 
             switch (Device.OurDeviceType)
             {
-                case DeviceType.DEVICE_RTLSDRDONGLE:
+                case DeviceType.RtlSdr:
                     {
                         //Manipulate the combo to have the string value for no RBW mode by default
                         cboUserSelectedRBW.Items.Clear();
@@ -326,7 +326,7 @@ namespace SoldaDor
                     }
                     break;
                 case DeviceType.DEVICE_RFEXPLORER_SP_3G_V2:
-                case DeviceType.DEVICE_RFEXPLORER_SP_6G:
+                case DeviceType.RFExplorer:
                     {
                         //Manipulate the combo to have the string value for no RBW mode by default
                         cboUserSelectedRBW.Items.Clear();
@@ -431,13 +431,13 @@ namespace SoldaDor
                     }
                     // After storing the current range, the 3G V2 model falls through to the shared
                     // save, stop and dispose sequence of the 6G and RTL-SDR cases.
-                    goto case DeviceType.DEVICE_RFEXPLORER_SP_6G;
+                    goto case DeviceType.RFExplorer;
                 // For the WSUB1G and Wi-Fi scanner devices, this handler performs no save, stop,
                 // disconnect or chart disposal.
                 case DeviceType.DEVICE_RFEXPLORER_WSUB1G:
                     break;
-                case DeviceType.DEVICE_RFEXPLORER_SP_6G:
-                case DeviceType.DEVICE_RTLSDRDONGLE:
+                case DeviceType.RFExplorer:
+                case DeviceType.RtlSdr:
                     try
                     {
                         // Failing to save the last profile must not block shutdown, so any
@@ -692,11 +692,11 @@ namespace SoldaDor
                     }
 
                     //Change start setup
-                    m_eFreqParamChanged = FreqParam.SETTING_START_FREQ_MHZ;
+                    m_eFreqParamChanged = FreqParam.Start;
                     ScanSettings.AdjustFrequencyParameters(m_eFreqParamChanged, Convert.ToDecimal(ulStartFrequency_Hz) * HZ_TO_MHZ);
 
                     //Change end setup
-                    m_eFreqParamChanged = FreqParam.SETTING_STOP_FREQ_MHZ;
+                    m_eFreqParamChanged = FreqParam.End;
                     ScanSettings.AdjustFrequencyParameters(m_eFreqParamChanged, Convert.ToDecimal(ulEndFrequency_Hz) * HZ_TO_MHZ);
 
                     RBW_AdjustSelectedIndex((int)ulStepSize);
@@ -898,7 +898,7 @@ namespace SoldaDor
         {
             if (navMain.SelectedPage == pageSpectrumAnalysis)
             {
-                DeviceProps.OurScanMode = ScanMode.ECAPTURE_MODE;
+                DeviceProps.OurScanMode = ScanMode.SpectrumAnalysis;
                 DataGlobals.MonitoredFrequenciesMode = false;
                 DataGlobals.MonitoredBandsMode = false;
                 DataGlobals.NetDiscoveryMode = false;
@@ -906,7 +906,7 @@ namespace SoldaDor
             }
             else if (navMain.SelectedPage == pageNetDiscovery)
             {
-                DeviceProps.OurScanMode = ScanMode.ECAPTURE_SCAN;
+                DeviceProps.OurScanMode = ScanMode.NetDiscovery;
                 DataGlobals.MonitoredFrequenciesMode = false;
                 DataGlobals.MonitoredBandsMode = false;
                 DataGlobals.NetDiscoveryMode = true;
@@ -914,7 +914,7 @@ namespace SoldaDor
             }
             else if (navMain.SelectedPage == pageLogging)
             {
-                DeviceProps.OurScanMode = ScanMode.ECAPTURE_LOGGING;
+                DeviceProps.OurScanMode = ScanMode.Logging;
                 DataGlobals.MonitoredFrequenciesMode = false;
                 DataGlobals.MonitoredBandsMode = false;
                 DataGlobals.NetDiscoveryMode = false;

@@ -41,10 +41,10 @@ namespace SoldaDor
             
             // Set the alert threshold on the bar and band charts, so we are aligned from the beginning
             for (int idxBars = 0; idxBars < OurCharts.NBarCharts; idxBars++)
-                OurCharts.GetBarCharts[idxBars].TheChart.UpdateAlertThresholdForMonitoredAnnotation(SpectrumType.Full);
+                OurCharts.GetBarCharts[idxBars].TheChart.UpdateAlertThresholdForMonitoredAnnotation(SpectrumType.MonitoredFrequencies);
 
             for (int idxBarChart = 0; idxBarChart < OurCharts.NBandCharts; idxBarChart++)
-                OurCharts.GetBandCharts[idxBarChart].TheChart.UpdateAlertThresholdForMonitoredAnnotation(SpectrumType.Bands);
+                OurCharts.GetBandCharts[idxBarChart].TheChart.UpdateAlertThresholdForMonitoredAnnotation(SpectrumType.MonitoredBands);
 
             // Initialize heatmap
             float L_HeatmapDisplayBias = (sliderHeatmap.Value - sliderHeatmap.Minimum) / ((sliderHeatmap.Maximum - sliderHeatmap.Minimum) / 2.0F);
@@ -90,7 +90,7 @@ namespace SoldaDor
             else
             {
                 // Select based on attached device type
-                switch (DeviceProps.OurRfeCommunicator.GetActiveModel())
+                switch ((RFExplorerCommunicator.RFECommunicator.eModel)DeviceProps.OurRfeCommunicator.GetActiveModel())
                 {
                     case RFExplorerCommunicator.RFECommunicator.eModel.MODEL_2G4_PLUS:
                     case RFExplorerCommunicator.RFECommunicator.eModel.MODEL_2G7_PLUS:
@@ -249,7 +249,7 @@ namespace SoldaDor
             SetControlStates(IpcDevices.IsDaqActivated);            // Update display start/stop button controls
             switch (eScanMode)
             {
-                case ScanMode.ScanMode_Spectrum:
+                case ScanMode.SpectrumAnalysis:
                     // Set all main tabs visible
                     pageSpectrumAnalysis.Visible = true;
                     pageNetDiscovery.Visible = true;
@@ -269,7 +269,7 @@ namespace SoldaDor
 
                     break;
 
-                case ScanMode.ScanMode_NetworkDiscovery:
+                case ScanMode.NetDiscovery:
                     // Set all main tabs visible
                     pageSpectrumAnalysis.Visible = true;
                     pageNetDiscovery.Visible = true;
@@ -287,7 +287,7 @@ namespace SoldaDor
 
                     break;
 
-                case ScanMode.ScanMode_Logging:
+                case ScanMode.Logging:
                     // Set all main tabs visible
                     pageSpectrumAnalysis.Visible = true;
                     pageNetDiscovery.Visible = true;
@@ -316,7 +316,7 @@ namespace SoldaDor
             // Apply the selected external calculator values to the UI form 
             switch (IsmBand.Instance.CurrentIsmMode)
             {
-                case IsmMode.ISM_MODE_24G:
+                case IsmMode.ISM_24X:
                     chkChanID_0.Text = "Channel 1";
                     chkChanID_1.Text = "Channel 2";
                     chkChanID_2.Text = "Channel 3";
@@ -331,7 +331,7 @@ namespace SoldaDor
                     chkChanID_11.Text = "Channel 12";
                     chkChanID_12.Text = "Channel 13";
                     break;
-                case IsmMode.ISM_MODE_5G:
+                case IsmMode.ISM_5X:
                     chkChanID_0.Text = "Channel 36";
                     chkChanID_1.Text = "Channel 40";
                     chkChanID_2.Text = "Channel 44";
@@ -347,7 +347,7 @@ namespace SoldaDor
                     chkChanID_12.Text = "Channel 165";
                     break;
                 default:
-                    IsmBand.Instance.CurrentIsmMode = IsmMode.ISM_MODE_24G;
+                    IsmBand.Instance.CurrentIsmMode = IsmMode.ISM_24X;
                     chkChanID_0.Text = "Channel 1";
                     chkChanID_1.Text = "Channel 2";
                     chkChanID_2.Text = "Channel 3";
@@ -408,10 +408,10 @@ namespace SoldaDor
                     // it disabled, and the swept and network-analyzer types leave it unchanged.
                     switch (Device.OurDeviceType)
                     {
-                        case DeviceType.DEVICE_RFE:
+                        case DeviceType.RtlSdr:
                             cboUserSelectedRBW.Enabled = false;
                             break;
-                        case DeviceType.DEVICE_RFA:
+                        case DeviceType.RFExplorer:
                         case DeviceType.DEVICE_RFEGEN:
                             cboUserSelectedRBW.Enabled = true;
                             grpRbw.Enabled = true;
@@ -492,7 +492,7 @@ namespace SoldaDor
                         // selection no longer claims a preset range.
                         GetCboPreconfiguredProfiles.SelectedIndex = 0;
                     }
-                    m_eFreqParamChanged = FreqParam.StartFreq;
+                    m_eFreqParamChanged = FreqParam.Start;
                     bValid = ScanSettings.AdjustFrequencyParameters(m_eFreqParamChanged, Convert.ToDecimal(calcStartFreq2.Value) * BYTE_ALLIGNED);
                     // If the new value is rejected, or the start text box ends up empty, the
                     // calculator and text box are restored to the previous value and the method
@@ -512,7 +512,7 @@ namespace SoldaDor
                     {
                         GetCboPreconfiguredProfiles.SelectedIndex = 0;
                     }
-                    m_eFreqParamChanged = FreqParam.EndFreq;
+                    m_eFreqParamChanged = FreqParam.End;
                     bValid = ScanSettings.AdjustFrequencyParameters(m_eFreqParamChanged, Convert.ToDecimal(calcEndFreq2.Value) * BYTE_ALLIGNED);
                     if (!bValid || GetNumtxtEndFreq.Text.Length == 0)
                     {
@@ -577,13 +577,13 @@ namespace SoldaDor
                 if (IpcDevices.IsConnected() == false)
                 {
                     Trace.WriteLine(String.Format("Error: {0} -- NOT_CONNECTED", 100 ));
-                    CrossThreadMethods.ShutdownRFExplorer(ShutdownType.FBD_Error);
+                    CrossThreadMethods.ShutdownRFExplorer(ShutdownType.NOT_CONNECTED_100);
                     return;
                 }
             }
             switch (Device.OurDeviceType)
             {
-                case DeviceType.DEVICE_RFA:
+                case DeviceType.RFExplorer:
                 case DeviceType.DEVICE_RFEGEN:
 
                     if (rdoRbwDefault.Checked)
@@ -619,8 +619,8 @@ namespace SoldaDor
 
             switch (DeviceProps.OurScanMode)
             {
-                case ScanMode.ScanMode_Spectrum:
-                case ScanMode.ScanMode_Logging:
+                case ScanMode.SpectrumAnalysis:
+                case ScanMode.Logging:
                     nStartFreqHZ = (Int64)DataGlobals.SpectrumTrace_StartFrequency;
                     nEndFreqHZ = (Int64)DataGlobals.SpectrumTrace_EndFrequency;
 
@@ -631,7 +631,7 @@ namespace SoldaDor
                         return;
                     }
 
-                    if (DeviceProps.OurScanMode == ScanMode.ScanMode_Logging)
+                    if (DeviceProps.OurScanMode == ScanMode.Logging)
                     {
                         if (null != m_MainForm.lblScanRate4_copy)
                         {
@@ -651,7 +651,7 @@ namespace SoldaDor
 
                 // Network discovery is not started through this button. The assert flags the call,
                 // but execution then continues with both frequencies still 0.
-                case ScanMode.ScanMode_NetworkDiscovery:
+                case ScanMode.NetDiscovery:
                 Trace.Assert(false);
                 break;
 
@@ -662,7 +662,7 @@ namespace SoldaDor
 
             switch (Device.OurDeviceType)
             {
-                case DeviceType.DEVICE_RFA:
+                case DeviceType.RFExplorer:
                 case DeviceType.DEVICE_RFEGEN:
 
                     int nRequiredSubscans = RFESubscan.CalculateRequiredSubscans(nStartFreqHZ, nEndFreqHZ, IpcDevices.StepSizeHZ);
@@ -718,7 +718,7 @@ namespace SoldaDor
             
             switch (Device.OurDeviceType)
             {                    
-                case DeviceType.DEVICE_RFE:
+                case DeviceType.RtlSdr:
                     // The -1 is set before nStepSizeHZ is read, so the native DAQ thread is always
                     // started with a step size of -1 on this path and works out its own step from
                     // the start and end frequencies.
@@ -732,8 +732,8 @@ namespace SoldaDor
 
                     switch (DeviceProps.OurScanMode)
                     {
-                        case ScanMode.ScanMode_Spectrum:
-                        case ScanMode.ScanMode_Logging:
+                        case ScanMode.SpectrumAnalysis:
+                        case ScanMode.Logging:
                                 // This call is only reached for DEVICE_RFE, but the first device
                                 // switch in this method returns for every type other than
                                 // DEVICE_RFA and DEVICE_RFEGEN, so the code under this case does
@@ -744,7 +744,7 @@ namespace SoldaDor
                     break;
 
                 case DeviceType.DEVICE_RFEGEN:
-                case DeviceType.DEVICE_RFA:
+                case DeviceType.RFExplorer:
                     break;
 
                 default:
@@ -788,7 +788,7 @@ namespace SoldaDor
             IpcDevices.IsDaqActivated = false;
             switch (Device.OurDeviceType)
             {
-                case DeviceType.DEVICE_RFE:
+                case DeviceType.RtlSdr:
                     // Notify the native code through the PInvoke wrapper that the DAQ thread must stop.
                     PInvoke_NanRtlLib.nanrtl_StopDaqThread();
 
@@ -804,7 +804,7 @@ namespace SoldaDor
                     }
                     while(nState != 0);
                     break;
-                case DeviceType.DEVICE_RFA:
+                case DeviceType.RFExplorer:
                 case DeviceType.DEVICE_RFEGEN:
                 case DeviceType.DEVICE_SWEPT:
                 case DeviceType.DEVICE_NETWORKANALYZER:

@@ -12,7 +12,6 @@ using EvvaVel;
 using ChartsNAN;
 using CalvaTro;
 using DevicesNAN;
-using AppsNAN;
 using GridNAN;
 using ZensaVo;
 using ControlsNAN;
@@ -65,7 +64,7 @@ namespace SoldaDor
 
                 // The Y maximum and the whitespace annotation are updated before the chart is
                 // recreated, so the new chart is built with the new scale.
-                OurCharts.GetFullSpectrum.CreateChart(SpectrumType.FULL_SPECTRUM_TRACE, DataGlobals.FullPointsPerScan);
+                OurCharts.GetFullSpectrum.CreateChart(SpectrumType.FullSpectrum, DataGlobals.FullPointsPerScan);
                 // Refresh the main chart:
                 DataGlobals.OurMainUiContext.Post(new SendOrPostCallback(UpdateGui.FastRedrawEx_Pesgo), ((BasicTracesRFX)OurCharts.GetFullSpectrum.TheChart).m_pesgo);
 
@@ -197,14 +196,14 @@ namespace SoldaDor
                     // Index 0 is the 2.4 GHz profile and index 1 is the 5 GHz profile. Any other
                     // index falls back to 2.4 GHz and returns before any profile is applied.
                     case 0:
-                        IsmBand.Instance.CurrentIsmMode = IsmMode.ISM_BAND_24G;
+                        IsmBand.Instance.CurrentIsmMode = IsmMode.ISM_24X;
                         break;
                     case 1:
-                        IsmBand.Instance.CurrentIsmMode = IsmMode.ISM_BAND_5G;
+                        IsmBand.Instance.CurrentIsmMode = IsmMode.ISM_5X;
                         break;
 
                     default:
-                        IsmBand.Instance.CurrentIsmMode = IsmMode.ISM_BAND_24G;
+                        IsmBand.Instance.CurrentIsmMode = IsmMode.ISM_24X;
                         return;
                 }
 
@@ -412,7 +411,7 @@ namespace SoldaDor
             switch (DevicesNAN.Device.OurDeviceType)
             {
                 case DeviceType.NRELINK:
-                case DeviceType.ONE_RF_EXPLORER:
+                case DeviceType.RFExplorer:
                 case DeviceType.TWO_RF_EXPLORER:
                     try
                     {
@@ -479,7 +478,7 @@ namespace SoldaDor
             switch (DevicesNAN.Device.OurDeviceType)
             {
                 case DeviceType.NRELINK:
-                case DeviceType.ONE_RF_EXPLORER:
+                case DeviceType.RFExplorer:
                 case DeviceType.TWO_RF_EXPLORER:
                     OurCharts.GetFullSpectrum.ChangeSubtitle("Step Size: " + sRBW + " Hz");
                     break;

@@ -1638,7 +1638,7 @@ namespace SoldaDor
 			((global::System.Windows.Forms.Control)this.gridWifi).Location = new global::System.Drawing.Point(0, 0);
 			((global::System.Windows.Forms.Control)this.gridWifi).Margin = new global::System.Windows.Forms.Padding(4);
 			((global::System.Windows.Forms.Control)this.gridWifi).Name = "gridWifi";
-			((global::GridNAN.CommonGrid)this.gridWifi).OurGridType = global::GridNAN.TypesOfNANGrids.Survey;
+			((global::GridNAN.CommonGrid)this.gridWifi).OurGridType = global::GridNAN.TypesOfNANGrids.Survey_Main;
 			((global::System.Windows.Forms.Control)this.gridWifi).Size = new global::System.Drawing.Size(1073, 188);
 			((global::System.Windows.Forms.Control)this.gridWifi).TabIndex = 1;
 			((global::GridNAN.CommonGrid)this.gridWifi).WhichRowWasSelected = -1;

@@ -447,7 +447,7 @@ namespace SoldaDor
                     DataGlobals.OurMainUiContext.Post(UpdateGui.FastRedrawEx_Pesgo, OurCharts.GetThresholdTrace.TheChart.m_pesgo);
                     DataGlobals.OurMainUiContext.Post(UpdateGui.FastRedrawEx_Pesgo, OurCharts.GetCompareTraces.TheChart.m_pesgo);
                     break;
-                case WhichAppIsRunning.WifiAnalyzerPro:
+                case WhichAppIsRunning.WifiSurveyor:
                     
 
                     for (int i = 0; i < OurCharts.NBarCharts; i++)

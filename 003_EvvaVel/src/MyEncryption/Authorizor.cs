@@ -23,7 +23,7 @@ namespace MyEncryption {
 		private static string s_strComputedRegistrationCodeWithHyphens = "";
 		private static ArrayList m_astrListOfProductNames = null;
 		private static AuthorizorProductID m_eProductID = AuthorizorProductID.None;
-		private static CalvaTro.WhichAppIsRunning m_eWhichAppIsRunning = CalvaTro.WhichAppIsRunning.None;
+		private static CalvaTro.WhichAppIsRunning m_eWhichAppIsRunning = CalvaTro.WhichAppIsRunning.Unknown;
 
 		/// <summary>
 		/// The application that is currently running.
@@ -277,7 +277,7 @@ namespace MyEncryption {
 				case CalvaTro.WhichAppIsRunning.WifiSleuth:
 					return AuthorizorProductID.WifiSleuth;
 
-				case CalvaTro.WhichAppIsRunning.AirHorn:
+				case CalvaTro.WhichAppIsRunning.AirHORN:
 					return AuthorizorProductID.AirHorn;
 
 				case CalvaTro.WhichAppIsRunning.WifiEagle:
@@ -313,16 +313,16 @@ namespace MyEncryption {
 				case CalvaTro.WhichAppIsRunning.VeraLink:
 					return AuthorizorProductID.VeraLink;
 
-				case CalvaTro.WhichAppIsRunning.PAWS_4400:
+				case CalvaTro.WhichAppIsRunning.PAWS4400:
 					return AuthorizorProductID.PAWS4400;
 
-				case CalvaTro.WhichAppIsRunning.TouchStone:
+				case CalvaTro.WhichAppIsRunning.Touchstone:
 					return AuthorizorProductID.Touchstone;
 
-				case CalvaTro.WhichAppIsRunning.TouchStonePro:
+				case CalvaTro.WhichAppIsRunning.TouchstonePro:
 					return AuthorizorProductID.TouchstonePro;
 
-				case CalvaTro.WhichAppIsRunning.WifiBuilder:
+				case CalvaTro.WhichAppIsRunning.WifiSurveyor:
 					return AuthorizorProductID.WifiSurveyor;
 
 				case CalvaTro.WhichAppIsRunning.ClearWaves:

@@ -260,7 +260,7 @@ namespace CalvaTro.Charts
                     // A standard deviation needs at least two samples.
                     if (index > 1)
                     {
-                        bRet = Statistics.StandardDeviation(adStats, index, out dStdDev, out dAverage);
+                        bRet = Statistics.StandardDeviation(adStats, index, ref dStdDev, ref dAverage);
                     }
                 }
 

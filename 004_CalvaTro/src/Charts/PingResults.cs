@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Diagnostics;
-using DorriLix;
 
 namespace CalvaTro.Charts
 {
@@ -13,7 +12,6 @@ namespace CalvaTro.Charts
     using System.Xml.Serialization;
     using System.Diagnostics;
     using System.Runtime.Serialization.Formatters.Binary;
-    using DorriLix;
     
     [Serializable()]
     public class PingResults

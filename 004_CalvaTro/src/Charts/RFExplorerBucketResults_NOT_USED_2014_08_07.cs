@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Runtime.Serialization.Formatters.Binary; 
-using CalvaTro.Detectors;
-using CalvaTro.Utility;
 
 namespace CalvaTro.Charts
 {

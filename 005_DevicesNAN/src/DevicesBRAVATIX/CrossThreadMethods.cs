@@ -4,7 +4,7 @@ using SoldaDor;
 using System;
 using System.Diagnostics;
 
-namespace DevicesBRAVATIX
+namespace DevicesNAN
 {
     /// <summary>
     /// CrossThreadMethods Class Implementation

@@ -1,4 +1,4 @@
-using ChartsBRAVATIX;
+using ChartsNAN;
 using ComponentFactory.Krypton.Toolkit;
 using CalvaTro;
 using System;
@@ -11,7 +11,7 @@ using System.Windows.Forms;
 
 // ==============================================================
 // ==============================================================
-namespace DevicesBRAVATIX
+namespace DevicesNAN
 {
     /// <summary>
     /// Reads and writes spectrum traces as CSV lines of "frequency in MHz,amplitude in dBm";
@@ -294,12 +294,12 @@ namespace DevicesBRAVATIX
             {
                 // A second writer that arrives while a write is in progress gives up rather than
                 // waiting.
-                if (DevicesBRAVATIX.CsvData.CsvFile_IsInUse == true)
+                if (DevicesNAN.CsvData.CsvFile_IsInUse == true)
                 {
                     return false;
                 }
 
-                DevicesBRAVATIX.CsvData.CsvFile_IsInUse = true;
+                DevicesNAN.CsvData.CsvFile_IsInUse = true;
 
                 // BUILD A STRING BUILDER, BAS AS PAIRS ARE FOUND
                 System.Text.StringBuilder theStringBuilder = new System.Text.StringBuilder();
@@ -325,10 +325,10 @@ namespace DevicesBRAVATIX
             {
                 DataGlobals.DbgView_PrintFileAndLineNumber("");
                 DataGlobals.DbgView_Exception(ex.Message.ToString());
-                DevicesBRAVATIX.CsvData.CsvFile_IsInUse = false;
+                DevicesNAN.CsvData.CsvFile_IsInUse = false;
                 return false;
             }
-            DevicesBRAVATIX.CsvData.CsvFile_IsInUse = false;
+            DevicesNAN.CsvData.CsvFile_IsInUse = false;
             return true;
         }
 
@@ -390,14 +390,14 @@ namespace DevicesBRAVATIX
             {
                 DataGlobals.DbgView_PrintFileAndLineNumber("");
                 DataGlobals.DbgView_Exception(ex.Message.ToString());
-                DevicesBRAVATIX.CsvData.CsvFile_IsInUse = false;
+                DevicesNAN.CsvData.CsvFile_IsInUse = false;
                 return false;
             }
-            DevicesBRAVATIX.CsvData.CsvFile_IsInUse = false;
+            DevicesNAN.CsvData.CsvFile_IsInUse = false;
 
             return true;
         }
     } // class CsvData
-} // namespace DevicesBRAVATIX
+} // namespace DevicesNAN
 // ==============================================================
 // ==============================================================

@@ -1,6 +1,6 @@
 using System;
 
-namespace DevicesBRAVATIX
+namespace DevicesNAN
 {
     /// <summary>
     /// IpcBluetooth class implementation for BLUETOOTH

@@ -5,11 +5,11 @@ using System.Windows.Forms;
 using ComponentFactory.Krypton.Toolkit;
 using RFExplorerCommunicator;
 using EvvaVel;
-using ChartsBRAVATIX;
+using ChartsNAN;
 using CalvaTro;
 using MyEncryption;
 
-namespace DevicesBRAVATIX
+namespace DevicesNAN
 {
     public class IpcRFExplorer
     {
@@ -281,7 +281,7 @@ namespace DevicesBRAVATIX
                 return false;
             }
 
-            DataGlobals.DbgView_Printf(DebugLevel.SHOW_DEBUG, "Connected to CP2101 port...");
+            DataGlobals.DbgView_Printf(DebugLevel.Five, "Connected to CP2101 port...");
 
             iMainModel = DeviceProps.OurRfeCommunicator.GetMainBoardModel();
 
@@ -296,40 +296,40 @@ namespace DevicesBRAVATIX
             switch ((RFECommunicator.Model)iMainModel)
             {
                 case RFECommunicator.Model.RF_433M:
-                    DataGlobals.DbgView_Printf(DebugLevel.SHOW_DEBUG, "Main Board: 433M");
+                    DataGlobals.DbgView_Printf(DebugLevel.Five, "Main Board: 433M");
                     break;
                 case RFECommunicator.Model.RF_868M:
-                    DataGlobals.DbgView_Printf(DebugLevel.SHOW_DEBUG, "Main Board: 868M");
+                    DataGlobals.DbgView_Printf(DebugLevel.Five, "Main Board: 868M");
                     break;
                 case RFECommunicator.Model.RF_915M:
-                    DataGlobals.DbgView_Printf(DebugLevel.SHOW_DEBUG, "Main Board: 915M");
+                    DataGlobals.DbgView_Printf(DebugLevel.Five, "Main Board: 915M");
                     break;
                 case RFECommunicator.Model.RF_WSUB1G:
-                    DataGlobals.DbgView_Printf(DebugLevel.SHOW_DEBUG, "Main Board: WSUB1G");
+                    DataGlobals.DbgView_Printf(DebugLevel.Five, "Main Board: WSUB1G");
                     break;
                 case RFECommunicator.Model.RF_2_4G:
-                    DataGlobals.DbgView_Printf(DebugLevel.SHOW_DEBUG, "Main Board: 2.4G");
+                    DataGlobals.DbgView_Printf(DebugLevel.Five, "Main Board: 2.4G");
                     break;
                 case RFECommunicator.Model.RF_WSUB3G:
-                    DataGlobals.DbgView_Printf(DebugLevel.SHOW_DEBUG, "Main Board: WSUB3G");
+                    DataGlobals.DbgView_Printf(DebugLevel.Five, "Main Board: WSUB3G");
                     break;
                 case RFECommunicator.Model.RF_6G:
-                    DataGlobals.DbgView_Printf(DebugLevel.SHOW_DEBUG, "Main Board: 6G");
+                    DataGlobals.DbgView_Printf(DebugLevel.Five, "Main Board: 6G");
                     break;
                 case RFECommunicator.Model.RF_WSUB1G_PLUS:
-                    DataGlobals.DbgView_Printf(DebugLevel.SHOW_DEBUG, "Main Board: WSUB1G+");
+                    DataGlobals.DbgView_Printf(DebugLevel.Five, "Main Board: WSUB1G+");
                     break;
                 case RFECommunicator.Model.RF_AUDIOPRO:
-                    DataGlobals.DbgView_Printf(DebugLevel.SHOW_DEBUG, "Main Board: AudioPro");
+                    DataGlobals.DbgView_Printf(DebugLevel.Five, "Main Board: AudioPro");
                     break;
                 case RFECommunicator.Model.RF_2400_PLUS:
-                    DataGlobals.DbgView_Printf(DebugLevel.SHOW_DEBUG, "Main Board: 2400+");
+                    DataGlobals.DbgView_Printf(DebugLevel.Five, "Main Board: 2400+");
                     break;
                 case RFECommunicator.Model.RF_4G_PLUS:
-                    DataGlobals.DbgView_Printf(DebugLevel.SHOW_DEBUG, "Main Board: 4G+");
+                    DataGlobals.DbgView_Printf(DebugLevel.Five, "Main Board: 4G+");
                     break;
                 case RFECommunicator.Model.RF_6G_PLUS:
-                    DataGlobals.DbgView_Printf(DebugLevel.SHOW_DEBUG, "Main Board: 6G+");
+                    DataGlobals.DbgView_Printf(DebugLevel.Five, "Main Board: 6G+");
                     break;
                 default:
                     DebugLogger.Update("*** ERROR: QueryConfigData: Invalid Main Board Model: " + iMainModel);
@@ -346,43 +346,43 @@ namespace DevicesBRAVATIX
             switch ((RFECommunicator.Model)iExpansionModel)
             {
                 case RFECommunicator.Model.RF_433M:
-                    DataGlobals.DbgView_Printf(DebugLevel.SHOW_DEBUG, "Expansion Board: 433M");
+                    DataGlobals.DbgView_Printf(DebugLevel.Five, "Expansion Board: 433M");
                     break;
                 case RFECommunicator.Model.RF_868M:
-                    DataGlobals.DbgView_Printf(DebugLevel.SHOW_DEBUG, "Expansion Board: 868M");
+                    DataGlobals.DbgView_Printf(DebugLevel.Five, "Expansion Board: 868M");
                     break;
                 case RFECommunicator.Model.RF_915M:
-                    DataGlobals.DbgView_Printf(DebugLevel.SHOW_DEBUG, "Expansion Board: 915M");
+                    DataGlobals.DbgView_Printf(DebugLevel.Five, "Expansion Board: 915M");
                     break;
                 case RFECommunicator.Model.RF_WSUB1G:
-                    DataGlobals.DbgView_Printf(DebugLevel.SHOW_DEBUG, "Expansion Board: WSUB1G");
+                    DataGlobals.DbgView_Printf(DebugLevel.Five, "Expansion Board: WSUB1G");
                     break;
                 case RFECommunicator.Model.RF_2_4G:
-                    DataGlobals.DbgView_Printf(DebugLevel.SHOW_DEBUG, "Expansion Board: 2.4G");
+                    DataGlobals.DbgView_Printf(DebugLevel.Five, "Expansion Board: 2.4G");
                     break;
                 case RFECommunicator.Model.RF_WSUB3G:
-                    DataGlobals.DbgView_Printf(DebugLevel.SHOW_DEBUG, "Expansion Board: WSUB3G");
+                    DataGlobals.DbgView_Printf(DebugLevel.Five, "Expansion Board: WSUB3G");
                     break;
                 case RFECommunicator.Model.RF_6G:
-                    DataGlobals.DbgView_Printf(DebugLevel.SHOW_DEBUG, "Expansion Board: 6G");
+                    DataGlobals.DbgView_Printf(DebugLevel.Five, "Expansion Board: 6G");
                     break;
                 case RFECommunicator.Model.RF_WSUB1G_PLUS:
-                    DataGlobals.DbgView_Printf(DebugLevel.SHOW_DEBUG, "Expansion Board: WSUB1G+");
+                    DataGlobals.DbgView_Printf(DebugLevel.Five, "Expansion Board: WSUB1G+");
                     break;
                 case RFECommunicator.Model.RF_AUDIOPRO:
-                    DataGlobals.DbgView_Printf(DebugLevel.SHOW_DEBUG, "Expansion Board: AudioPro");
+                    DataGlobals.DbgView_Printf(DebugLevel.Five, "Expansion Board: AudioPro");
                     break;
                 case RFECommunicator.Model.RF_2400_PLUS:
-                    DataGlobals.DbgView_Printf(DebugLevel.SHOW_DEBUG, "Expansion Board: 2400+");
+                    DataGlobals.DbgView_Printf(DebugLevel.Five, "Expansion Board: 2400+");
                     break;
                 case RFECommunicator.Model.RF_4G_PLUS:
-                    DataGlobals.DbgView_Printf(DebugLevel.SHOW_DEBUG, "Expansion Board: 4G+");
+                    DataGlobals.DbgView_Printf(DebugLevel.Five, "Expansion Board: 4G+");
                     break;
                 case RFECommunicator.Model.RF_6G_PLUS:
-                    DataGlobals.DbgView_Printf(DebugLevel.SHOW_DEBUG, "Expansion Board: 6G+");
+                    DataGlobals.DbgView_Printf(DebugLevel.Five, "Expansion Board: 6G+");
                     break;
                 case RFECommunicator.Model.RF_NONE:
-                    DataGlobals.DbgView_Printf(DebugLevel.SHOW_DEBUG, "Expansion Board: " + "NONE");
+                    DataGlobals.DbgView_Printf(DebugLevel.Five, "Expansion Board: " + "NONE");
                     break;
                 default:
                     DebugLogger.Update("*** ERROR: QueryConfigData: Invalid Expansion Board Model: " + iExpansionModel);
@@ -397,40 +397,40 @@ namespace DevicesBRAVATIX
             switch ((RFECommunicator.Model)iActiveModel)
             {
                 case RFECommunicator.Model.RF_433M:
-                    DataGlobals.DbgView_Printf(DebugLevel.SHOW_DEBUG, "Active Model: 433M");
+                    DataGlobals.DbgView_Printf(DebugLevel.Five, "Active Model: 433M");
                     break;
                 case RFECommunicator.Model.RF_868M:
-                    DataGlobals.DbgView_Printf(DebugLevel.SHOW_DEBUG, "Active Model: 868M");
+                    DataGlobals.DbgView_Printf(DebugLevel.Five, "Active Model: 868M");
                     break;
                 case RFECommunicator.Model.RF_915M:
-                    DataGlobals.DbgView_Printf(DebugLevel.SHOW_DEBUG, "Active Model: 915M");
+                    DataGlobals.DbgView_Printf(DebugLevel.Five, "Active Model: 915M");
                     break;
                 case RFECommunicator.Model.RF_WSUB1G:
-                    DataGlobals.DbgView_Printf(DebugLevel.SHOW_DEBUG, "Active Model: WSUB1G");
+                    DataGlobals.DbgView_Printf(DebugLevel.Five, "Active Model: WSUB1G");
                     break;
                 case RFECommunicator.Model.RF_2_4G:
-                    DataGlobals.DbgView_Printf(DebugLevel.SHOW_DEBUG, "Active Model: 2.4G");
+                    DataGlobals.DbgView_Printf(DebugLevel.Five, "Active Model: 2.4G");
                     break;
                 case RFECommunicator.Model.RF_WSUB3G:
-                    DataGlobals.DbgView_Printf(DebugLevel.SHOW_DEBUG, "Active Model: WSUB3G");
+                    DataGlobals.DbgView_Printf(DebugLevel.Five, "Active Model: WSUB3G");
                     break;
                 case RFECommunicator.Model.RF_6G:
-                    DataGlobals.DbgView_Printf(DebugLevel.SHOW_DEBUG, "Active Model: 6G");
+                    DataGlobals.DbgView_Printf(DebugLevel.Five, "Active Model: 6G");
                     break;
                 case RFECommunicator.Model.RF_WSUB1G_PLUS:
-                    DataGlobals.DbgView_Printf(DebugLevel.SHOW_DEBUG, "Active Model: WSUB1G+");
+                    DataGlobals.DbgView_Printf(DebugLevel.Five, "Active Model: WSUB1G+");
                     break;
                 case RFECommunicator.Model.RF_AUDIOPRO:
-                    DataGlobals.DbgView_Printf(DebugLevel.SHOW_DEBUG, "Active Model: AudioPro");
+                    DataGlobals.DbgView_Printf(DebugLevel.Five, "Active Model: AudioPro");
                     break;
                 case RFECommunicator.Model.RF_2400_PLUS:
-                    DataGlobals.DbgView_Printf(DebugLevel.SHOW_DEBUG, "Active Model: 2400+");
+                    DataGlobals.DbgView_Printf(DebugLevel.Five, "Active Model: 2400+");
                     break;
                 case RFECommunicator.Model.RF_4G_PLUS:
-                    DataGlobals.DbgView_Printf(DebugLevel.SHOW_DEBUG, "Active Model: 4G+");
+                    DataGlobals.DbgView_Printf(DebugLevel.Five, "Active Model: 4G+");
                     break;
                 case RFECommunicator.Model.RF_6G_PLUS:
-                    DataGlobals.DbgView_Printf(DebugLevel.SHOW_DEBUG, "Active Model: 6G+");
+                    DataGlobals.DbgView_Printf(DebugLevel.Five, "Active Model: 6G+");
                     break;
                 default:
                     DebugLogger.Update("*** ERROR: QueryConfigData: Invalid Active Model: " + iActiveModel);
@@ -440,10 +440,10 @@ namespace DevicesBRAVATIX
                     break;
             }//switch
 
-            DataGlobals.DbgView_Printf(DebugLevel.SHOW_DEBUG, string.Format("Min Freq MHz: {0:0.00}", (double)DeviceProps.OurRfeCommunicator.GetMinFreq_MHZ()));
-            DataGlobals.DbgView_Printf(DebugLevel.SHOW_DEBUG, string.Format("Max Freq MHz: {0:0.00}", (double)DeviceProps.OurRfeCommunicator.GetMaxFreq_MHZ()));
-            DataGlobals.DbgView_Printf(DebugLevel.SHOW_DEBUG, string.Format("Firmware Version: v{0}", DeviceProps.OurRfeCommunicator.GetFirmwareVersion()));
-            DataGlobals.DbgView_Printf(DebugLevel.SHOW_DEBUG, string.Format("Certified Firmware Version: v{0}", DeviceProps.OurRfeCommunicator.GetCertifiedFirmwareVersion()));
+            DataGlobals.DbgView_Printf(DebugLevel.Five, string.Format("Min Freq MHz: {0:0.00}", (double)DeviceProps.OurRfeCommunicator.GetMinFreq_MHZ()));
+            DataGlobals.DbgView_Printf(DebugLevel.Five, string.Format("Max Freq MHz: {0:0.00}", (double)DeviceProps.OurRfeCommunicator.GetMaxFreq_MHZ()));
+            DataGlobals.DbgView_Printf(DebugLevel.Five, string.Format("Firmware Version: v{0}", DeviceProps.OurRfeCommunicator.GetFirmwareVersion()));
+            DataGlobals.DbgView_Printf(DebugLevel.Five, string.Format("Certified Firmware Version: v{0}", DeviceProps.OurRfeCommunicator.GetCertifiedFirmwareVersion()));
 
             return true;
         }//QueryConfigData
@@ -491,7 +491,7 @@ namespace DevicesBRAVATIX
                 // The contour map column count and RFESubscan buffers are sized from the device
                 // step count, so both must be set before any scan data arrives.
                 DataGlobals.FreqSpectrumSteps = (int)DeviceProps.OurRfeCommunicator.FreqSpectrumSteps;
-                ChartsBRAVATIX.RFXContourMap.RFX_HEATMAP_NCOLS = DataGlobals.FreqSpectrumSteps;
+                ChartsNAN.RFXContourMap.RFX_HEATMAP_NCOLS = DataGlobals.FreqSpectrumSteps;
 
                 // The rack build expects exactly 224 steps; a mismatch is only reported, and setup
                 // continues with the device's value.
@@ -508,12 +508,12 @@ namespace DevicesBRAVATIX
                 DataGlobals.PAWS4400_MIN_FREQ = (long)(DeviceProps.OurRfeCommunicator.GetMinFreq_MHZ() * 1000000.0);
                 DataGlobals.PAWS4400_MAX_FREQ = (long)(DeviceProps.OurRfeCommunicator.GetMaxFreq_MHZ() * 1000000.0);
 
-                DataGlobals.DbgView_Printf(DebugLevel.LOG_CW_EXE, "IsClearWavesForRackPro: " + DataGlobals.IsClearWavesForRackPro);
-                DataGlobals.DbgView_Printf(DebugLevel.LOG_CW_EXE, "FreqSpectrumSteps: " + DataGlobals.FreqSpectrumSteps);
+                DataGlobals.DbgView_Printf(DebugLevel.Four, "IsClearWavesForRackPro: " + DataGlobals.IsClearWavesForRackPro);
+                DataGlobals.DbgView_Printf(DebugLevel.Four, "FreqSpectrumSteps: " + DataGlobals.FreqSpectrumSteps);
 
                 // These lines are labelled MHz but print the Hz values.
-                DataGlobals.DbgView_Printf(DebugLevel.LOG_CW_EXE, "MinFreqMHz: " + DataGlobals.PAWS4400_MIN_FREQ);
-                DataGlobals.DbgView_Printf(DebugLevel.LOG_CW_EXE, "MaxFreqMHz: " + DataGlobals.PAWS4400_MAX_FREQ);
+                DataGlobals.DbgView_Printf(DebugLevel.Four, "MinFreqMHz: " + DataGlobals.PAWS4400_MIN_FREQ);
+                DataGlobals.DbgView_Printf(DebugLevel.Four, "MaxFreqMHz: " + DataGlobals.PAWS4400_MAX_FREQ);
 
                 EnableLcdScreen(false);
 

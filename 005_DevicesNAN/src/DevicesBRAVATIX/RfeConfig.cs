@@ -1,4 +1,4 @@
-using ChartsBRAVATIX;
+using ChartsNAN;
 using CalvaTro;
 using RFExplorerCommunicator;
 using System;
@@ -6,7 +6,7 @@ using System.Diagnostics;
 using System.Threading;
 using static RFExplorerCommunicator.RFECommunicator;
 
-namespace DevicesBRAVATIX
+namespace DevicesNAN
 {
     /// <summary>
     /// <c>RfeConfig</c> Class Implementation
@@ -127,7 +127,7 @@ namespace DevicesBRAVATIX
             // ****************************
             try
             {
-                DataGlobals.DbgView_Printf(DebugLevel.DBGLEVEL_METHOD_CALLS, string.Format("UpdateRemoteConfigData: BEGIN"), false);
+                DataGlobals.DbgView_Printf(DebugLevel.Five, string.Format("UpdateRemoteConfigData: BEGIN"), false);
                 DeviceProps.OurRfeCommunicator.ClearReceivedStringQueue();
                 // The counter and buffer are cleared before sending, so CheckUpdate can only see
                 // sweeps that arrive after this command.
@@ -144,7 +144,7 @@ namespace DevicesBRAVATIX
                 // start.
                 if (i64StartFreqHz >= i64EndFreqHz)
                 {
-                    DataGlobals.DbgView_Printf(DebugLevel.DBGLEVEL_METHOD_CALLS, string.Format("UpdateRemoteConfigData: (i64StartFreqHz >= i64EndFreqHz)"), false);
+                    DataGlobals.DbgView_Printf(DebugLevel.Five, string.Format("UpdateRemoteConfigData: (i64StartFreqHz >= i64EndFreqHz)"), false);
                     // Somehow, in Wifi mode, after a sweep cycle, issueing a successive freq update from UI, freq start/end are switched,
                     // instead of getting say 2400 --> 2483, somehow with a ZigBee sweep, I finally end up with // 2483 --> 2400
                     Trace.Assert(false);
@@ -166,7 +166,7 @@ namespace DevicesBRAVATIX
                 // PROCESS
                 // ****************************
                 // ****************************
-                DataGlobals.DbgView_Printf(DebugLevel.DBGLEVEL_FLOW_SUBROUTINE, string.Format("__FLOW_XX: UpdateRemoteConfigData(): AppliedStartFreqMHz = {0}, AppliedEndFreqMHz = {1}", AppliedStartFreqMHz, AppliedEndFreqMHz), false);
+                DataGlobals.DbgView_Printf(DebugLevel.Five, string.Format("__FLOW_XX: UpdateRemoteConfigData(): AppliedStartFreqMHz = {0}, AppliedEndFreqMHz = {1}", AppliedStartFreqMHz, AppliedEndFreqMHz), false);
                 // The cast truncates to kHz, e.g. 2401.2345 MHz becomes 2401234; "D7" then pads it
                 // to seven digits, 2401234.
                 UInt32 iStartFrequency = (UInt32)(AppliedStartFreqMHz * 1000);  // Round off because C2F command requires MHz in 1KHz resolution units (6 digits)
@@ -185,13 +185,13 @@ namespace DevicesBRAVATIX
                     // waited for.
                     if (true == bIsAppExiting)
                     {
-                        DataGlobals.DbgView_Printf(DebugLevel.DBGLEVEL_METHOD_CALLS, string.Format("UpdateRemoteConfigData: (true == bIsAppExiting)"), false);
+                        DataGlobals.DbgView_Printf(DebugLevel.Five, string.Format("UpdateRemoteConfigData: (true == bIsAppExiting)"), false);
                         return;
                     }
 
                     if (CheckUpdate() == true)
                     {
-                        DataGlobals.DbgView_Printf(DebugLevel.DBGLEVEL_METHOD_CALLS, string.Format("UpdateRemoteConfigData: (true == CheckUpdate())"), false);
+                        DataGlobals.DbgView_Printf(DebugLevel.Five, string.Format("UpdateRemoteConfigData: (true == CheckUpdate())"), false);
                         //if SPECTRUM_ANALYZER_MODIFY_CONFIG echo received, all good
                         //no need to process the rest
                         return;
@@ -205,7 +205,7 @@ namespace DevicesBRAVATIX
                 }
                 // Running out of attempts only logs an error; the caller is not told, because the
                 // method returns void.
-                DataGlobals.DbgView_Printf(DebugLevel.DBGLEVEL_CRITICAL_LEVEL_WITH_ALERT, string.Format("*** ERROR: RfeConfig.CheckUpdate FAILED"), false);
+                DataGlobals.DbgView_Printf(DebugLevel.Two, string.Format("*** ERROR: RfeConfig.CheckUpdate FAILED"), false);
             }
             catch (Exception ex)
             {

@@ -1,11 +1,11 @@
-using ChartsBRAVATIX;
+using ChartsNAN;
 using CalvaTro;
 using System;
 using System.IO;
 using System.Text;
 using System.Windows.Forms;
 
-namespace DevicesBRAVATIX
+namespace DevicesNAN
 {
     /// <summary>
     /// Writes a CSV log with a header row of bucket frequencies, then one row per sweep holding
@@ -288,7 +288,7 @@ namespace DevicesBRAVATIX
                     // The switch uses Device.OurDeviceType, which may differ from the global
                     // current device type.
                     case (DeviceType.DEV_WIFIANALYZER):   // whereas Global current device type could be different...
-                    case (DeviceType.DEV_RFANALYZER):
+                    case (DeviceType.RFExplorer):
                         strMyLine = strTimeStamp + ",  , ";
                         for (int ii = 0; ii < TraceLogging.NBucketsPerScan; ii++)
                         {

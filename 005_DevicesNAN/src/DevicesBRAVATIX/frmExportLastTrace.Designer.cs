@@ -1,4 +1,4 @@
-namespace DevicesBRAVATIX
+namespace DevicesNAN
 {
 	partial class frmExportLastTrace
 	{
@@ -34,7 +34,7 @@ namespace DevicesBRAVATIX
 			this.rdoCsvFormat1 = new ComponentFactory.Krypton.Toolkit.KryptonRadioButton();
 			this.btnCancel = new ComponentFactory.Krypton.Toolkit.KryptonButton();
 			this.btnOK = new ComponentFactory.Krypton.Toolkit.KryptonButton();
-			this.simpleLine1 = new ControlsBRAVATIX.SimpleLine();
+			this.simpleLine1 = new ControlsNAN.SimpleLine();
 			((System.ComponentModel.ISupportInitialize)(this.kryptonPanel)).BeginInit();
 			this.kryptonPanel.SuspendLayout();
 			this.grpLastTrace.SuspendLayout();
@@ -250,7 +250,7 @@ namespace DevicesBRAVATIX
 			// 
 			// simpleLine1
 			// 
-			this.simpleLine1.Appearance = ControlsBRAVATIX.SimpleLine.LineType.Horizontal;
+			this.simpleLine1.Appearance = ControlsNAN.SimpleLine.LineType.Horizontal;
 			this.simpleLine1.BackColor = System.Drawing.Color.Transparent;
 			this.simpleLine1.LineColor = System.Drawing.Color.White;
 			this.simpleLine1.LineWidth = 2F;
@@ -304,6 +304,6 @@ namespace DevicesBRAVATIX
 		private System.Windows.Forms.GroupBox grpLastTrace;
 		private ComponentFactory.Krypton.Toolkit.KryptonRadioButton rdoUseMaxTrace;
 		private ComponentFactory.Krypton.Toolkit.KryptonRadioButton rdoUseCurrentTrace;
-		private ControlsBRAVATIX.SimpleLine simpleLine1;
+		private ControlsNAN.SimpleLine simpleLine1;
 	}
 }

@@ -11,7 +11,7 @@ using CalvaTro;
 // MACTrackBar
 using XComponent.SliderBar;
 
-namespace DevicesBRAVATIX
+namespace DevicesNAN
 {
 	public partial class frmExportLastTrace : KryptonForm
 	{

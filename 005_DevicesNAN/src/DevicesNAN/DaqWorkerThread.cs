@@ -100,7 +100,7 @@ namespace DevicesNAN
                         break;  // boom
                     }
                 }
-                DataGlobals.DbgView_Printf(DebugLevel.FUNCTION_FAULTS, "*** ERROR: AlwaysRunningThreadProc_RFExplorer: RunOneDaq returned FALSE", false);
+                DataGlobals.DbgView_Printf(DebugLevel.Two, "*** ERROR: AlwaysRunningThreadProc_RFExplorer: RunOneDaq returned FALSE", false);
             }
             catch (Exception ex)
             {
@@ -168,7 +168,7 @@ namespace DevicesNAN
                         break;
                     }
                 }
-                DataGlobals.DbgView_Printf(DebugLevel.FUNCTION_FAULTS, "*** ERROR: AlwaysRunningThreadProc_SignalHound: RunOneDaq returned FALSE", false);
+                DataGlobals.DbgView_Printf(DebugLevel.Two, "*** ERROR: AlwaysRunningThreadProc_SignalHound: RunOneDaq returned FALSE", false);
             }
             catch (Exception ex)
             {
@@ -235,7 +235,7 @@ namespace DevicesNAN
                         break;
                     }
                 }
-                DataGlobals.DbgView_Printf(DebugLevel.FUNCTION_FAULTS, "*** ERROR: AlwaysRunningThreadProc_RtlSdr: RunOneDaq returned FALSE", false);
+                DataGlobals.DbgView_Printf(DebugLevel.Two, "*** ERROR: AlwaysRunningThreadProc_RtlSdr: RunOneDaq returned FALSE", false);
             }
             catch (Exception ex)
             {
@@ -400,7 +400,7 @@ namespace DevicesNAN
                             //  We need to assert that total span is <= (NumberOfPoints * StepSize) or overrun is coming before we memset to 0
                             if (i64EndFreqHz - i64StartFreqHz > (i64StepSizeHZ * (i64NBuckets + 1)))
                             {
-                                DataGlobals.DbgView_Printf(DebugLevel.FUNCTION_FAULTS, string.Format("***ERROR: ProcessMonitoredScanData_Part1: (i64EndFreqHz-i64StartFreqHz) = {0}, " + "(i64RBW*i64TotalSteps) = {1}", (i64EndFreqHz - i64StartFreqHz), (i64StepSizeHZ * (i64NBuckets))), false);
+                                DataGlobals.DbgView_Printf(DebugLevel.Two, string.Format("***ERROR: ProcessMonitoredScanData_Part1: (i64EndFreqHz-i64StartFreqHz) = {0}, " + "(i64RBW*i64TotalSteps) = {1}", (i64EndFreqHz - i64StartFreqHz), (i64StepSizeHZ * (i64NBuckets))), false);
                                 return false;
                             }
 
@@ -434,7 +434,7 @@ namespace DevicesNAN
                             return false;
                         }
                         break;
-                    case DeviceType.RtlSDR:
+                    case DeviceType.RtlSdr:
                         try
                         {
                             // The native call fills at most 180,000 points, matching the size of
@@ -719,7 +719,7 @@ namespace DevicesNAN
                         break;
                     case DeviceType.SIGNALHOUND:
                         break;
-                    case DeviceType.RtlSDR:
+                    case DeviceType.RtlSdr:
                         m_thdDAQWorker = new Thread(new ThreadStart(DaqWorkerThread.OurWorkerThread.AlwaysRunningThreadProc_RtlSdr));
                         break;
                     default:
@@ -822,7 +822,7 @@ namespace DevicesNAN
             // both stay 0.
             switch (Device.OurDeviceType)
             {
-                case DeviceType.RtlSDR:
+                case DeviceType.RtlSdr:
                     IpcRtlSdr.ComputeOptimalStepSize(i64StartFreq, i64EndFreq, ref iStepSizeHz, ref iNBuckets);
                     break;
                 case DeviceType.SIGNALHOUND:
@@ -899,7 +899,7 @@ namespace DevicesNAN
 
             switch (Device.OurDeviceType)
             {
-                case DeviceType.RtlSDR:
+                case DeviceType.RtlSdr:
                     IpcRtlSdr.ComputeOptimalStepSize(i64StartFreq, i64EndFreq, ref iStepSizeHz, ref iNBuckets);
                     break;
                 case DeviceType.SIGNALHOUND:
@@ -1452,7 +1452,7 @@ namespace DevicesNAN
                                 return true;
                             }
                             break;
-                        case DeviceType.RtlSDR:
+                        case DeviceType.RtlSdr:
                             try
                             {
                                 // uint.MaxValue from the native library signals that the dongle is
@@ -1490,7 +1490,7 @@ namespace DevicesNAN
                             break;
                     }
                     // The logged count is the channel capacity, not the trace length.
-                    DataGlobals.DbgView_Printf(CalvaTro.DebugLevel.ProcessData, string.Format("{0}: NBuckets = {1}", "Monitored Frequencies", DataGlobals.MAX_CHANNELS_160), false);
+                    DataGlobals.DbgView_Printf(CalvaTro.DebugLevel.Five, string.Format("{0}: NBuckets = {1}", "Monitored Frequencies", DataGlobals.MAX_CHANNELS_160), false);
                     DaqWorkerThread.DoMonitoredFrequencies();
                 }
                 else if (DataGlobals.MonitoredBandsMode)
@@ -1530,7 +1530,7 @@ namespace DevicesNAN
                                 return true;
                             }
                             break;
-                        case DeviceType.RtlSDR:
+                        case DeviceType.RtlSdr:
                             try
                             {
                                 if (uint.MaxValue == PInvoke_NanRtlLib.nanrtl_GetErrorCode())
@@ -1565,7 +1565,7 @@ namespace DevicesNAN
                         default:
                             break;
                     }
-                    DataGlobals.DbgView_Printf(CalvaTro.DebugLevel.ProcessData, string.Format("{0}: NBuckets = {1}", "Monitored Bands", DataGlobals.MAX_CHANNELS_160), false);
+                    DataGlobals.DbgView_Printf(CalvaTro.DebugLevel.Five, string.Format("{0}: NBuckets = {1}", "Monitored Bands", DataGlobals.MAX_CHANNELS_160), false);
                     DaqWorkerThread.DoMonitoredBands();
                 }
                 else
@@ -1600,7 +1600,7 @@ namespace DevicesNAN
                                 return true;
                             }
                             break;
-                        case DeviceType.RtlSDR:
+                        case DeviceType.RtlSdr:
                             try
                             {
                                 if (uint.MaxValue == PInvoke_NanRtlLib.nanrtl_GetErrorCode())
@@ -1656,7 +1656,7 @@ namespace DevicesNAN
                         DataGlobals.OurMainUiContext.Post(new SendOrPostCallback(UpdateGui_SubscanProgressBar), 0);
                     }
 
-                    DataGlobals.DbgView_Printf(CalvaTro.DebugLevel.ProcessData, string.Format("{0}: NBuckets = {1}", "Full Scan", i64NBuckets), false);
+                    DataGlobals.DbgView_Printf(CalvaTro.DebugLevel.Five, string.Format("{0}: NBuckets = {1}", "Full Scan", i64NBuckets), false);
                     DaqWorkerThread.DoFullSpectrum((int)i64NBuckets, bPerformSingleScan);
 
                     // A single scan ends itself after one processed frame.
@@ -1863,7 +1863,7 @@ namespace DevicesNAN
                 switch (DataGlobals.ThisApp)
                 {
                     case WhichAppIsRunning.NANRFX:
-                    case WhichAppIsRunning.NANISM:
+                    case WhichAppIsRunning.WifiSurveyor:
                         ((BasicTracesRFX)DeviceCharts.GetThresholdTrace.TheChart).NDataPoints = iNBuckets;
                         break;
                     case WhichAppIsRunning.NANENV:
@@ -1877,7 +1877,7 @@ namespace DevicesNAN
                 {
                     DataGlobals.SpectrumTrace_ScannedFrequencies[i] = DeviceProps.s_ai64FrequencyValuesHZ[i];
                 }
-                if (DataGlobals.ThisApp == WhichAppIsRunning.NANISM)
+                if (DataGlobals.ThisApp == WhichAppIsRunning.WifiSurveyor)
                 {
                     IsmBand.Instance.UpdateChannelData(DeviceProps.s_ai64FrequencyValuesHZ, DeviceProps.s_aiAmplitudeValues_dBm, iNBuckets);
                 }
@@ -1926,7 +1926,7 @@ namespace DevicesNAN
                 switch (DataGlobals.ThisApp)
                 {
                     case WhichAppIsRunning.NANRFX:
-                    case WhichAppIsRunning.NANISM:
+                    case WhichAppIsRunning.WifiSurveyor:
                         DeviceCharts.GetThresholdTrace.TheChart.UpdateTraces(DataGlobals.RFExplorerBucketResults_Current.NumberOfBuckets, afFreqsHz, aiSignalStrengthsDbm);
                         break;
                     default:
@@ -2051,7 +2051,7 @@ namespace DevicesNAN
                     }
                     else
                     {
-                        DataGlobals.DbgView_Printf(CalvaTro.DebugLevel.FUNCTION_FAULTS, "POSSIBLE ERROR: RegularFreqSet.Count is 0", false);
+                        DataGlobals.DbgView_Printf(CalvaTro.DebugLevel.Two, "POSSIBLE ERROR: RegularFreqSet.Count is 0", false);
                     }
                 }
 
@@ -2060,7 +2060,7 @@ namespace DevicesNAN
                     DeviceCharts.GetWhiteSpectrum.TheChart.UpdateChart_Current(iNBuckets, afFreqsHz, aiSignalStrengthsDbm);
                 }
 
-                if (DataGlobals.ThisApp == WhichAppIsRunning.NANISM)
+                if (DataGlobals.ThisApp == WhichAppIsRunning.WifiSurveyor)
                 {
                     ((MyPego)DeviceCharts.GetChannelTimecourse.TheChart).UpdateData_Real();
                     ((MyPesgo)DeviceCharts.GetTopoChannels.TheChart).UpdateData_Real();
@@ -2084,7 +2084,7 @@ namespace DevicesNAN
                     case WhichAppIsRunning.NANDAQ:
                     case WhichAppIsRunning.NANENV:
                     case WhichAppIsRunning.NANRFX:
-                    case WhichAppIsRunning.NANISM:
+                    case WhichAppIsRunning.WifiSurveyor:
                         if (DeviceProps.OurScanMode != ScanMode.Logging
                             && false == DataGlobals.MonitoredFrequenciesMode
                             && false == DataGlobals.MonitoredBandsMode)
@@ -2103,12 +2103,12 @@ namespace DevicesNAN
 
                             if (false == CsvData.CsvFile_WWB6_WriteSpectrumTrace(DeviceProps.LastSpectrumTraceCsvFile, ai64FreqsHz, aiSignalStrengthsDbm, iNBuckets, ""))
                             {
-                                DataGlobals.DbgView_Printf(CalvaTro.DebugLevel.FUNCTION_FAULTS, "*** ERROR: DoFullSpectrum: Failed to write LastSpectrum trace to csv file...", false);
+                                DataGlobals.DbgView_Printf(CalvaTro.DebugLevel.Two, "*** ERROR: DoFullSpectrum: Failed to write LastSpectrum trace to csv file...", false);
                             }
 
                             if (false == CsvData.CsvFile_WWB6_WriteSpectrumTrace(DeviceProps.LastMaxHoldTraceCsvFile, ai64FreqsHz, aiMaxHoldValues_dBm, iNBuckets, ""))
                             {
-                                DataGlobals.DbgView_Printf(CalvaTro.DebugLevel.FUNCTION_FAULTS, "*** ERROR: DoFullSpectrum: Failed to write MaxHold trace to csv file...", false);
+                                DataGlobals.DbgView_Printf(CalvaTro.DebugLevel.Two, "*** ERROR: DoFullSpectrum: Failed to write MaxHold trace to csv file...", false);
                             }
 
                             // Uploads are rate-limited. A new upload happens only once more than
@@ -2121,23 +2121,23 @@ namespace DevicesNAN
                                 {
                                     if (File.Exists(DeviceProps.LastSpectrumTraceCsvFile + ".dropbox"))
                                     {
-                                        File.Delete(CalvaTro.DeviceProps.LastSpectrumTraceCsvFile + ".dropbox");
+                                        File.Delete(DevicesNAN.DeviceProps.LastSpectrumTraceCsvFile + ".dropbox");
                                     }
                                     if (File.Exists(DeviceProps.LastMaxHoldTraceCsvFile + ".dropbox"))
                                     {
-                                        File.Delete(CalvaTro.DeviceProps.LastMaxHoldTraceCsvFile + ".dropbox");
+                                        File.Delete(DevicesNAN.DeviceProps.LastMaxHoldTraceCsvFile + ".dropbox");
                                     }
                                     // Generate a time stamp column row to go in csv files that are being sent to drop box.
                                     string strTimeStamp = String.Format("TimeStamp | {0} | {1}",
                                         (int)(System.DateTime.Now.Subtract(new System.DateTime(1970, 1, 1))).TotalSeconds,
                                         System.DateTime.Now);
-                                    if (false == CsvData.CsvFile_WWB6_WriteSpectrumTrace(CalvaTro.DeviceProps.LastSpectrumTraceCsvFile + ".dropbox", ai64FreqsHz, aiSignalStrengthsDbm, iNBuckets, strTimeStamp))
+                                    if (false == CsvData.CsvFile_WWB6_WriteSpectrumTrace(DevicesNAN.DeviceProps.LastSpectrumTraceCsvFile + ".dropbox", ai64FreqsHz, aiSignalStrengthsDbm, iNBuckets, strTimeStamp))
                                     {
-                                        DataGlobals.DbgView_Printf(CalvaTro.DebugLevel.FUNCTION_FAULTS, "*** ERROR: DoFullSpectrum: Failed to write LastSpectrum.dropbox trace to csv file...", false);
+                                        DataGlobals.DbgView_Printf(CalvaTro.DebugLevel.Two, "*** ERROR: DoFullSpectrum: Failed to write LastSpectrum.dropbox trace to csv file...", false);
                                     }
-                                    if (false == CsvData.CsvFile_WWB6_WriteSpectrumTrace(CalvaTro.DeviceProps.LastMaxHoldTraceCsvFile + ".dropbox", ai64FreqsHz, aiMaxHoldValues_dBm, iNBuckets, strTimeStamp))
+                                    if (false == CsvData.CsvFile_WWB6_WriteSpectrumTrace(DevicesNAN.DeviceProps.LastMaxHoldTraceCsvFile + ".dropbox", ai64FreqsHz, aiMaxHoldValues_dBm, iNBuckets, strTimeStamp))
                                     {
-                                        DataGlobals.DbgView_Printf(CalvaTro.DebugLevel.FUNCTION_FAULTS, "*** ERROR: DoFullSpectrum: Failed to write MaxHold.dropbox trace to csv file...", false);
+                                        DataGlobals.DbgView_Printf(CalvaTro.DebugLevel.Two, "*** ERROR: DoFullSpectrum: Failed to write MaxHold.dropbox trace to csv file...", false);
                                     }
                                     NANDropBox.frmDropBoxAccessToken DropBoxWork = new NANDropBox.frmDropBoxAccessToken();
                                     DropBoxWork.UploadLastSpectrumTrace();
@@ -2310,11 +2310,11 @@ namespace DevicesNAN
             int iNTotalSweeps = 0;
             RFECommunicator.ProcessResult processResult = RFECommunicator.ProcessResult.PROCESSING;
 
-            DataGlobals.DbgView_Printf(DebugLevel.ConfigurationFaults, string.Format("RFESubThreadProc_OneTimeRealMode_SpectrumAnalysis: BEGIN"), false);
+            DataGlobals.DbgView_Printf(DebugLevel.Two, string.Format("RFESubThreadProc_OneTimeRealMode_SpectrumAnalysis: BEGIN"), false);
             //  Wait for a complete sweep to be received
             if (-1 == IpcRFExplorer.CompletedSubscans)
             {
-                DataGlobals.DbgView_Printf(DebugLevel.ConfigurationFaults, string.Format("RFESubThreadProc_OneTimeRealMode_SpectrumAnalysis: Special Case: First subscan A"), false);
+                DataGlobals.DbgView_Printf(DebugLevel.Two, string.Format("RFESubThreadProc_OneTimeRealMode_SpectrumAnalysis: Special Case: First subscan A"), false);
                 RfeConfig.UpdateRemoteConfigData(RFESubscan.SubscanStartsHz[0], RFESubscan.SubscanEndsHz[0], false);
                 IpcRFExplorer.CompletedSubscans = 0;
                 RFESubscan.ResetForNextSUBSCAN();
@@ -2327,14 +2327,14 @@ namespace DevicesNAN
             {
                 if (DeviceProps.IsFormClosing || DataGlobals.IsFormClosing)
                 {
-                    DataGlobals.DbgView_Printf(DebugLevel.ConfigurationFaults, string.Format("RFESubThreadProc_OneTimeRealMode_SpectrumAnalysis: (true == DataGlobals.IsFormClosing)"), false);
+                    DataGlobals.DbgView_Printf(DebugLevel.Two, string.Format("RFESubThreadProc_OneTimeRealMode_SpectrumAnalysis: (true == DataGlobals.IsFormClosing)"), false);
                     AbortDAQThread = true;
                     return true;
                 }
 
                 if (DataGlobals.WasStopButtonPressed)
                 {
-                    DataGlobals.DbgView_Printf(DebugLevel.ConfigurationFaults, string.Format("RFESubThreadProc_OneTimeRealMode_SpectrumAnalysis: (true == DataGlobals.WasStopButtonPressed)"), false);
+                    DataGlobals.DbgView_Printf(DebugLevel.Two, string.Format("RFESubThreadProc_OneTimeRealMode_SpectrumAnalysis: (true == DataGlobals.WasStopButtonPressed)"), false);
                     return true;
                 }
                 RFESubscan.ResetForNextSUBSCAN();
@@ -2364,14 +2364,14 @@ namespace DevicesNAN
                 RFESweepData objData = null;
                 if (0 == DeviceProps.OurRfeCommunicator.SweepData.Count)
                 {
-                    DataGlobals.DbgView_Printf(DebugLevel.ConfigurationFaults, string.Format("RFESubThreadProc_OneTimeRealMode_SpectrumAnalysis: (0 == DeviceProps.OurRfeCommunicator.SweepData.Count)"), false);
+                    DataGlobals.DbgView_Printf(DebugLevel.Two, string.Format("RFESubThreadProc_OneTimeRealMode_SpectrumAnalysis: (0 == DeviceProps.OurRfeCommunicator.SweepData.Count)"), false);
                     return true;
                 }
                 // Only the newest sweep is inspected. Older queued sweeps are ignored.
                 objData = DeviceProps.OurRfeCommunicator.SweepData.GetData(DeviceProps.OurRfeCommunicator.SweepData.Count - 1);
                 if (null != objData)
                 {
-                    DataGlobals.DbgView_Printf(DebugLevel.ConfigurationFaults, string.Format("RFESubThreadProc_OneTimeRealMode_SpectrumAnalysis: (objData != null)"), false);
+                    DataGlobals.DbgView_Printf(DebugLevel.Two, string.Format("RFESubThreadProc_OneTimeRealMode_SpectrumAnalysis: (objData != null)"), false);
                     Int64 iTempStartFrequencyHZ = (Int64)(objData.StartFrequencyMHZ * 1e6);
                     Int64 iTempStepFrequencyHZ = (Int64)(objData.StepFrequencyMHZ * 1e6);
                     Int64 iTempTotalSteps = (Int64)(objData.TotalSteps);
@@ -2381,7 +2381,7 @@ namespace DevicesNAN
                     // marked for restart with -1.
                     if (IpcRFExplorer.CompletedSubscans == RFESubscan.RequiredSubscans)
                     {
-                        DataGlobals.DbgView_Printf(DebugLevel.ConfigurationFaults, string.Format("RFESubThreadProc_OneTimeRealMode_SpectrumAnalysis: (IpcRFExplorer.CompletedSubscans == RFESubscan.RequiredSubscans)"), false);
+                        DataGlobals.DbgView_Printf(DebugLevel.Two, string.Format("RFESubThreadProc_OneTimeRealMode_SpectrumAnalysis: (IpcRFExplorer.CompletedSubscans == RFESubscan.RequiredSubscans)"), false);
                         // Increment sweep count:
                         IpcRFExplorer.Counter_CompletedScans++;
 
@@ -2393,7 +2393,7 @@ namespace DevicesNAN
                     //  Due to the way this is called with the first subscan in RFESubscan:
                     if (-1 == IpcRFExplorer.CompletedSubscans)
                     {
-                        DataGlobals.DbgView_Printf(DebugLevel.ConfigurationFaults, string.Format("RFESubThreadProc_OneTimeRealMode_SpectrumAnalysis: Special Case: First subscan B"), false);
+                        DataGlobals.DbgView_Printf(DebugLevel.Two, string.Format("RFESubThreadProc_OneTimeRealMode_SpectrumAnalysis: Special Case: First subscan B"), false);
                         RfeConfig.UpdateRemoteConfigData(RFESubscan.SubscanStartsHz[0], RFESubscan.SubscanEndsHz[0], false);
                         IpcRFExplorer.CompletedSubscans = 0;
                         RFESubscan.ResetForNextSUBSCAN();
@@ -2405,7 +2405,7 @@ namespace DevicesNAN
                         RFESweepData objMaxHoldData = DeviceProps.OurRfeCommunicator.SweepData.MaxHoldData;
                         if (null != objMaxHoldData)
                         {
-                            DataGlobals.DbgView_Printf(DebugLevel.ConfigurationFaults, string.Format("RFESubThreadProc_OneTimeRealMode_SpectrumAnalysis: (null != objMaxHoldData)"), false);
+                            DataGlobals.DbgView_Printf(DebugLevel.Two, string.Format("RFESubThreadProc_OneTimeRealMode_SpectrumAnalysis: (null != objMaxHoldData)"), false);
                             iCompletedSubscans = RFESubscan.AddSweepData(objMaxHoldData);
                         }
                         // A negative count from AddSweepData abandons the frame and restarts at
@@ -2413,35 +2413,35 @@ namespace DevicesNAN
                         if (0 > iCompletedSubscans)
                         {
                             IpcRFExplorer.CompletedSubscans = -1;
-                            DataGlobals.DbgView_Printf(DebugLevel.ConfigurationFaults, string.Format("RFESubThreadProc_OneTimeRealMode_SpectrumAnalysis: (iCompletedSubscans < 0)"), false);
+                            DataGlobals.DbgView_Printf(DebugLevel.Two, string.Format("RFESubThreadProc_OneTimeRealMode_SpectrumAnalysis: (iCompletedSubscans < 0)"), false);
                             return true;
                         }
 
-                        DataGlobals.DbgView_Printf(DebugLevel.ProcessData, String.Format("__FLOW_XX: RFESubThreadProc_RealMode_SpectrumAnalysis(): iCompletedSubscans = {0}, RequiredSubscans = {1}", iCompletedSubscans, RFESubscan.RequiredSubscans), false);
+                        DataGlobals.DbgView_Printf(DebugLevel.Five, String.Format("__FLOW_XX: RFESubThreadProc_RealMode_SpectrumAnalysis(): iCompletedSubscans = {0}, RequiredSubscans = {1}", iCompletedSubscans, RFESubscan.RequiredSubscans), false);
                         // The device is retuned to the next subscan range while any remain.
                         if (iCompletedSubscans >= 0 && iCompletedSubscans < RFESubscan.RequiredSubscans)
                         {
-                            DataGlobals.DbgView_Printf(DebugLevel.ConfigurationFaults, string.Format("RFESubThreadProc_OneTimeRealMode_SpectrumAnalysis: UpdateRemoteConfigData"), false);
+                            DataGlobals.DbgView_Printf(DebugLevel.Two, string.Format("RFESubThreadProc_OneTimeRealMode_SpectrumAnalysis: UpdateRemoteConfigData"), false);
                             RfeConfig.UpdateRemoteConfigData(RFESubscan.SubscanStartsHz[iCompletedSubscans], RFESubscan.SubscanEndsHz[iCompletedSubscans], false);
                         }
                     }
-                    DataGlobals.DbgView_Printf(DebugLevel.ConfigurationFaults, string.Format("RFESubThreadProc_OneTimeRealMode_SpectrumAnalysis: All OK ==> Decrement_SpectrumAnalysis"), false);
+                    DataGlobals.DbgView_Printf(DebugLevel.Two, string.Format("RFESubThreadProc_OneTimeRealMode_SpectrumAnalysis: All OK ==> Decrement_SpectrumAnalysis"), false);
                 }
                 else
                 {
-                    DataGlobals.DbgView_Printf(DebugLevel.ConfigurationFaults, string.Format("RFESubThreadProc_OneTimeRealMode_SpectrumAnalysis: (objData == null)"), false);
+                    DataGlobals.DbgView_Printf(DebugLevel.Two, string.Format("RFESubThreadProc_OneTimeRealMode_SpectrumAnalysis: (objData == null)"), false);
                     DataGlobals.ConditionalDebugPrintf("            *** ThreadProc: RFESweepData objData is 'null'...");
                 }
             }
             catch (Exception ex)
             {
-                DataGlobals.DbgView_Printf(DebugLevel.ConfigurationFaults, string.Format("RFESubThreadProc_OneTimeRealMode_SpectrumAnalysis: EXCEPTION"), false);
+                DataGlobals.DbgView_Printf(DebugLevel.Two, string.Format("RFESubThreadProc_OneTimeRealMode_SpectrumAnalysis: EXCEPTION"), false);
                 DataGlobals.DbgView_Exception(ex.Message.ToString());
                 Trace.Assert(false);
                 Thread.Sleep(5000);
                 return true;
             }
-            DataGlobals.DbgView_Printf(DebugLevel.ConfigurationFaults, string.Format("RFESubThreadProc_OneTimeRealMode_SpectrumAnalysis: DONE"), false);
+            DataGlobals.DbgView_Printf(DebugLevel.Two, string.Format("RFESubThreadProc_OneTimeRealMode_SpectrumAnalysis: DONE"), false);
             return true;
         }
 
@@ -2517,7 +2517,7 @@ namespace DevicesNAN
             bool bResult = true;
             // Without a connected analyzer, and for non-RTL devices, every scan mode runs the
             // simulator. This is how the simulator device type produces data.
-            if ((DeviceType.RtlSDR != Device.OurDeviceType) && (false == DeviceProps.OurRfeCommunicator.PortConnected))
+            if ((DeviceType.RtlSdr != Device.OurDeviceType) && (false == DeviceProps.OurRfeCommunicator.PortConnected))
             {
                 switch (DeviceProps.OurScanMode)
                 {
@@ -2553,7 +2553,7 @@ namespace DevicesNAN
                             case DeviceType.RFExplorer:
                                 bResult = RFESubThreadProc_OneTimeRealMode_SpectrumAnalysis();
                                 break;
-                            case DeviceType.RtlSDR:
+                            case DeviceType.RtlSdr:
                                 bResult = RTLSubThreadProc_OneTimeRealMode_SpectrumAnalysis();
                                 break;
                             default:
@@ -2570,7 +2570,7 @@ namespace DevicesNAN
                             case DeviceType.RFExplorer:
                                 bResult = RFESubThreadProc_OneTimeRealMode_SpectrumAnalysis();
                                 break;
-                            case DeviceType.RtlSDR:
+                            case DeviceType.RtlSdr:
                                 bResult = RTLSubThreadProc_OneTimeRealMode_SpectrumAnalysis();
                                 break;
                             default:
@@ -2587,7 +2587,7 @@ namespace DevicesNAN
                             case DeviceType.RFExplorer:
                                 bResult = RFESubThreadProc_OneTimeRealMode_SpectrumAnalysis();
                                 break;
-                            case DeviceType.RtlSDR:
+                            case DeviceType.RtlSdr:
                                 bResult = RTLSubThreadProc_OneTimeRealMode_SpectrumAnalysis();
                                 break;
                             default:
@@ -2654,7 +2654,7 @@ namespace DevicesNAN
             }
             try
             {
-                DataGlobals.DbgView_Printf(DebugLevel.FUNCTION_FAULTS, "WIN32.UpdateGui_DeviceUnhealthy: Unhealthy Device Error...", false);
+                DataGlobals.DbgView_Printf(DebugLevel.Two, "WIN32.UpdateGui_DeviceUnhealthy: Unhealthy Device Error...", false);
                 // An unhealthy device is treated like a fatal worker exit and shuts the device
                 // down.
                 Delegate.CrossThreadMethods_ShutdownRFExplorer(ShutdownType.CRITICAL_ERROR);

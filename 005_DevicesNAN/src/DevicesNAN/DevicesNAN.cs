@@ -296,7 +296,7 @@ namespace DevicesNAN
 		}
 
 		private static CalvaTro.DeviceType s_oDeviceType =
-   CalvaTro.DeviceType.DeviceTypeIsNotYetSet;
+   CalvaTro.DeviceType.None;
 
 		public static Device Instance
 		{
@@ -360,7 +360,7 @@ namespace DevicesNAN
 
 			// The type is set before each probe, so the setter's copy in DataGlobals names the
 			// kind being opened at that moment.
-			OurDeviceType = DeviceType.RfExplorer;
+			OurDeviceType = DeviceType.RFExplorer;
 
 			bIsDeviceRfe = IpcDevices.RegisterOpen(bClosePortAfterTesting);
 
@@ -376,24 +376,24 @@ namespace DevicesNAN
 			// Demo mode wins over any real hardware found. The ports have already been probed by
 			// this point, and the early return skips the two-device warning.
 			if (true == DataGlobals.DoesCmdLineSpecifyDemoMode) {
-				OurDeviceType = DeviceType.PseudoRfExplorer;
+				OurDeviceType = DeviceType.RFExplorer;
 				DataGlobals.RunInSimulationMode = true;
 				return OurDeviceType;
 			}
 			
 			if (true == bIsDeviceRfe && false == bIsDeviceRtlSdr) {
-				OurDeviceType = DeviceType.RfExplorer;
+				OurDeviceType = DeviceType.RFExplorer;
 			}
 			else if (true == bIsDeviceRtlSdr && false == bIsDeviceRfe) {
 				OurDeviceType = DeviceType.RtlSdr;
 			}  
 			else
 				if (false == bIsDeviceRfe && false == bIsDeviceRtlSdr) {
-					OurDeviceType = DeviceType.PseudoRfExplorer;
+					OurDeviceType = DeviceType.RFExplorer;
 					DataGlobals.RunInSimulationMode = true;
 				}
 			else
-				OurDeviceType = DeviceType.PseudoRfExplorer;
+				OurDeviceType = DeviceType.RFExplorer;
 
 			// Finding both kinds shows a modal error box and then returns the simulated type set
 			// above.

@@ -82,10 +82,10 @@ namespace DevicesNAN
                     switch (Device.OurDeviceType)
                     {
                         case DeviceType.DEVICE_RF_EXPLORER_MINI:
-                        case DeviceType.DEVICE_RF_EXPLORER:
+                        case DeviceType.RFExplorer:
                             s_i64StepSizeHZ = value;
                             break;
-                        case DeviceType.DEVICE_RTLSDR_SPECTRUM:
+                        case DeviceType.RtlSdr:
                             int iEstimatedStepHz = 0; int iEstimatedNBuckets = 0;
                             // The requested value is ignored here. The step is recomputed from the
                             // current trace start and end frequencies, so it changes only when the
@@ -99,7 +99,7 @@ namespace DevicesNAN
                         case DeviceType.DEVICE_BLUETOOTH_SENSOR:
                             break;
                         case DeviceType.PRODUCT_HOST_RF_SENSOR:
-                        case DeviceType.DEVICE_ONBOARD_SIMULATOR:
+                        case DeviceType.Simulator:
                         case DeviceType.DEVICE_USB_SPECTRUM_ANALYZER:
                         default:
                             Trace.Assert(false);
@@ -126,14 +126,14 @@ namespace DevicesNAN
                 case DeviceType.DEVICE_BLUETOOTH_SENSOR:
                     return iStepSizeHz;
                 case DeviceType.DEVICE_RF_EXPLORER_MINI:
-                case DeviceType.DEVICE_RF_EXPLORER:
+                case DeviceType.RFExplorer:
                     int iExplorer_FreqSectrumSteps = DeviceProps.OurRfeCommunicator.FreqSpectrumSteps;
                     // The cast applies to the Hz product, and the division is then an integer
                     // division, so any fraction of a Hz is truncated. FreqSpectrumSteps must be
                     // non-zero or this throws DivideByZeroException.
                     iStepSizeHz = (int)(DeviceProps.OurRfeCommunicator.GetMinSpan_MHZ() * DataGlobals.HZ_PER_MHZ) / iExplorer_FreqSectrumSteps;
                     break;
-                case DeviceType.DEVICE_RTLSDR_SPECTRUM:
+                case DeviceType.RtlSdr:
                     int iEstimatedStepHz = 0; int iEstimatedNBuckets = 0;
                     // For RTL-SDR the "smallest" step is the same span-derived optimum used by the
                     // setter and by the default, not a hardware limit.
@@ -165,7 +165,7 @@ namespace DevicesNAN
                 case DeviceType.DEVICE_BLUETOOTH_SENSOR:
                     return iDefaultStepSizeHz;
                 case DeviceType.DEVICE_RF_EXPLORER_MINI:
-                case DeviceType.DEVICE_RF_EXPLORER:
+                case DeviceType.RFExplorer:
                     int iExplorer_FreqSectrumSteps = DeviceProps.OurRfeCommunicator.FreqSpectrumSteps;
                     // The span is cast to int before dividing, so spans above about 2.1 GHz
                     // overflow int. FreqSpectrumSteps must be non-zero.
@@ -178,7 +178,7 @@ namespace DevicesNAN
                         iDefaultStepSizeHz = iMinStepSizeHz;
                     }
                     break;
-                case DeviceType.DEVICE_RTLSDR_SPECTRUM:
+                case DeviceType.RtlSdr:
                     int iEstimatedStepHz = 0; int iEstimatedNBuckets = 0;
                     iDefaultStepSizeHz = IpcRtlSdr.ComputeOptimalStepSize((long)DataGlobals.SpectrumTrace_StartFrequency, (long)DataGlobals.SpectrumTrace_EndFrequency, ref iEstimatedStepHz, ref iEstimatedNBuckets);
                     break;
@@ -207,12 +207,12 @@ namespace DevicesNAN
                 case DeviceType.DEVICE_BLUETOOTH_SENSOR:
                     return iStepSizeHZ;
                 case DeviceType.DEVICE_RF_EXPLORER_MINI:
-                case DeviceType.DEVICE_RF_EXPLORER:
-                case DeviceType.DEVICE_RTLSDR_SPECTRUM:
+                case DeviceType.RFExplorer:
+                case DeviceType.RtlSdr:
                     iStepSizeHZ = (int)s_aiAvailableStepSizes_Hz[iStepSizeIndex];
                     break;
                 case DeviceType.PRODUCT_HOST_RF_SENSOR:
-                case DeviceType.DEVICE_ONBOARD_SIMULATOR:
+                case DeviceType.Simulator:
                 case DeviceType.DEVICE_USB_SPECTRUM_ANALYZER:
                 default:
                     Trace.Assert(false);
@@ -232,8 +232,8 @@ namespace DevicesNAN
             switch (Device.OurDeviceType)
             {
                 case DeviceType.DEVICE_RF_EXPLORER_MINI:
-                case DeviceType.DEVICE_RF_EXPLORER:
-                case DeviceType.DEVICE_RTLSDR_SPECTRUM:
+                case DeviceType.RFExplorer:
+                case DeviceType.RtlSdr:
                     if (-1 == iStepSizeHZ)
                     {
                         // -1 denotes auto step size
@@ -256,7 +256,7 @@ namespace DevicesNAN
                 case DeviceType.DEVICE_BLUETOOTH_SENSOR:
                     break;
                 case DeviceType.PRODUCT_HOST_RF_SENSOR:
-                case DeviceType.DEVICE_ONBOARD_SIMULATOR:
+                case DeviceType.Simulator:
                 case DeviceType.DEVICE_USB_SPECTRUM_ANALYZER:
                 default:
                     Trace.Assert(false);
@@ -277,12 +277,12 @@ namespace DevicesNAN
             switch (Device.OurDeviceType)
             {
                 case DeviceType.DEVICE_RF_EXPLORER_MINI:
-                case DeviceType.DEVICE_RF_EXPLORER:
-                case DeviceType.DEVICE_RTLSDR_SPECTRUM:
+                case DeviceType.RFExplorer:
+                case DeviceType.RtlSdr:
                 case DeviceType.DEVICE_RSA306B:
                 case DeviceType.DEVICE_BLUETOOTH_SENSOR:
                     break;
-                case DeviceType.DEVICE_ONBOARD_SIMULATOR:
+                case DeviceType.Simulator:
                 case DeviceType.DEVICE_USB_SPECTRUM_ANALYZER:
                 default:
                     Trace.Assert(false);
@@ -300,13 +300,13 @@ namespace DevicesNAN
             switch (Device.OurDeviceType)
             {
                 case DeviceType.DEVICE_RF_EXPLORER_MINI:
-                case DeviceType.DEVICE_RF_EXPLORER:
-                case DeviceType.DEVICE_RTLSDR_SPECTRUM:
+                case DeviceType.RFExplorer:
+                case DeviceType.RtlSdr:
                 case DeviceType.DEVICE_RSA306B:
                 case DeviceType.DEVICE_BLUETOOTH_SENSOR:
                 case DeviceType.DEVICE_REMOTE_RF_SENSOR:
                     break;
-                case DeviceType.DEVICE_ONBOARD_SIMULATOR:
+                case DeviceType.Simulator:
                 case DeviceType.DEVICE_USB_SPECTRUM_ANALYZER:
                 default:
                     Trace.Assert(false);
@@ -361,7 +361,7 @@ namespace DevicesNAN
             bool iTrueFalse = false;
             switch (Device.OurDeviceType)
             {
-                case DeviceType.DEVICE_RTLSDR_SPECTRUM:
+                case DeviceType.RtlSdr:
                     // The native library reports availability as 1. Any other value is treated as
                     // not connected.
                     if (1 == PInvoke_NanRtlLib.nanrtl_IsAvailable())
@@ -370,7 +370,7 @@ namespace DevicesNAN
                     }
                     break;
                 case DeviceType.DEVICE_RF_EXPLORER_MINI:
-                case DeviceType.DEVICE_RF_EXPLORER:
+                case DeviceType.RFExplorer:
                     iTrueFalse = IpcRFExplorer.IsConnected();
                     break;
                 case DeviceType.DEVICE_BLUETOOTH_SENSOR:
@@ -379,7 +379,7 @@ namespace DevicesNAN
                 case DeviceType.DEVICE_RSA306B:
                     break;
 
-                case DeviceType.DEVICE_ONBOARD_SIMULATOR:
+                case DeviceType.Simulator:
                 case DeviceType.DEVICE_USB_SPECTRUM_ANALYZER:
                 case DeviceType.PRODUCT_HOST_RF_SENSOR:
                 default:
@@ -399,14 +399,14 @@ namespace DevicesNAN
             switch (Device.OurDeviceType)
             {
                 case DeviceType.DEVICE_RF_EXPLORER_MINI:
-                case DeviceType.DEVICE_RF_EXPLORER:
+                case DeviceType.RFExplorer:
                     iModel = IpcRFExplorer.GetModel();
                     break;
-                case DeviceType.DEVICE_RTLSDR_SPECTRUM:
+                case DeviceType.RtlSdr:
                 case DeviceType.DEVICE_RSA306B:
                     break;
                 case DeviceType.DEVICE_USB_SPECTRUM_ANALYZER:
-                case DeviceType.DEVICE_ONBOARD_SIMULATOR:
+                case DeviceType.Simulator:
                 case DeviceType.PRODUCT_HOST_RF_SENSOR:
                 case DeviceType.DEVICE_BLUETOOTH_SENSOR:
                 default:
@@ -425,15 +425,15 @@ namespace DevicesNAN
             switch (Device.OurDeviceType)
             {
                 case DeviceType.DEVICE_RF_EXPLORER_MINI:
-                case DeviceType.DEVICE_RF_EXPLORER:
+                case DeviceType.RFExplorer:
                     bTrueFalse = IpcRFExplorer.QueryConfigData(bClosePortAfterTesting);
                     break;
-                case DeviceType.DEVICE_RTLSDR_SPECTRUM:
+                case DeviceType.RtlSdr:
                 case DeviceType.DEVICE_RSA306B:
                     break;
                 case DeviceType.DEVICE_BLUETOOTH_SENSOR:
                 case DeviceType.DEVICE_USB_SPECTRUM_ANALYZER:
-                case DeviceType.DEVICE_ONBOARD_SIMULATOR:
+                case DeviceType.Simulator:
                 case DeviceType.PRODUCT_HOST_RF_SENSOR:
                 default:
                     Trace.Assert(false);
@@ -457,7 +457,7 @@ namespace DevicesNAN
                 default:
                     Trace.Assert(false);
                     break;
-                case DeviceType.DEVICE_RTLSDR_SPECTRUM:
+                case DeviceType.RtlSdr:
                     try
                     {
                         // The DLL is loaded explicitly before the first availability query. A
@@ -484,7 +484,7 @@ namespace DevicesNAN
                         return false;
                     }
                     break;
-                case DeviceType.DEVICE_RF_EXPLORER:
+                case DeviceType.RFExplorer:
                     bTrueFalse = IpcRFExplorer.RegisterOpen(bClosePortAfterTesting);
                     // The simulation flag is set to true whether or not the open succeeded, unlike
                     // the RTL-SDR branch, which sets it to false.
@@ -515,12 +515,12 @@ namespace DevicesNAN
         {
             switch (Device.OurDeviceType)
             {
-                case DeviceType.DEVICE_RTLSDR_SPECTRUM:
+                case DeviceType.RtlSdr:
                     IpcRtlSdr.TerminateEngine(iTrueFalse);
                     break;
 
                 case DeviceType.DEVICE_RF_EXPLORER_MINI:
-                case DeviceType.DEVICE_RF_EXPLORER:
+                case DeviceType.RFExplorer:
                     IpcRFExplorer.TerminateEngine(iTrueFalse);
                     break;
 
@@ -528,7 +528,7 @@ namespace DevicesNAN
                 case DeviceType.DEVICE_BLUETOOTH_SENSOR:
                     break;
 
-                case DeviceType.DEVICE_ONBOARD_SIMULATOR:
+                case DeviceType.Simulator:
                 case DeviceType.DEVICE_USB_SPECTRUM_ANALYZER:
                 case DeviceType.PRODUCT_HOST_RF_SENSOR:
                 default:
@@ -545,12 +545,12 @@ namespace DevicesNAN
             switch (Device.OurDeviceType)
             {
                 case DeviceType.DEVICE_RF_EXPLORER_MINI:
-                case DeviceType.DEVICE_RF_EXPLORER:
-                case DeviceType.DEVICE_RTLSDR_SPECTRUM:
+                case DeviceType.RFExplorer:
+                case DeviceType.RtlSdr:
                 case DeviceType.DEVICE_RSA306B:
                     break;
 
-                case DeviceType.DEVICE_ONBOARD_SIMULATOR:
+                case DeviceType.Simulator:
                 case DeviceType.DEVICE_USB_SPECTRUM_ANALYZER:
                 case DeviceType.DEVICE_BLUETOOTH_SENSOR:
                 default:
@@ -567,11 +567,11 @@ namespace DevicesNAN
             switch (Device.OurDeviceType)
             {
                 case DeviceType.DEVICE_RF_EXPLORER_MINI:
-                case DeviceType.DEVICE_RF_EXPLORER:
-                case DeviceType.DEVICE_RTLSDR_SPECTRUM:
+                case DeviceType.RFExplorer:
+                case DeviceType.RtlSdr:
                 case DeviceType.DEVICE_RSA306B:
                     break;
-                case DeviceType.DEVICE_ONBOARD_SIMULATOR:
+                case DeviceType.Simulator:
                 case DeviceType.DEVICE_USB_SPECTRUM_ANALYZER:
                 case DeviceType.DEVICE_BLUETOOTH_SENSOR:
                 default:
@@ -594,10 +594,10 @@ namespace DevicesNAN
             {
                 case DeviceType.DEVICE_RSA306B:
                 case DeviceType.DEVICE_RF_EXPLORER_MINI:
-                case DeviceType.DEVICE_RF_EXPLORER:
-                case DeviceType.DEVICE_RTLSDR_SPECTRUM:
+                case DeviceType.RFExplorer:
+                case DeviceType.RtlSdr:
                 case DeviceType.DEVICE_USB_SPECTRUM_ANALYZER:
-                case DeviceType.DEVICE_ONBOARD_SIMULATOR:
+                case DeviceType.Simulator:
                 case DeviceType.DEVICE_BLUETOOTH_SENSOR:
                 case DeviceType.PRODUCT_HOST_RF_SENSOR:
                 default:
@@ -613,11 +613,11 @@ namespace DevicesNAN
 
             switch (Device.OurDeviceType)
             {
-                case DeviceType.DEVICE_RTLSDR_SPECTRUM:
+                case DeviceType.RtlSdr:
                     IpcRtlSdr.ResetThisSession(oDaqSessionParameters);
                     break;
                 case DeviceType.DEVICE_RF_EXPLORER_MINI:
-                case DeviceType.DEVICE_RF_EXPLORER:
+                case DeviceType.RFExplorer:
                     IpcRFExplorer.ResetThisSession(oDaqSessionParameters);
                     break;
                 case DeviceType.DEVICE_RSA306B:
@@ -625,7 +625,7 @@ namespace DevicesNAN
                 case DeviceType.DEVICE_REMOTE_RF_SENSOR:
                     break;
                 case DeviceType.DEVICE_USB_SPECTRUM_ANALYZER:
-                case DeviceType.DEVICE_ONBOARD_SIMULATOR:
+                case DeviceType.Simulator:
                 case DeviceType.PRODUCT_HOST_RF_SENSOR:
                 default:
                     Trace.Assert(false);
@@ -641,13 +641,13 @@ namespace DevicesNAN
             switch (Device.OurDeviceType)
             {
                 case DeviceType.DEVICE_RF_EXPLORER_MINI:
-                case DeviceType.DEVICE_RF_EXPLORER:
-                case DeviceType.DEVICE_RTLSDR_SPECTRUM:
+                case DeviceType.RFExplorer:
+                case DeviceType.RtlSdr:
                 case DeviceType.DEVICE_RSA306B:
                 case DeviceType.DEVICE_BLUETOOTH_SENSOR:
                     break;
 
-                case DeviceType.DEVICE_ONBOARD_SIMULATOR:
+                case DeviceType.Simulator:
                 case DeviceType.DEVICE_USB_SPECTRUM_ANALYZER:
                 default:
                     Trace.Assert(false);
@@ -663,13 +663,13 @@ namespace DevicesNAN
             switch (Device.OurDeviceType)
             {
                 case DeviceType.DEVICE_RF_EXPLORER_MINI:
-                case DeviceType.DEVICE_RF_EXPLORER:
-                case DeviceType.DEVICE_RTLSDR_SPECTRUM:
+                case DeviceType.RFExplorer:
+                case DeviceType.RtlSdr:
                 case DeviceType.DEVICE_RSA306B:
                 case DeviceType.DEVICE_BLUETOOTH_SENSOR:
                     break;
 
-                case DeviceType.DEVICE_ONBOARD_SIMULATOR:
+                case DeviceType.Simulator:
                 case DeviceType.DEVICE_USB_SPECTRUM_ANALYZER:
                 default:
                     Trace.Assert(false);
@@ -685,13 +685,13 @@ namespace DevicesNAN
             switch (Device.OurDeviceType)
             {
                 case DeviceType.DEVICE_RF_EXPLORER_MINI:
-                case DeviceType.DEVICE_RF_EXPLORER:
-                case DeviceType.DEVICE_RTLSDR_SPECTRUM:
+                case DeviceType.RFExplorer:
+                case DeviceType.RtlSdr:
                 case DeviceType.DEVICE_RSA306B:
                 case DeviceType.DEVICE_BLUETOOTH_SENSOR:
                     break;
 
-                case DeviceType.DEVICE_ONBOARD_SIMULATOR:
+                case DeviceType.Simulator:
                 case DeviceType.DEVICE_USB_SPECTRUM_ANALYZER:
                 default:
                     Trace.Assert(false);
@@ -707,13 +707,13 @@ namespace DevicesNAN
             switch (Device.OurDeviceType)
             {
                 case DeviceType.DEVICE_RF_EXPLORER_MINI:
-                case DeviceType.DEVICE_RF_EXPLORER:
-                case DeviceType.DEVICE_RTLSDR_SPECTRUM:
+                case DeviceType.RFExplorer:
+                case DeviceType.RtlSdr:
                 case DeviceType.DEVICE_RSA306B:
                 case DeviceType.DEVICE_BLUETOOTH_SENSOR:
                     break;
 
-                case DeviceType.DEVICE_ONBOARD_SIMULATOR:
+                case DeviceType.Simulator:
                 case DeviceType.DEVICE_USB_SPECTRUM_ANALYZER:
                 default:
                     Trace.Assert(false);
@@ -729,13 +729,13 @@ namespace DevicesNAN
             switch (Device.OurDeviceType)
             {
                 case DeviceType.DEVICE_RF_EXPLORER_MINI:
-                case DeviceType.DEVICE_RF_EXPLORER:
-                case DeviceType.DEVICE_RTLSDR_SPECTRUM:
+                case DeviceType.RFExplorer:
+                case DeviceType.RtlSdr:
                 case DeviceType.DEVICE_RSA306B:
                 case DeviceType.DEVICE_BLUETOOTH_SENSOR:
                     break;
 
-                case DeviceType.DEVICE_ONBOARD_SIMULATOR:
+                case DeviceType.Simulator:
                 case DeviceType.DEVICE_USB_SPECTRUM_ANALYZER:
                 default:
                     Trace.Assert(false);
@@ -751,13 +751,13 @@ namespace DevicesNAN
             switch (Device.OurDeviceType)
             {
                 case DeviceType.DEVICE_RF_EXPLORER_MINI:
-                case DeviceType.DEVICE_RF_EXPLORER:
-                case DeviceType.DEVICE_RTLSDR_SPECTRUM:
+                case DeviceType.RFExplorer:
+                case DeviceType.RtlSdr:
                 case DeviceType.DEVICE_RSA306B:
                 case DeviceType.DEVICE_BLUETOOTH_SENSOR:
                     break;
 
-                case DeviceType.DEVICE_ONBOARD_SIMULATOR:
+                case DeviceType.Simulator:
                 case DeviceType.DEVICE_USB_SPECTRUM_ANALYZER:
                 default:
                     Trace.Assert(false);
@@ -773,13 +773,13 @@ namespace DevicesNAN
             switch (Device.OurDeviceType)
             {
                 case DeviceType.DEVICE_RF_EXPLORER_MINI:
-                case DeviceType.DEVICE_RF_EXPLORER:
-                case DeviceType.DEVICE_RTLSDR_SPECTRUM:
+                case DeviceType.RFExplorer:
+                case DeviceType.RtlSdr:
                 case DeviceType.DEVICE_RSA306B:
                 case DeviceType.DEVICE_BLUETOOTH_SENSOR:
                     break;
 
-                case DeviceType.DEVICE_ONBOARD_SIMULATOR:
+                case DeviceType.Simulator:
                 case DeviceType.DEVICE_USB_SPECTRUM_ANALYZER:
                 default:
                     Trace.Assert(false);
@@ -795,12 +795,12 @@ namespace DevicesNAN
             switch (Device.OurDeviceType)
             {
                 case DeviceType.DEVICE_RF_EXPLORER_MINI:
-                case DeviceType.DEVICE_RF_EXPLORER:
-                case DeviceType.DEVICE_RTLSDR_SPECTRUM:
+                case DeviceType.RFExplorer:
+                case DeviceType.RtlSdr:
                 case DeviceType.DEVICE_RSA306B:
                 case DeviceType.DEVICE_BLUETOOTH_SENSOR:
                     break;
-                case DeviceType.DEVICE_ONBOARD_SIMULATOR:
+                case DeviceType.Simulator:
                 case DeviceType.DEVICE_USB_SPECTRUM_ANALYZER:
                 default:
                     Trace.Assert(false);
@@ -817,13 +817,13 @@ namespace DevicesNAN
             switch (Device.OurDeviceType)
             {
                 case DeviceType.DEVICE_RF_EXPLORER_MINI:
-                case DeviceType.DEVICE_RF_EXPLORER:
+                case DeviceType.RFExplorer:
                 case DeviceType.DEVICE_RSA306B:
                 case DeviceType.DEVICE_BLUETOOTH_SENSOR:
                     break;
 
-                case DeviceType.DEVICE_RTLSDR_SPECTRUM:
-                case DeviceType.DEVICE_ONBOARD_SIMULATOR:
+                case DeviceType.RtlSdr:
+                case DeviceType.Simulator:
                 case DeviceType.DEVICE_USB_SPECTRUM_ANALYZER:
                 default:
                     Trace.Assert(false);
@@ -841,15 +841,15 @@ namespace DevicesNAN
             switch (Device.OurDeviceType)
             {
                 case DeviceType.DEVICE_RF_EXPLORER_MINI:
-                case DeviceType.DEVICE_RF_EXPLORER:
+                case DeviceType.RFExplorer:
                     iNameLength = IpcRFExplorer.RegisterGetProductName(strProductID, ref strProductName);
                     break;
                 case DeviceType.DEVICE_RSA306B:
                 case DeviceType.DEVICE_BLUETOOTH_SENSOR:
                     break;
 
-                case DeviceType.DEVICE_RTLSDR_SPECTRUM:
-                case DeviceType.DEVICE_ONBOARD_SIMULATOR:
+                case DeviceType.RtlSdr:
+                case DeviceType.Simulator:
                 case DeviceType.DEVICE_USB_SPECTRUM_ANALYZER:
                 case DeviceType.PRODUCT_HOST_RF_SENSOR:
                 default:
@@ -868,15 +868,15 @@ namespace DevicesNAN
             switch (Device.OurDeviceType)
             {
                 case DeviceType.DEVICE_RF_EXPLORER_MINI:
-                case DeviceType.DEVICE_RF_EXPLORER:
+                case DeviceType.RFExplorer:
                     bTrueFalse = IpcRFExplorer.QueryDeviceForSerialNumber(strProductID, ref strSerialNumber, ref strProductName);
                     break;
                 case DeviceType.DEVICE_RSA306B:
                 case DeviceType.DEVICE_BLUETOOTH_SENSOR:
                     break;
 
-                case DeviceType.DEVICE_RTLSDR_SPECTRUM:
-                case DeviceType.DEVICE_ONBOARD_SIMULATOR:
+                case DeviceType.RtlSdr:
+                case DeviceType.Simulator:
                 case DeviceType.DEVICE_USB_SPECTRUM_ANALYZER:
                 case DeviceType.PRODUCT_HOST_RF_SENSOR:
                 default:
@@ -897,17 +897,17 @@ namespace DevicesNAN
             switch (Device.OurDeviceType)
             {
                 case DeviceType.DEVICE_RF_EXPLORER_MINI:
-                case DeviceType.DEVICE_RF_EXPLORER:
+                case DeviceType.RFExplorer:
                     i64TrueFalse = IpcRFExplorer.RegisterGetMinFrequency();
                     break;
-                case DeviceType.DEVICE_RTLSDR_SPECTRUM:
+                case DeviceType.RtlSdr:
                     i64TrueFalse = IpcRtlSdr.RegisterGetMinFrequency();
                     break;
                 case DeviceType.DEVICE_RSA306B:
                 case DeviceType.DEVICE_BLUETOOTH_SENSOR:
                     break;
 
-                case DeviceType.DEVICE_ONBOARD_SIMULATOR:
+                case DeviceType.Simulator:
                 case DeviceType.DEVICE_USB_SPECTRUM_ANALYZER:
                 case DeviceType.PRODUCT_HOST_RF_SENSOR:
                 default:
@@ -926,17 +926,17 @@ namespace DevicesNAN
             switch (Device.OurDeviceType)
             {
                 case DeviceType.DEVICE_RF_EXPLORER_MINI:
-                case DeviceType.DEVICE_RF_EXPLORER:
+                case DeviceType.RFExplorer:
                     i64TrueFalse = IpcRFExplorer.RegisterGetMaxFrequency();
                     break;
-                case DeviceType.DEVICE_RTLSDR_SPECTRUM:
+                case DeviceType.RtlSdr:
                     i64TrueFalse = IpcRtlSdr.RegisterGetMaxFrequency();
                     break;
                 case DeviceType.DEVICE_RSA306B:
                 case DeviceType.DEVICE_BLUETOOTH_SENSOR:
                     break;
 
-                case DeviceType.DEVICE_ONBOARD_SIMULATOR:
+                case DeviceType.Simulator:
                 case DeviceType.DEVICE_USB_SPECTRUM_ANALYZER:
                 case DeviceType.PRODUCT_HOST_RF_SENSOR:
                 default:
@@ -954,19 +954,19 @@ namespace DevicesNAN
             int iTrueFalse = -1;
             switch (Device.OurDeviceType)
             {
-                case DeviceType.DEVICE_RTLSDR_SPECTRUM:
+                case DeviceType.RtlSdr:
                     // For RTL-SDR the bucket count is the minimum bucket count, not one derived
                     // from the current span.
                     iTrueFalse = IpcRtlSdr.MinBuckets;
                     break;
                 case DeviceType.DEVICE_RF_EXPLORER_MINI:
-                case DeviceType.DEVICE_RF_EXPLORER:
+                case DeviceType.RFExplorer:
                     iTrueFalse = IpcRFExplorer.GetNBuckets();
                     break;
                 case DeviceType.DEVICE_RSA306B:
                 case DeviceType.DEVICE_BLUETOOTH_SENSOR:
                     break;
-                case DeviceType.DEVICE_ONBOARD_SIMULATOR:
+                case DeviceType.Simulator:
                 case DeviceType.DEVICE_USB_SPECTRUM_ANALYZER:
                 case DeviceType.PRODUCT_HOST_RF_SENSOR:
                 default:
@@ -987,12 +987,12 @@ namespace DevicesNAN
             switch (Device.OurDeviceType)
             {
                 case DeviceType.DEVICE_RF_EXPLORER_MINI:
-                case DeviceType.DEVICE_RF_EXPLORER:
+                case DeviceType.RFExplorer:
                 case DeviceType.DEVICE_RSA306B:
                 case DeviceType.DEVICE_BLUETOOTH_SENSOR:
                     break;
-                case DeviceType.DEVICE_RTLSDR_SPECTRUM:
-                case DeviceType.DEVICE_ONBOARD_SIMULATOR:
+                case DeviceType.RtlSdr:
+                case DeviceType.Simulator:
                 case DeviceType.DEVICE_USB_SPECTRUM_ANALYZER:
                 default:
                     Trace.Assert(false);
@@ -1009,12 +1009,12 @@ namespace DevicesNAN
             switch (Device.OurDeviceType)
             {
                 case DeviceType.DEVICE_RF_EXPLORER_MINI:
-                case DeviceType.DEVICE_RF_EXPLORER:
+                case DeviceType.RFExplorer:
                 case DeviceType.DEVICE_RSA306B:
                 case DeviceType.DEVICE_BLUETOOTH_SENSOR:
                     break;
-                case DeviceType.DEVICE_RTLSDR_SPECTRUM:
-                case DeviceType.DEVICE_ONBOARD_SIMULATOR:
+                case DeviceType.RtlSdr:
+                case DeviceType.Simulator:
                 case DeviceType.DEVICE_USB_SPECTRUM_ANALYZER:
                 default:
                     Trace.Assert(false);
@@ -1030,14 +1030,14 @@ namespace DevicesNAN
             switch (Device.OurDeviceType)
             {
                 case DeviceType.DEVICE_RF_EXPLORER_MINI:
-                case DeviceType.DEVICE_RF_EXPLORER:
+                case DeviceType.RFExplorer:
                     IpcRFExplorer.EnableLcdScreen(bTrueFalse);
                     break;
-                case DeviceType.DEVICE_RTLSDR_SPECTRUM:
+                case DeviceType.RtlSdr:
                 case DeviceType.DEVICE_RSA306B:
                 case DeviceType.DEVICE_BLUETOOTH_SENSOR:
                     break;
-                case DeviceType.DEVICE_ONBOARD_SIMULATOR:
+                case DeviceType.Simulator:
                 case DeviceType.DEVICE_USB_SPECTRUM_ANALYZER:
                 case DeviceType.PRODUCT_HOST_RF_SENSOR:
                 default:
@@ -1054,12 +1054,12 @@ namespace DevicesNAN
             switch (Device.OurDeviceType)
             {
                 case DeviceType.DEVICE_RF_EXPLORER_MINI:
-                case DeviceType.DEVICE_RF_EXPLORER:
+                case DeviceType.RFExplorer:
                 case DeviceType.DEVICE_RSA306B:
                 case DeviceType.DEVICE_BLUETOOTH_SENSOR:
                     break;
-                case DeviceType.DEVICE_RTLSDR_SPECTRUM:
-                case DeviceType.DEVICE_ONBOARD_SIMULATOR:
+                case DeviceType.RtlSdr:
+                case DeviceType.Simulator:
                 case DeviceType.DEVICE_USB_SPECTRUM_ANALYZER:
                 default:
                     Trace.Assert(false);
@@ -1079,18 +1079,18 @@ namespace DevicesNAN
                 bool bTrueFalse = false;
                 switch (Device.OurDeviceType)
                 {
-                    case DeviceType.DEVICE_RTLSDR_SPECTRUM:
+                    case DeviceType.RtlSdr:
                         bTrueFalse = IpcRtlSdr.IsDaqActivated;
                         break;
                     case DeviceType.DEVICE_RF_EXPLORER_MINI:
-                    case DeviceType.DEVICE_RF_EXPLORER:
+                    case DeviceType.RFExplorer:
                         bTrueFalse = IpcRFExplorer.IsDaqActivated;
                         break;
                     case DeviceType.DEVICE_RSA306B:
                     case DeviceType.DEVICE_BLUETOOTH_SENSOR:
                         break;
 
-                    case DeviceType.DEVICE_ONBOARD_SIMULATOR:
+                    case DeviceType.Simulator:
                     case DeviceType.DEVICE_USB_SPECTRUM_ANALYZER:
                     case DeviceType.PRODUCT_HOST_RF_SENSOR:
                     default:
@@ -1103,18 +1103,18 @@ namespace DevicesNAN
             {
                 switch (Device.OurDeviceType)
                 {
-                    case DeviceType.DEVICE_RTLSDR_SPECTRUM:
+                    case DeviceType.RtlSdr:
                         IpcRtlSdr.IsDaqActivated = value;
                         break;
                     case DeviceType.DEVICE_RF_EXPLORER_MINI:
-                    case DeviceType.DEVICE_RF_EXPLORER:
+                    case DeviceType.RFExplorer:
                         IpcRFExplorer.IsDaqActivated = value;
                         break;
                     case DeviceType.DEVICE_RSA306B:
                     case DeviceType.DEVICE_BLUETOOTH_SENSOR:
                         break;
 
-                    case DeviceType.DEVICE_ONBOARD_SIMULATOR:
+                    case DeviceType.Simulator:
                     case DeviceType.DEVICE_USB_SPECTRUM_ANALYZER:
                     case DeviceType.PRODUCT_HOST_RF_SENSOR:
                     default:
@@ -1133,18 +1133,18 @@ namespace DevicesNAN
             int iTrueFalse = -1;
             switch (Device.OurDeviceType)
             {
-                case DeviceType.DEVICE_RTLSDR_SPECTRUM:
+                case DeviceType.RtlSdr:
                     iTrueFalse = IpcRtlSdr.GetScanBaselineValue();
                     break;
                 case DeviceType.DEVICE_RF_EXPLORER_MINI:
-                case DeviceType.DEVICE_RF_EXPLORER:
+                case DeviceType.RFExplorer:
                     iTrueFalse = IpcRFExplorer.GetScanBaselineValue();
                     break;
                 case DeviceType.DEVICE_RSA306B:
                 case DeviceType.DEVICE_BLUETOOTH_SENSOR:
                     break;
 
-                case DeviceType.DEVICE_ONBOARD_SIMULATOR:
+                case DeviceType.Simulator:
                 case DeviceType.DEVICE_USB_SPECTRUM_ANALYZER:
                 case DeviceType.PRODUCT_HOST_RF_SENSOR:
                 default:
@@ -1165,12 +1165,12 @@ namespace DevicesNAN
             switch (Device.OurDeviceType)
             {
                 case DeviceType.DEVICE_RF_EXPLORER_MINI:
-                case DeviceType.DEVICE_RF_EXPLORER:
+                case DeviceType.RFExplorer:
                 case DeviceType.DEVICE_RSA306B:
                 case DeviceType.DEVICE_BLUETOOTH_SENSOR:
                     break;
-                case DeviceType.DEVICE_RTLSDR_SPECTRUM:
-                case DeviceType.DEVICE_ONBOARD_SIMULATOR:
+                case DeviceType.RtlSdr:
+                case DeviceType.Simulator:
                 case DeviceType.DEVICE_USB_SPECTRUM_ANALYZER:
                 default:
                     Trace.Assert(false);
@@ -1186,13 +1186,13 @@ namespace DevicesNAN
             switch (Device.OurDeviceType)
             {
                 case DeviceType.DEVICE_RF_EXPLORER_MINI:
-                case DeviceType.DEVICE_RF_EXPLORER:
+                case DeviceType.RFExplorer:
                     break;
                 case DeviceType.DEVICE_RSA306B:
                 case DeviceType.DEVICE_BLUETOOTH_SENSOR:
                     break;
-                case DeviceType.DEVICE_RTLSDR_SPECTRUM:
-                case DeviceType.DEVICE_ONBOARD_SIMULATOR:
+                case DeviceType.RtlSdr:
+                case DeviceType.Simulator:
                 case DeviceType.DEVICE_USB_SPECTRUM_ANALYZER:
                 default:
                     Trace.Assert(false);
@@ -1208,12 +1208,12 @@ namespace DevicesNAN
             switch (Device.OurDeviceType)
             {
                 case DeviceType.DEVICE_RF_EXPLORER_MINI:
-                case DeviceType.DEVICE_RF_EXPLORER:
-                case DeviceType.DEVICE_RTLSDR_SPECTRUM:
+                case DeviceType.RFExplorer:
+                case DeviceType.RtlSdr:
                 case DeviceType.DEVICE_RSA306B:
                 case DeviceType.DEVICE_BLUETOOTH_SENSOR:
                     break;
-                case DeviceType.DEVICE_ONBOARD_SIMULATOR:
+                case DeviceType.Simulator:
                 case DeviceType.DEVICE_USB_SPECTRUM_ANALYZER:
                 default:
                     Trace.Assert(false);
@@ -1229,12 +1229,12 @@ namespace DevicesNAN
             switch (Device.OurDeviceType)
             {
                 case DeviceType.DEVICE_RF_EXPLORER_MINI:
-                case DeviceType.DEVICE_RF_EXPLORER:
-                case DeviceType.DEVICE_RTLSDR_SPECTRUM:
+                case DeviceType.RFExplorer:
+                case DeviceType.RtlSdr:
                 case DeviceType.DEVICE_RSA306B:
                 case DeviceType.DEVICE_BLUETOOTH_SENSOR:
                     break;
-                case DeviceType.DEVICE_ONBOARD_SIMULATOR:
+                case DeviceType.Simulator:
                 case DeviceType.DEVICE_USB_SPECTRUM_ANALYZER:
                 default:
                     Trace.Assert(false);
@@ -1261,7 +1261,7 @@ namespace DevicesNAN
             switch (Device.OurDeviceType)
             {
                 case DeviceType.DEVICE_RF_EXPLORER_MINI:
-                case DeviceType.DEVICE_RF_EXPLORER:
+                case DeviceType.RFExplorer:
                     int ii;
                     // Monitored bands are pushed only for RF Explorer devices. Both band arrays
                     // must hold at least iMAX_MONITORED_BANDS entries.
@@ -1273,7 +1273,7 @@ namespace DevicesNAN
 
                 // Unknown types fall out of this switch silently and assert only in the next
                 // switch.
-                case DeviceType.DEVICE_RTLSDR_SPECTRUM:
+                case DeviceType.RtlSdr:
                 case DeviceType.DEVICE_USB_SPECTRUM_ANALYZER:
                 case DeviceType.DEVICE_RSA306B:
                 case DeviceType.DEVICE_BLUETOOTH_SENSOR:
@@ -1282,12 +1282,12 @@ namespace DevicesNAN
             switch (Device.OurDeviceType)
             {
                 case DeviceType.DEVICE_RF_EXPLORER_MINI:
-                case DeviceType.DEVICE_RF_EXPLORER:
-                case DeviceType.DEVICE_RTLSDR_SPECTRUM:
+                case DeviceType.RFExplorer:
+                case DeviceType.RtlSdr:
                 case DeviceType.DEVICE_RSA306B:
                 case DeviceType.DEVICE_BLUETOOTH_SENSOR:
                     break;
-                case DeviceType.DEVICE_ONBOARD_SIMULATOR:
+                case DeviceType.Simulator:
                 case DeviceType.DEVICE_USB_SPECTRUM_ANALYZER:
                 default:
                     Trace.Assert(false);
@@ -1303,12 +1303,12 @@ namespace DevicesNAN
             switch (Device.OurDeviceType)
             {
                 case DeviceType.DEVICE_RF_EXPLORER_MINI:
-                case DeviceType.DEVICE_RF_EXPLORER:
+                case DeviceType.RFExplorer:
                 case DeviceType.DEVICE_RSA306B:
                 case DeviceType.DEVICE_BLUETOOTH_SENSOR:
                     break;
-                case DeviceType.DEVICE_RTLSDR_SPECTRUM:
-                case DeviceType.DEVICE_ONBOARD_SIMULATOR:
+                case DeviceType.RtlSdr:
+                case DeviceType.Simulator:
                 case DeviceType.DEVICE_USB_SPECTRUM_ANALYZER:
                 default:
                     Trace.Assert(false);
@@ -1325,12 +1325,12 @@ namespace DevicesNAN
             switch (Device.OurDeviceType)
             {
                 case DeviceType.DEVICE_RF_EXPLORER_MINI:
-                case DeviceType.DEVICE_RF_EXPLORER:
+                case DeviceType.RFExplorer:
                 case DeviceType.DEVICE_RSA306B:
                 case DeviceType.DEVICE_BLUETOOTH_SENSOR:
                     break;
-                case DeviceType.DEVICE_RTLSDR_SPECTRUM:
-                case DeviceType.DEVICE_ONBOARD_SIMULATOR:
+                case DeviceType.RtlSdr:
+                case DeviceType.Simulator:
                 case DeviceType.DEVICE_USB_SPECTRUM_ANALYZER:
                 default:
                     Trace.Assert(false);
@@ -1346,12 +1346,12 @@ namespace DevicesNAN
             switch (Device.OurDeviceType)
             {
                 case DeviceType.DEVICE_RF_EXPLORER_MINI:
-                case DeviceType.DEVICE_RF_EXPLORER:
+                case DeviceType.RFExplorer:
                 case DeviceType.DEVICE_RSA306B:
                 case DeviceType.DEVICE_BLUETOOTH_SENSOR:
                     break;
-                case DeviceType.DEVICE_RTLSDR_SPECTRUM:
-                case DeviceType.DEVICE_ONBOARD_SIMULATOR:
+                case DeviceType.RtlSdr:
+                case DeviceType.Simulator:
                 case DeviceType.DEVICE_USB_SPECTRUM_ANALYZER:
                 default:
                     Trace.Assert(false);
@@ -1367,12 +1367,12 @@ namespace DevicesNAN
             switch (Device.OurDeviceType)
             {
                 case DeviceType.DEVICE_RF_EXPLORER_MINI:
-                case DeviceType.DEVICE_RF_EXPLORER:
+                case DeviceType.RFExplorer:
                 case DeviceType.DEVICE_RSA306B:
                 case DeviceType.DEVICE_BLUETOOTH_SENSOR:
                     break;
-                case DeviceType.DEVICE_RTLSDR_SPECTRUM:
-                case DeviceType.DEVICE_ONBOARD_SIMULATOR:
+                case DeviceType.RtlSdr:
+                case DeviceType.Simulator:
                 case DeviceType.DEVICE_USB_SPECTRUM_ANALYZER:
                 default:
                     Trace.Assert(false);
@@ -1390,12 +1390,12 @@ namespace DevicesNAN
             switch (Device.OurDeviceType)
             {
                 case DeviceType.DEVICE_RF_EXPLORER_MINI:
-                case DeviceType.DEVICE_RF_EXPLORER:
+                case DeviceType.RFExplorer:
                 case DeviceType.DEVICE_RSA306B:
                 case DeviceType.DEVICE_BLUETOOTH_SENSOR:
                     break;
-                case DeviceType.DEVICE_RTLSDR_SPECTRUM:
-                case DeviceType.DEVICE_ONBOARD_SIMULATOR:
+                case DeviceType.RtlSdr:
+                case DeviceType.Simulator:
                 case DeviceType.DEVICE_USB_SPECTRUM_ANALYZER:
                 default:
                     Trace.Assert(false);
@@ -1412,13 +1412,13 @@ namespace DevicesNAN
             switch (Device.OurDeviceType)
             {
                 case DeviceType.DEVICE_RF_EXPLORER_MINI:
-                case DeviceType.DEVICE_RF_EXPLORER:
-                case DeviceType.DEVICE_RTLSDR_SPECTRUM:
+                case DeviceType.RFExplorer:
+                case DeviceType.RtlSdr:
                 case DeviceType.DEVICE_RSA306B:
                 case DeviceType.DEVICE_BLUETOOTH_SENSOR:
                     break;
 
-                case DeviceType.DEVICE_ONBOARD_SIMULATOR:
+                case DeviceType.Simulator:
                 case DeviceType.DEVICE_USB_SPECTRUM_ANALYZER:
                 default:
                     Trace.Assert(false);
@@ -1435,7 +1435,7 @@ namespace DevicesNAN
             switch (Device.OurDeviceType)
             {
                 case DeviceType.DEVICE_RF_EXPLORER_MINI:
-                case DeviceType.DEVICE_RF_EXPLORER:
+                case DeviceType.RFExplorer:
                     if (!IpcRFExplorer.IsZoomed)
                     {
                         // Set if not already been set
@@ -1443,7 +1443,7 @@ namespace DevicesNAN
                         IpcRFExplorer.PrezoomEndFreqHz = (long)DataGlobals.SpectrumTrace_EndFrequency;
                     }
                     break;
-                case DeviceType.DEVICE_RTLSDR_SPECTRUM:
+                case DeviceType.RtlSdr:
                     if (!IpcRtlSdr.IsZoomed)
                     {
                         // Set if not already been set
@@ -1465,11 +1465,11 @@ namespace DevicesNAN
             switch (Device.OurDeviceType)
             {
                 case DeviceType.DEVICE_RF_EXPLORER_MINI:
-                case DeviceType.DEVICE_RF_EXPLORER:
+                case DeviceType.RFExplorer:
                     i64StartFreqHz = IpcRFExplorer.PrezoomStartFreqHz;
                     i64EndFreqHz = IpcRFExplorer.PrezoomEndFreqHz;
                     break;
-                case DeviceType.DEVICE_RTLSDR_SPECTRUM:
+                case DeviceType.RtlSdr:
                     i64StartFreqHz = IpcRtlSdr.PrezoomStartFreqHz;
                     i64EndFreqHz = IpcRtlSdr.PrezoomEndFreqHz;
                     break;
@@ -1490,10 +1490,10 @@ namespace DevicesNAN
                 switch (Device.OurDeviceType)
                 {
                     case DeviceType.DEVICE_RF_EXPLORER_MINI:
-                    case DeviceType.DEVICE_RF_EXPLORER:
+                    case DeviceType.RFExplorer:
                         bTrueFalse = IpcRFExplorer.IsZoomed;
                         break;
-                    case DeviceType.DEVICE_RTLSDR_SPECTRUM:
+                    case DeviceType.RtlSdr:
                         bTrueFalse = IpcRtlSdr.IsZoomed;
                         break;
                     case DeviceType.DEVICE_RSA306B:
@@ -1510,10 +1510,10 @@ namespace DevicesNAN
                 switch (Device.OurDeviceType)
                 {
                     case DeviceType.DEVICE_RF_EXPLORER_MINI:
-                    case DeviceType.DEVICE_RF_EXPLORER:
+                    case DeviceType.RFExplorer:
                         IpcRFExplorer.IsZoomed = value;
                         break;
-                    case DeviceType.DEVICE_RTLSDR_SPECTRUM:
+                    case DeviceType.RtlSdr:
                         IpcRtlSdr.IsZoomed = value;
                         break;
                     default:

@@ -236,7 +236,7 @@ namespace DevicesNAN
 
                     if ((SubscanEndsHz[iSub] - SubscanStartsHz[iSub]) < StepSizeHZ)
                     {
-                        DataGlobals.DbgView_Printf(DebugLevel.Error, string.Format("*** ATTENTION: RFESubscan.CalculateRequiredSubscans: Delta(End,Start) is too small..."), false);
+                        DataGlobals.DbgView_Printf(DebugLevel.Two, string.Format("*** ATTENTION: RFESubscan.CalculateRequiredSubscans: Delta(End,Start) is too small..."), false);
                         RequiredSubscans = iSub;
                         break;
                     }
@@ -244,7 +244,7 @@ namespace DevicesNAN
             }
 
 
-            DataGlobals.DbgView_Printf(DebugLevel.Error, string.Format("RFESubscan.CalculateRequiredSubscans: ScanStartHz = {0}, ScanEndHz = {1}, SubscanSize = {2}, RequiredSubscans = {3}, TotalSteps = {4}", ScanStartHz, ScanEndHz, SubscanSize, RequiredSubscans, TotalSteps), false);
+            DataGlobals.DbgView_Printf(DebugLevel.Two, string.Format("RFESubscan.CalculateRequiredSubscans: ScanStartHz = {0}, ScanEndHz = {1}, SubscanSize = {2}, RequiredSubscans = {3}, TotalSteps = {4}", ScanStartHz, ScanEndHz, SubscanSize, RequiredSubscans, TotalSteps), false);
             return (int)RequiredSubscans;
         }
 
@@ -513,7 +513,7 @@ namespace DevicesNAN
             int iWhichSubscan = FindSubscan(i64StartMHZ);
             if (-1 == iWhichSubscan)
             {
-                DataGlobals.DbgView_Printf(DebugLevel.Error, "***ERROR: AddSweepData: Device disconnected...", false);
+                DataGlobals.DbgView_Printf(DebugLevel.Two, "***ERROR: AddSweepData: Device disconnected...", false);
                 return -1;
             }
             // Subscans are expected in rising order within a pass. Going back is only logged,
@@ -522,7 +522,7 @@ namespace DevicesNAN
             {
                 if (iWhichSubscan <= RFESubscan.PrevWhichSubscan)
                 {
-                    DataGlobals.DbgView_Printf(DebugLevel.Error, string.Format("*** ERROR: AddSweepData: (iWhichSubscan <= PrevWhichSubscan)"), false);
+                    DataGlobals.DbgView_Printf(DebugLevel.Two, string.Format("*** ERROR: AddSweepData: (iWhichSubscan <= PrevWhichSubscan)"), false);
                 }
             }
             RFESubscan.PrevWhichSubscan = iWhichSubscan;

@@ -12,6 +12,8 @@ namespace DevicesNAN
         MonitoredBands, /* Multiple Frequency Bands as ROIs */
         NetDiscovery, /* To be used when NMS or network discovery is needed, stop at specific signal detections... */
         Logging,
-        Unknown
+        Unknown,
+        // Names used by callers for members not listed above; numbered after the last existing value.
+        Basic = 107
     };
 }

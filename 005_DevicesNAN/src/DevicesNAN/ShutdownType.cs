@@ -22,5 +22,7 @@ namespace DevicesNAN
         /// </summary>
         UNKNOWN, /* This should always be the last value in this Enum List */
         #endregion
+        // Names used by callers for members not listed above; numbered after the last existing value.
+        INTERNAL_ERROR = 109,
     };
 }

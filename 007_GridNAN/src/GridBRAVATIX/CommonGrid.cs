@@ -6,9 +6,8 @@ using System.Diagnostics;
 using System.Drawing;
 using System.Windows.Forms;
 using ComponentFactory.Krypton.Toolkit;
-using NetStumbler;
 
-namespace GridBRAVATIX
+namespace GridNAN
 {
 	/// <summary>
 	/// Hosts one KryptonDataGridView bound to one of ten built-in tables in dataSet1. A derived
@@ -18,7 +17,7 @@ namespace GridBRAVATIX
 	public class CommonGrid : UserControl
 	{
 		#region Variables
-		protected TypesOfBRAVATIXGrids m_GridType;
+		protected TypesOfNANGrids m_GridType;
 		
 		protected DataSet s_dsBluetooth;
 		protected DataSet s_dsNetSurveyor24X;
@@ -49,7 +48,7 @@ namespace GridBRAVATIX
 		/// <summary>
 		/// Setting this alone does not rebind the grid; only ConstructorHelper_I switches tables.
 		/// </summary>
-		public TypesOfBRAVATIXGrids OurGridType
+		public TypesOfNANGrids OurGridType
 		{
 			get { return m_GridType; }
 			set { m_GridType = value; }
@@ -183,7 +182,7 @@ namespace GridBRAVATIX
 		/// InitViewAndTable_I clears all callbacks but one and adds its own event handlers with +=.
 		/// A second call subscribes them again, so each event would reach a callback twice.
 		/// </summary>
-		protected void ConstructorHelper_I(TypesOfBRAVATIXGrids eWhichGridType)
+		protected void ConstructorHelper_I(TypesOfNANGrids eWhichGridType)
 		{
 			OurGridType = eWhichGridType;
 			// Each DataSource lookup by name returns the same table as the matching dt field,
@@ -192,61 +191,61 @@ namespace GridBRAVATIX
 			// show in the grid.
 			switch (OurGridType)
 			{
-				case TypesOfBRAVATIXGrids.Bluetooth:
+				case TypesOfNANGrids.Bluetooth:
 					OurDataTable = this.dtBluetooth;
 					OurDataView = this.kryptonDataGridView1;
 					this.kryptonDataGridView1.DataSource = this.dataSet1.Tables["dtBluetooth"];
 					break;
 
-				case TypesOfBRAVATIXGrids.NetSurveyor24X:
+				case TypesOfNANGrids.NetSurveyor24X:
 					OurDataTable = this.dtNetSurveyor24X;
 					OurDataView = this.kryptonDataGridView1;
 					this.kryptonDataGridView1.DataSource = this.dataSet1.Tables["dtNetSurveyor24X"];
 					break;
 
-				case TypesOfBRAVATIXGrids.Survey_Main:
+				case TypesOfNANGrids.Survey_Main:
 					OurDataTable = this.dtSurvey;
 					OurDataView = this.kryptonDataGridView1;
 					this.kryptonDataGridView1.DataSource = this.dataSet1.Tables["dtSurvey"];
 					break;
 
-				case TypesOfBRAVATIXGrids.Survey_Playback:
+				case TypesOfNANGrids.Survey_Playback:
 					OurDataTable = this.dtSurvey_Playback;
 					OurDataView = this.kryptonDataGridView1;
 					this.kryptonDataGridView1.DataSource = this.dataSet1.Tables["dtSurvey_Playback"];
 					break;
 
-				case TypesOfBRAVATIXGrids.Eagle_Main:
+				case TypesOfNANGrids.Eagle_Main:
 					OurDataTable = this.dtEagle;
 					OurDataView = this.kryptonDataGridView1;
 					this.kryptonDataGridView1.DataSource = this.dataSet1.Tables["dtEagle"];
 					break;
 
-				case TypesOfBRAVATIXGrids.Eagle_Playback:
+				case TypesOfNANGrids.Eagle_Playback:
 					OurDataTable = this.dtEagle_Playback;
 					OurDataView = this.kryptonDataGridView1;
 					this.kryptonDataGridView1.DataSource = this.dataSet1.Tables["dtEagle_Playback"];
 					break;
 
-				case TypesOfBRAVATIXGrids.Gauge_Main:
+				case TypesOfNANGrids.Gauge_Main:
 					OurDataTable = this.dtGauge;
 					OurDataView = this.kryptonDataGridView1;
 					this.kryptonDataGridView1.DataSource = this.dataSet1.Tables["dtGauge"];
 					break;
 
-				case TypesOfBRAVATIXGrids.Gauge_Playback:
+				case TypesOfNANGrids.Gauge_Playback:
 					OurDataTable = this.dtGauge_Playback;
 					OurDataView = this.kryptonDataGridView1;
 					this.kryptonDataGridView1.DataSource = this.dataSet1.Tables["dtGauge_Playback"];
 					break;
 
-				case TypesOfBRAVATIXGrids.BestChannel:
+				case TypesOfNANGrids.BestChannel:
 					OurDataTable = this.dtBestChannel;
 					OurDataView = this.kryptonDataGridView1;
 					this.kryptonDataGridView1.DataSource = this.dataSet1.Tables["dtBestChannel"];
 					break;
 
-				case TypesOfBRAVATIXGrids.NetStress:
+				case TypesOfNANGrids.NetStress:
 					OurDataTable = this.dtNetStress;
 					OurDataView = this.kryptonDataGridView1;
 					this.kryptonDataGridView1.DataSource = this.dataSet1.Tables["dtNetStress"];

@@ -2,7 +2,7 @@ using System.Windows.Forms;
 using CalvaTro;
 using System.ComponentModel;
 
-namespace GridBRAVATIX
+namespace GridNAN
 {
     /// <summary>
     /// Grid listing network adapters, built on the NetStress table type with its row headers
@@ -34,7 +34,7 @@ namespace GridBRAVATIX
         //Invoked the constructor, Initilize the member datatables and Views
         protected virtual void CustomInitialization_I()
         {
-            this.ConstructorHelper_I(TypesOfBRAVATIXGrids.NetStress);
+            this.ConstructorHelper_I(TypesOfNANGrids.NetStress);
         }
 
 

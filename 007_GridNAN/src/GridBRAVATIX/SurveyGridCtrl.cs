@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using ComponentFactory.Krypton.Toolkit;
 using CalvaTro;
 
-namespace GridBRAVATIX
+namespace GridNAN
 {
     /// <summary>
     /// Grid of access points from a scan. Checked and selected states are kept per BSSID in
@@ -67,7 +67,7 @@ namespace GridBRAVATIX
         //Invoked the constructor, Initilize the member datatables and Views
         protected virtual void CustomInitialization_I()
         {
-            ConstructorHelper_I(TypesOfBRAVATIXGrids.NetSurveyor24X);
+            ConstructorHelper_I(TypesOfNANGrids.NetSurveyor24X);
         }
 
         //Invoked explicitly from other objects
