@@ -843,7 +843,7 @@ namespace SoldaDor
                         // the two in step.
                         iIndex = DevicesNAN.IpcDevices.GetIndexFromStepSizeHZ(1000000);
                         AppMainForm.m_MainForm.cboUserSelectedRBW_copy.SelectedIndex = iIndex;
-                        DevicesNAN.IpcDevices.StepSizeHZ = (double)DevicesNAN.IpcDevices.AvailableStepSizes_Hz[iIndex];
+                        DevicesNAN.IpcDevices.StepSizeHZ = (long)DevicesNAN.IpcDevices.AvailableStepSizes_Hz[iIndex];
                      }
                      else
                      {
@@ -3746,7 +3746,7 @@ namespace SoldaDor
                      for (int i = 0; i < g_iCount_RealTimeScanResults; i++)
                      {
                         CalvaTro.DataGlobals.RealTimeSignalStrengthsDbm[i] = g_aiRealTimeSignalStrengthsDbm[i];
-                        CalvaTro.DataGlobals.RealTimeFrequenciesHZ[i] = (double)g_ai64RealTimeFreqsHz[i];
+                        CalvaTro.DataGlobals.RealTimeFrequenciesHZ[i] = (long)g_ai64RealTimeFreqsHz[i];
                      }
 
                      // Only percentages in 0..100 reach the subscan progress delegate.

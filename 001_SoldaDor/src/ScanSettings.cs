@@ -288,7 +288,7 @@ namespace SoldaDor
             // Integer arithmetic rounds the product down to whole MHz and adds one MHz. For
             // example 112 steps × 10,000 Hz = 1,120,000 gives 1, then 2, so the span is 2,000,000
             // Hz. An exact 2,000,000 product gives 3 MHz.
-            if (DataGlobals.ThisApp == DataGlobals.LegacyAppType.RfexAnalyzerApp)
+            if (DataGlobals.ThisApp == WhichAppIsRunning.ClearWaves)
             {
                 DataGlobals.MIN_FREQ_SPAN = (DataGlobals.FreqSpectrumSteps * DataGlobals.FIXED_RBW_CLEARWAVES_HZ / 1000000 + 1) * 1000000;
             }

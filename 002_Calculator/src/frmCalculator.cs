@@ -62,7 +62,8 @@ namespace Calculator
         }
 
         /// <summary>
-        /// Setting the value raises no event: CalculatorBox sets it from its own text.
+        /// A new value goes to the box through ValueChanged (so a value set in code shows); the
+        /// same value raises nothing, so a number the box is typing ("1.") keeps its text.
         /// </summary>
         public double Value
         {
@@ -72,7 +73,10 @@ namespace Calculator
             }
             set
             {
-                m_dValue = value;
+                if (m_dValue != value)
+                {
+                    SetValue(value);
+                }
             }
         }
 

@@ -31,6 +31,9 @@ namespace CalvaTro
         // Monitored Frequency Bandpass Filter
         public const int MONITORED_FREQ_WIDTH = 75000;
 
+        public const int HZ_PER_MHZ = 1000000;
+        public const string cASSERT_CASE_STATEMENT_NO_MATCH = "No case statement matched";
+
         /// <summary>
         /// Sizes the band arrays in the constructor and bounds the MonitoredBands setter loop in
         /// the same way.
@@ -354,6 +357,9 @@ namespace CalvaTro
             set { s_bDoWeHaveAFrequencySetToWorkWith = value; }
             get { return s_bDoWeHaveAFrequencySetToWorkWith; }
         }
+
+        // The frequencies of the last full trace, kept for the lockout regions when the span changes.
+        public static long[] RawFrequencyValues { get; set; }
 
         public static long   [] RealTimeFrequenciesHZ
         {
@@ -1349,7 +1355,7 @@ namespace CalvaTro
         }
 
         // Current splash form pointer
-        public static Object CurrentSplashForm
+        public static System.Windows.Forms.Form CurrentSplashForm
         {
             set { m_frmSplash = value; }
             get { return m_frmSplash; }
@@ -2208,7 +2214,7 @@ namespace CalvaTro
         /// This function prepends appname to debug string and prints the caller's file and line #
         /// </summary>
         /// <param name="strAppName"></param>
-        public static void DbgView_PrintFileAndLineNumber(String strAppName)
+        public static void DbgView_PrintFileAndLineNumber(String strAppName = "")
         {
 
             // Only DebugLevel.Five, or a value outside Zero to Four, gets past this switch. At the
@@ -2310,7 +2316,7 @@ namespace CalvaTro
         /// show the file and line # of the caller.
         /// </summary>
         /// <param name="eUseDebugLevel"></param>
-        public static void DbgView_Printf(DebugLevel eUseDebugLevel, string strLogMessage, bool bShowFileAndLineNo)
+        public static void DbgView_Printf(DebugLevel eUseDebugLevel, string strLogMessage, bool bShowFileAndLineNo = false)
         {
             // Do not print message if our debug level would not show it
             if (true != IsDebugLevelEnabled(eUseDebugLevel))
@@ -2537,7 +2543,7 @@ namespace CalvaTro
         private static ArrayList m_aoListOfCurrentScansForHeatmap = null;
         private static int m_iFirstScanHeatMap = 0;
         private static int m_iLastScanHeatMap = 100;
-        private static Object m_frmSplash = null;
+        private static System.Windows.Forms.Form m_frmSplash = null;
         private static EagleDisplayMode m_eEagleDisplayMode = EagleDisplayMode.PercentOptimalPerformance;
         private static int m_iDefaultPointsPerChannel = 10;
         private static int m_iEagleSelectedChannel = -1;

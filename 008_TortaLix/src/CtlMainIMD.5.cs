@@ -1082,5 +1082,257 @@ namespace TortaLix
 			}
 		}
 		#endregion Other private routines
+
+		#region Frequency set generation
+		/// <summary>
+		/// Grows DataGlobals.GrowingListOfIMDCompatibleFrequencies from CandidateSet. The candidate
+		/// set is first cleaned (excluded frequencies, lockouts, dark space) and seeded with the
+		/// reserved frequencies, which are then visited first. A candidate is accepted when it is
+		/// at least one signal bandwidth from every accepted frequency, none of its products (of the
+		/// orders tested) lands on or near an accepted frequency, and it lands on or near no
+		/// product of the accepted frequencies. Returns the size of the compatible list.
+		/// iCountCandidates is the count the populate step reported; the loop runs until the
+		/// candidate set is empty.
+		/// </summary>
+		public static int Common_GenerateIntermodsFromCandidates(int iCountCandidates)
+		{
+			IntermodProduct oProductThatCausedHit = new IntermodProduct();
+			MyIntermodProductDictionary oProducts_2Tx3rd = new MyIntermodProductDictionary();
+			MyIntermodProductDictionary oProducts_3Tx3rd = new MyIntermodProductDictionary();
+			MyIntermodProductDictionary oProducts_2Tx5th = new MyIntermodProductDictionary();
+			MyIntDictionary oAllProducts = null;
+
+			if( null == CandidateSet || iCountCandidates < 1 )
+			{
+				return DataGlobals.GrowingListOfIMDCompatibleFrequencies.Count();
+			}
+
+			// The products of any frequencies already in the list (fixed or existing sets) are
+			// the starting point of the growing product lists.
+			oAllProducts = new MyIntDictionary();
+			GenerateAllProducts_2Tx3rds( ref oAllProducts );
+			GrowingListOfProducts_2Tx3rd = oAllProducts;
+			oAllProducts = new MyIntDictionary();
+			GenerateAllProducts_3Tx3rds( ref oAllProducts );
+			GrowingListOfProducts_3Tx3rd = oAllProducts;
+			oAllProducts = new MyIntDictionary();
+			GenerateAllProducts_2Tx5ths( ref oAllProducts );
+			GrowingListOfProducts_2Tx5th = oAllProducts;
+
+			RemoveExcludedFrequenciesFromCandidateSet();
+			ApplyLockoutsToCandidateSet();
+			ApplyDarkspaceToCandidateSet();
+			SeedCandidateSetWithReservedFrequencies();
+
+			while( CandidateSet.Count() > 0 )
+			{
+				if( AbortIntermodCalculation )
+				{
+					break;
+				}
+
+				long i64Candidate = CandidateSet.GetNextAndRemove();
+				if( DataGlobals.GrowingListOfIMDCompatibleFrequencies.Lookup( i64Candidate ) )
+				{
+					continue;
+				}
+
+				bool bIsReserved = IsReservedFrequency( i64Candidate );
+				if( IsWithinSignalBandwidth( i64Candidate ) )
+				{
+					if( bIsReserved )
+					{
+						SetReservedIsConflicted( i64Candidate, true );
+					}
+					continue;
+				}
+
+				long[] ai64CompatibleFreqsHz = DataGlobals.GrowingListOfIMDCompatibleFrequencies.GetArray( true );
+				oProducts_2Tx3rd.Clear();
+				oProducts_3Tx3rd.Clear();
+				oProducts_2Tx5th.Clear();
+
+				bool bHit = false;
+				if( TestFor_2TX_THIRD_ORDER_INTERMODS )
+				{
+					CalculateProducts_2Tx3rds( i64Candidate, ref oProducts_2Tx3rd, ai64CompatibleFreqsHz );
+					bHit = DoHitTest_CandidateProductsVersusTransmitters( oProducts_2Tx3rd, ai64CompatibleFreqsHz, ref oProductThatCausedHit ) ||
+						DoHitTest_TransmitterProductsVersusThisCandidate( i64Candidate, TypeOfIntermod.IMD_2Tx3rd, GrowingListOfProducts_2Tx3rd, ref oProductThatCausedHit );
+				}
+				if( !bHit && TestFor_3TX_THIRD_ORDER_INTERMODS )
+				{
+					CalculateProducts_3Tx3rds( i64Candidate, ref oProducts_3Tx3rd, ai64CompatibleFreqsHz );
+					bHit = DoHitTest_CandidateProductsVersusTransmitters( oProducts_3Tx3rd, ai64CompatibleFreqsHz, ref oProductThatCausedHit ) ||
+						DoHitTest_TransmitterProductsVersusThisCandidate( i64Candidate, TypeOfIntermod.IMD_3Tx3rd, GrowingListOfProducts_3Tx3rd, ref oProductThatCausedHit );
+				}
+				if( !bHit && TestFor_2TX_FIFTH_ORDER_INTERMODS )
+				{
+					CalculateProducts_2Tx5ths( i64Candidate, ref oProducts_2Tx5th, ai64CompatibleFreqsHz );
+					bHit = DoHitTest_CandidateProductsVersusTransmitters( oProducts_2Tx5th, ai64CompatibleFreqsHz, ref oProductThatCausedHit ) ||
+						DoHitTest_TransmitterProductsVersusThisCandidate( i64Candidate, TypeOfIntermod.IMD_2Tx5th, GrowingListOfProducts_2Tx5th, ref oProductThatCausedHit );
+				}
+
+				if( bHit )
+				{
+					if( bIsReserved )
+					{
+						SetReservedIsConflicted( i64Candidate, true );
+					}
+					HitCounter++;
+					// Each hit is listed only in hit-test mode, the one mode that shows the counter.
+					if( DataGlobals.OurCalcMode == CalcMode.eCalcMode_Pure_HitTest )
+					{
+						ThreadProcWrapper_Worker.CrossThreadMethod_LogTextEvent( System.Drawing.Color.Red, string.Format( "{0:0.00000} MHz: {1} product {2:0.00000} MHz", 
+							i64Candidate / 1000000.0, oProductThatCausedHit.m_eType, oProductThatCausedHit.m_i64IntmodProduct / 1000000.0 ) );
+						ThreadProcWrapper_Worker.CrossThreadMethod_UpdateHitCounter();
+					}
+					continue;
+				}
+
+				// Accepted: its products with the accepted frequencies join the growing product
+				// lists, and candidates too close to it or to any product are pruned.
+				DataGlobals.GrowingListOfIMDCompatibleFrequencies.Add( i64Candidate, bIsReserved );
+				if( bIsReserved )
+				{
+					SetReservedIsUsed( i64Candidate, true );
+				}
+				foreach( IntermodProduct oProd in oProducts_2Tx3rd.GetArray() )
+				{
+					GrowingListOfProducts_2Tx3rd.Add( oProd.m_i64IntmodProduct );
+				}
+				foreach( IntermodProduct oProd in oProducts_3Tx3rd.GetArray() )
+				{
+					GrowingListOfProducts_3Tx3rd.Add( oProd.m_i64IntmodProduct );
+				}
+				foreach( IntermodProduct oProd in oProducts_2Tx5th.GetArray() )
+				{
+					GrowingListOfProducts_2Tx5th.Add( oProd.m_i64IntmodProduct );
+				}
+				PruneCandidateSet( i64Candidate, oProducts_2Tx3rd, oProducts_3Tx3rd, oProducts_2Tx5th );
+			}
+
+			RefreshRegularFrequencySet( null );
+			ThreadProcWrapper_Worker.CrossThreadMessageTo_SendMessageToMainHwnd( InteropDataType.IDT502_UPDATE_GRID_REGULAR_FREQ_SET );
+
+			return DataGlobals.GrowingListOfIMDCompatibleFrequencies.Count();
+		}
+
+		/// <summary>
+		/// Rebuilds DataGlobals.RegularFreqSet (the channel assignments) from the frequencies of
+		/// arrFreqSet, or from the compatible list when it is null, in ascending order. Reserved
+		/// frequencies carry their description and conflict flag, and each frequency lists the
+		/// channel bands it falls in. Reserved frequencies that were not used go to NotusedFreqSet.
+		/// </summary>
+		public static void RefreshRegularFrequencySet( ArrayList arrFreqSet )
+		{
+			MyIntDictionary oFreqs = DataGlobals.GrowingListOfIMDCompatibleFrequencies;
+			if( null != arrFreqSet )
+			{
+				oFreqs = new MyIntDictionary();
+				foreach( SmartFreq sf in arrFreqSet )
+				{
+					oFreqs.Add( sf.m_i64FreqHz );
+				}
+			}
+			long[] ai64FreqsHz = oFreqs.GetArray( true );
+
+			DataGlobals.RegularFreqSet.Clear();
+			foreach( long i64FreqHz in ai64FreqsHz )
+			{
+				SmartFreq sf = new SmartFreq();
+				sf.m_i64FreqHz = i64FreqHz;
+				sf.m_strDescription = "";
+				sf.m_bIsReservedFrequency = IsReservedFrequency( i64FreqHz, ref sf.m_strDescription );
+				sf.m_bIsReservedConflicted = IsReservedConflicted( i64FreqHz );
+				for( int idx = 0; idx < DataGlobals.CountChannelBands; idx++ )
+				{
+					ChannelBand oBand = DataGlobals.OurChannelBands[idx];
+					if( i64FreqHz >= oBand.StartFreqHz && i64FreqHz <= oBand.EndFreqHz )
+					{
+						sf.m_arrWhichChannelBands.Add( idx );
+					}
+				}
+				DataGlobals.RegularFreqSet.Add( sf );
+			}
+
+			if( null != NotusedFreqSet )
+			{
+				NotusedFreqSet.Clear();
+				foreach( ReservedFreq rf in DataGlobals.ReservedFrequencies )
+				{
+					if( !rf.bIsUsed )
+					{
+						SmartFreq sf = new SmartFreq();
+						sf.m_i64FreqHz = rf.i64FreqHz;
+						sf.m_strDescription = rf.strDescription;
+						sf.m_bIsReservedFrequency = true;
+						sf.m_bIsReservedConflicted = rf.bIsConflicted;
+						NotusedFreqSet.Add( sf );
+					}
+				}
+			}
+		}
+
+		/// <summary>
+		/// Lists the white-space regions of a live trace (the device worker's path); the rule is
+		/// XmlData.CreateListOfWhiteSpaceRegions. Returns the number of regions.
+		/// </summary>
+		public static int GetWhiteSpaceRegions( ref ArrayList arrWhiteSpaceRegions, int[] aiSignalStrengths_dBm, long[] ai64TraceFrequencies, int iPointsPerTrace, int iWhiteSpaceThreshold )
+		{
+			return XmlData.CreateListOfWhiteSpaceRegions( aiSignalStrengths_dBm, ai64TraceFrequencies, iPointsPerTrace, iWhiteSpaceThreshold, ref arrWhiteSpaceRegions );
+		}
+
+		/// <summary>
+		/// True when a trace point above the threshold lies closer than
+		/// MIN_DISTANCE_FROM_SPECTRUM_TRACE_PEAK to i64FreqHz, so the frequency is not usable.
+		/// </summary>
+		private static bool IsNearSpectrumTracePeak( long i64FreqHz, int[] aiSignalStrengths_dBm, long[] ai64TraceFrequencies, int iPointsPerTrace, int iWhiteSpaceThreshold )
+		{
+			for( int idx = 0; idx < iPointsPerTrace; idx++ )
+			{
+				if( aiSignalStrengths_dBm[idx] > iWhiteSpaceThreshold && Math.Abs( ai64TraceFrequencies[idx] - i64FreqHz ) < MIN_DISTANCE_FROM_SPECTRUM_TRACE_PEAK )
+				{
+					return true;
+				}
+			}
+			return false;
+		}
+
+		/// <summary>
+		/// Drops from DataGlobals.RegularFreqSet every assigned frequency that the trace shows
+		/// occupied (see IsNearSpectrumTracePeak). Returns the number left.
+		/// </summary>
+		public static int ApplySpectrumTraceToFrequencySet( int[] aiSignalStrengths_dBm, long[] ai64TraceFrequencies, int iPointsPerTrace, int iWhiteSpaceThreshold )
+		{
+			ArrayList arrClear = new ArrayList();
+			foreach( SmartFreq sf in DataGlobals.RegularFreqSet )
+			{
+				if( !IsNearSpectrumTracePeak( sf.m_i64FreqHz, aiSignalStrengths_dBm, ai64TraceFrequencies, iPointsPerTrace, iWhiteSpaceThreshold ) )
+				{
+					arrClear.Add( sf );
+				}
+			}
+			DataGlobals.RegularFreqSet.Clear();
+			DataGlobals.RegularFreqSet.AddRange( arrClear );
+			return DataGlobals.RegularFreqSet.Count;
+		}
+
+		/// <summary>
+		/// Same rule for CandidateSet: candidates the trace shows occupied are removed. Returns the
+		/// number of candidates left.
+		/// </summary>
+		public static int ApplySpectrumTraceToCandidateSet( int[] aiSignalStrengths_dBm, long[] ai64TraceFrequencies, int iPointsPerTrace, int iWhiteSpaceThreshold )
+		{
+			long[] ai64CandidateSet = CandidateSet.GetArray( false );
+			foreach( long i64FreqHz in ai64CandidateSet )
+			{
+				if( IsNearSpectrumTracePeak( i64FreqHz, aiSignalStrengths_dBm, ai64TraceFrequencies, iPointsPerTrace, iWhiteSpaceThreshold ) )
+				{
+					CandidateSet.Remove( i64FreqHz );
+				}
+			}
+			return CandidateSet.Count();
+		}
+		#endregion Frequency set generation
 	}
 }

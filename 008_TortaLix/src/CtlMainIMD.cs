@@ -52,13 +52,13 @@ namespace TortaLix
         private KryptonCheckBox chk2Tx3rdOrder;
         private CalculatorBox calcStepSize;
         private ComboButton btnDownArrow;
-        private ComboButton comboButtonStepSize1;
+        private ComboButton object_10fc0790_0fc8_4145_ab8d_6a7cb098dd9b;  // comboButtonStepSize1 (the name InitializeComponent uses)
         private ComboButton comboButton13;
         private ComboButton comboButton14;
         private System.Windows.Forms.Label lblStepSize;
         private CalculatorBox calcMaxSepAllFrequencies;
-        private ComboButton comboButtonMaxSepAll1;
-        private ComboButton comboButtonMaxSepAll2;
+        private ComboButton object_aab1d1c7_f9db_44e2_927c_ae39dba0f430;  // comboButtonMaxSepAll1 (the name InitializeComponent uses)
+        private ComboButton object_671d17a6_210c_4458_bd2f_804ee436324e;  // comboButtonMaxSepAll2 (the name InitializeComponent uses)
         private ComboButton comboButton10;
         private ComboButton comboButton11;
         private ComboButton comboButton12;
@@ -68,20 +68,20 @@ namespace TortaLix
         private System.Windows.Forms.Label lblNearHit2Tx3rd;
         private System.Windows.Forms.Label lblMHz3Tx3rd;
         private CalculatorBox calc3Tx3rdIntermods;
-        private ComboButton comboButton3Tx3rd1;
+        private ComboButton object_0d68d542_aa06_493c_822d_d8552675f704;  // comboButton3Tx3rd1 (the name InitializeComponent uses)
         private ComboButton comboButton4;
         private ComboButton comboButton5;
         private System.Windows.Forms.Label lblMax3Tx3rd;
         private CalculatorBox calc2Tx3rdIntermods;
-        private ComboButton comboButton2Tx3rd1;
-        private ComboButton comboButton2Tx3rd2;
+        private ComboButton object_bbab087a_3bae_42ad_8b06_90c2ce9e7daf;  // comboButton2Tx3rd1 (the name InitializeComponent uses)
+        private ComboButton object_ba4679e8_6234_4fc1_bd0c_fc896950ab36;  // comboButton2Tx3rd2 (the name InitializeComponent uses)
         private ComboButton comboButton3;
         private KryptonCheckBox chkMaxSep3TxFrequencies;
         private System.Windows.Forms.Label lblMaxAll;
         private System.Windows.Forms.Label lblKHz2Tx3rd;
         private CalculatorBox calcMaxSep3TxFrequencies;
-        private ComboButton comboButtonMaxSep3Tx1;
-        private ComboButton comboButtonMaxSep3Tx2;
+        private ComboButton object_be1dd0c2_0771_43fe_8c1e_afa8f3b965fe;  // comboButtonMaxSep3Tx1 (the name InitializeComponent uses)
+        private ComboButton object_70d58f09_1b16_4dd8_a9c3_e5a4f56505d4;  // comboButtonMaxSep3Tx2 (the name InitializeComponent uses)
         private ComboButton comboButton8;
         private ComboButton comboButton9;
         private System.Windows.Forms.Label lblNearHit3Tx3rd;
@@ -90,7 +90,7 @@ namespace TortaLix
         private System.Windows.Forms.Label lblKHz3Tx3rd;
         private KryptonCheckBox chk2Tx5thOrder;
         private CalculatorBox calc2Tx5thIntermods;
-        private ComboButton comboButton2Tx5th1;
+        private ComboButton object_cbec9c45_ffac_4590_b059_7569844948ad;  // comboButton2Tx5th1 (the name InitializeComponent uses)
         private ComboButton comboButton1;
         private ComboButton comboButton2;
         private ComboButton comboButton6;
@@ -108,15 +108,15 @@ namespace TortaLix
         private System.Windows.Forms.Label label5;
         private KryptonButton btnStartGenerate;
         private CalculatorBox calcEndFreq_Generate;
-        private ComboButton comboButtonEndFreqGenerate1;
-        private ComboButton comboButtonEndFreqGenerate2;
+        private ComboButton object_35831070_e481_42d5_a6ba_1cb7473aae8a;  // comboButtonEndFreqGenerate1 (the name InitializeComponent uses)
+        private ComboButton object_be0c3398_0c77_4078_bf0e_0894e508d09d;  // comboButtonEndFreqGenerate2 (the name InitializeComponent uses)
         private System.Windows.Forms.Label label2;
         private System.Windows.Forms.Label lblStartFrequency;
         private System.Windows.Forms.Label label22;
         private System.Windows.Forms.Label label23;
         private CalculatorBox calcStartFreq_Generate;
-        private ComboButton comboButtonStartFreqGenerate1;
-        private ComboButton comboButtonStartFreqGenerate2;
+        private ComboButton object_5028a3aa_fd08_49b6_8d52_a5beeccfcfbf;  // comboButtonStartFreqGenerate1 (the name InitializeComponent uses)
+        private ComboButton object_70c1fc2a_01c2_42da_8cf5_0dcafc3009ce;  // comboButtonStartFreqGenerate2 (the name InitializeComponent uses)
         private KryptonButton btnStopGenerate;
         private KryptonLabel kryptonLabel2;
         private System.Windows.Forms.Label lblEndFrequency;
@@ -145,9 +145,9 @@ namespace TortaLix
         private KryptonButton btnStopTrace;
         private CustomPanel customPanel9;
         private CalculatorBox calcEndFreq_Smart;
-        private ComboButton comboButtonEndFreqSmart;
+        private ComboButton object_fffb34db_ba2a_47f6_90e0_bf9c3c736db7;  // comboButtonEndFreqSmart (the name InitializeComponent uses)
         private CalculatorBox calcStartFreq_Smart;
-        private ComboButton comboButtonStartFreqSmart;
+        private ComboButton object_d3f3ecd9_d895_4072_bdaa_9a891f415fec;  // comboButtonStartFreqSmart (the name InitializeComponent uses)
         private KryptonLabel kryptonLabel7;
         private System.Windows.Forms.Label label36;
         private KryptonButton btnStartSmart;
@@ -172,7 +172,7 @@ namespace TortaLix
         public KryptonButton btnUseLastTrace;
         private SimpleLine simpleLine5;
         private CalculatorBox calcSignalBandwidth;
-        private ComboButton comboButtonSignalBandwidth;
+        private ComboButton object_f8a0463b_df8b_4f66_a500_5fc552361d3a;  // comboButtonSignalBandwidth (the name InitializeComponent uses)
         private ComboButton comboButton15;
         private System.Windows.Forms.Label lblKHzSignalBandwidth;
         private System.Windows.Forms.Label lblSignalBandwidth2;

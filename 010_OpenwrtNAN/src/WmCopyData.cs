@@ -49,7 +49,7 @@ namespace OpenwrtNAN
                 // call, so the block is freed after the call returns, not before.
                 if (1 == (uint)WIN32.IsWindow(handle))
                 {
-                    iRetVal = WIN32.SendMessageTimeout(handle, WIN32.WM_COPYDATA, IntPtr.Zero, ref cds, (WIN32.SendMessageTimeoutFlags)sendOption, t, out rc);
+                    iRetVal = WIN32.SendMessageTimeout(handle, DataGlobals.WM_COPYDATA, IntPtr.Zero, ref cds, (WIN32.SendMessageTimeoutFlags)sendOption, t, out rc);
                 }
 
                 // Always release . Never forget!
@@ -95,7 +95,7 @@ namespace OpenwrtNAN
 
                 if (1 == (uint)WIN32.IsWindow(handle))
                 {
-                    iRetVal = WIN32.SendMessageTimeout(handle, WIN32.WM_COPYDATA, IntPtr.Zero, ref cds, (WIN32.SendMessageTimeoutFlags)sendOption, t, out rc);
+                    iRetVal = WIN32.SendMessageTimeout(handle, DataGlobals.WM_COPYDATA, IntPtr.Zero, ref cds, (WIN32.SendMessageTimeoutFlags)sendOption, t, out rc);
                 }
 
                 // Always free the memory. Always.
@@ -120,7 +120,7 @@ namespace OpenwrtNAN
             {
                 WIN32.COPYDATASTRUCT copyData;
 
-                copyData.dwData = (int)WIN32.InterAppMessageType.GUI_NANTX_SETPARAMS; // The message type
+                copyData.dwData = (int)InterAppMessageType.GUI_NANTX_SETPARAMS; // The message type
                 strData += '\0';                                        // Add null termination to be sent
                 copyData.cbData = strData.Length + 1;                   // Setup size of the data to send (including nullptr termination)
 
@@ -147,7 +147,7 @@ namespace OpenwrtNAN
                 // even if the target timed out.
                 if (1 == (uint)WIN32.IsWindow(handle))
                 {
-                    WIN32.SendMessageTimeout(handle, WIN32.WM_COPYDATA, IntPtr.Zero, ref copyData, (WIN32.SendMessageTimeoutFlags)sendOption, 2000, out lParam);
+                    WIN32.SendMessageTimeout(handle, DataGlobals.WM_COPYDATA, IntPtr.Zero, ref copyData, (WIN32.SendMessageTimeoutFlags)sendOption, 2000, out lParam);
                 }
 
                 // Release memory ! Always ...
@@ -187,7 +187,7 @@ namespace OpenwrtNAN
 
                 if (1 == (uint)WIN32.IsWindow(OpenwrtGlobals.HwndGuiWndProc))
                 {
-                    WIN32.SendMessageTimeout(OpenwrtGlobals.HwndGuiWndProc, WIN32.WM_COPYDATA, IntPtr.Zero, ref copyData, (WIN32.SendMessageTimeoutFlags)sendOption, 2000, out lParam);
+                    WIN32.SendMessageTimeout(OpenwrtGlobals.HwndGuiWndProc, DataGlobals.WM_COPYDATA, IntPtr.Zero, ref copyData, (WIN32.SendMessageTimeoutFlags)sendOption, 2000, out lParam);
                 }
             }
             catch (System.Exception)

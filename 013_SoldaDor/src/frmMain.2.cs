@@ -298,8 +298,8 @@ namespace SoldaDor
             timerInitForm.Enabled = true;
 
 
-            IpcDevices.ScanFullSpectrum(BaseEngine.eScanRangeCalc.ECALC_ON);
-            IpcDevices.ScanRoiSpectrum(BaseEngine.eScanRangeCalc.ECALC_ON);
+            IpcDevices.ScanFullSpectrum(1);
+            IpcDevices.ScanRoiSpectrum(1);
             IpcDevices.SetDefaultParams();
 
             DataGlobals.DbgView_PrintFileAndLineNumber("");
@@ -457,7 +457,7 @@ namespace SoldaDor
 
                     // The order is: stop the scan engine first, then close the port, so no task is
                     // still reading from the device when it disconnects.
-                    IpcDevices.TerminateEngine(BaseEngine.eModuleType.ETYPE_BASE_ENGINE);
+                    IpcDevices.TerminateEngine(1);
 
                     DeviceProps.OurRfeCommunicator.Close();     //Disconnect from hardware port
 
@@ -888,6 +888,20 @@ namespace SoldaDor
         {
             //Simply collapse the lower panel
             MainSplitter_MinimizeLower();
+        }
+
+        /// <summary>
+        /// A new lower chart page (or Wi-Fi chart page) is recorded in the selected page flags,
+        /// and the charts are redrawn.
+        /// </summary>
+        private void navLower_SelectedPageChanged(object sender, EventArgs e)
+        {
+            UpdateSelectedPages();
+        }
+
+        private void navWifiScanning_SelectedPageChanged(object sender, EventArgs e)
+        {
+            UpdateSelectedPages();
         }
 
         /// <summary>

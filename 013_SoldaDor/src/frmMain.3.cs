@@ -127,7 +127,7 @@ namespace SoldaDor
             // Profile indices 0 to 3 are assumed to exist in PreconfiguredProfiles; a shorter list
             // would throw here. The index is selected both before and after applying the profile
             // so the combo still shows the chosen entry if applying it changes the selection.
-            ProfileSettings.ApplyProfileSettings(XmlData.PreconfiguredProfiles[nProfileIndexSelected], false);
+            ProfileSettings.ApplyProfileSettings((ScanProfile)XmlData.PreconfiguredProfiles[nProfileIndexSelected], false);
             tscboPreconfiguredProfiles.SelectedIndex = nProfileIndexSelected;
             frmSplash_WifiSurveyor.IncrementProgressBar();
             ScanSettings.UpdateResolutionRelatedSettings();

@@ -9,6 +9,14 @@ namespace ComponentFactory.Krypton.Toolkit
     public class KryptonForm : Form
     {
         public PaletteMode PaletteMode { get; set; }
+
+        // Asks for a repaint, and a new layout first when bNeedLayout is true.
+        protected void PerformNeedPaint(bool bNeedLayout)
+        {
+            if (bNeedLayout)
+                PerformLayout();
+            Invalidate();
+        }
     }
 
     public class KryptonManager : Component

@@ -536,13 +536,13 @@ namespace DevicesNAN
                 {
                     case ScanMode.MonitoredFrequencies:
                         {
-                            for (int i = 0; i < DataGlobals.MAX_CHANNELS_160; i++)
+                            for (int i = 0; i < DataGlobals.MAX_MONITORED_FREQUENCIES; i++)
                             {
                                 // Every channel starts at the -118 dBm floor so that disabled
                                 // channels read as silent.
                                 DeviceProps.s_afMonitoredAmplitudeData[i] = -118;
                             }
-                            for (int i = 0; i < DataGlobals.MAX_CHANNELS_160; i++)
+                            for (int i = 0; i < DataGlobals.MAX_MONITORED_FREQUENCIES; i++)
                             {
                                 if (DataGlobals.MonitoredFrequencies[i].IsEnabled)
                                 {
@@ -586,11 +586,11 @@ namespace DevicesNAN
                         break;
                     case ScanMode.MonitoredBands:
                         {
-                            for (int i = 0; i < DataGlobals.MAX_CHANNELS_160; i++)
+                            for (int i = 0; i < DataGlobals.MAX_MONITORED_BANDS; i++)
                             {
                                 DeviceProps.s_afMonitoredAmplitudeData[i] = -118;
                             }
-                            for (int i = 0; i < DataGlobals.MAX_CHANNELS_160; i++)
+                            for (int i = 0; i < DataGlobals.MAX_MONITORED_BANDS; i++)
                             {
                                 if (DataGlobals.MonitoredBands[i].IsEnabled)
                                 {
@@ -765,7 +765,7 @@ namespace DevicesNAN
             iNBuckets = 0;
 
             //  Initalize it in here
-            for (int i = 0; i < DataGlobals.MAX_CHANNELS_160; i++)
+            for (int i = 0; i < DataGlobals.MAX_MONITORED_FREQUENCIES; i++)
             {
                 DeviceProps.s_afMonitoredAmplitudeData[i] = -118;
                 // Max hold is reset whenever the monitored range is recomputed, so old peaks from
@@ -773,7 +773,7 @@ namespace DevicesNAN
                 DataGlobals.MonitoredFrequencies[i].m_iMaxHold = -118;
             }
 
-            for (int i = 0; i < DataGlobals.MAX_CHANNELS_160; i++)
+            for (int i = 0; i < DataGlobals.MAX_MONITORED_FREQUENCIES; i++)
             {
                 if (DataGlobals.MonitoredFrequencies[i].IsEnabled)
                 {
@@ -850,12 +850,12 @@ namespace DevicesNAN
             iNBuckets = 0;
 
             //  Initalize it in here
-            for (int i = 0; i < DataGlobals.MAX_CHANNELS_160; i++)
+            for (int i = 0; i < DataGlobals.MAX_MONITORED_BANDS; i++)
             {
                 DeviceProps.s_afMonitoredAmplitudeData[i] = -118;
             }
 
-            for (int i = 0; i < DataGlobals.MAX_CHANNELS_160; i++)
+            for (int i = 0; i < DataGlobals.MAX_MONITORED_BANDS; i++)
             {
                 if (DataGlobals.MonitoredBands[i].IsEnabled)
                 {
@@ -1490,7 +1490,7 @@ namespace DevicesNAN
                             break;
                     }
                     // The logged count is the channel capacity, not the trace length.
-                    DataGlobals.DbgView_Printf(CalvaTro.DebugLevel.Five, string.Format("{0}: NBuckets = {1}", "Monitored Frequencies", DataGlobals.MAX_CHANNELS_160), false);
+                    DataGlobals.DbgView_Printf(CalvaTro.DebugLevel.Five, string.Format("{0}: NBuckets = {1}", "Monitored Frequencies", DataGlobals.MAX_MONITORED_FREQUENCIES), false);
                     DaqWorkerThread.DoMonitoredFrequencies();
                 }
                 else if (DataGlobals.MonitoredBandsMode)
@@ -1565,7 +1565,7 @@ namespace DevicesNAN
                         default:
                             break;
                     }
-                    DataGlobals.DbgView_Printf(CalvaTro.DebugLevel.Five, string.Format("{0}: NBuckets = {1}", "Monitored Bands", DataGlobals.MAX_CHANNELS_160), false);
+                    DataGlobals.DbgView_Printf(CalvaTro.DebugLevel.Five, string.Format("{0}: NBuckets = {1}", "Monitored Bands", DataGlobals.MAX_MONITORED_BANDS), false);
                     DaqWorkerThread.DoMonitoredBands();
                 }
                 else
@@ -1684,7 +1684,7 @@ namespace DevicesNAN
         //--------------------------------------------------
         public static bool DoMonitoredFrequencies()
         {
-            int N = DataGlobals.MAX_CHANNELS_160;
+            int N = DataGlobals.MAX_MONITORED_FREQUENCIES;
             try
             {
                 if (DeviceProps.IsFormClosing)
@@ -1755,7 +1755,7 @@ namespace DevicesNAN
         //--------------------------------------------------
         public static bool DoMonitoredBands()
         {
-            int N = DataGlobals.MAX_CHANNELS_160;
+            int N = DataGlobals.MAX_MONITORED_BANDS;
             try
             {
                 if (DeviceProps.IsFormClosing)
@@ -2222,7 +2222,7 @@ namespace DevicesNAN
                 Simulator.GetAmplitudeData_dBm(ref RFESubscan.s_afAmplitudeData_EntireScan, (int)endFreq);
                 // The number of subscans is the steps divided by the per-subscan size, rounded up,
                 // plus one. The extra pass lets the progress bar reach 100 percent.
-                s_iMAX_DEMO_SUBSCANS = (int)Statistics.RoundUp(endFreq / CalvaTro.DataGlobals.DEFAULT_FREQ_SPECTRUM_STEPS);
+                s_iMAX_DEMO_SUBSCANS = (int)(Statistics.RoundUp(endFreq, CalvaTro.DataGlobals.DEFAULT_FREQ_SPECTRUM_STEPS) / CalvaTro.DataGlobals.DEFAULT_FREQ_SPECTRUM_STEPS);
                 s_iMAX_DEMO_SUBSCANS++;
                 int iSubscanHz = CalvaTro.DataGlobals.DEFAULT_FREQ_SPECTRUM_STEPS;
                 for (int subscanIndex = 0; subscanIndex < s_iMAX_DEMO_SUBSCANS; subscanIndex++)
