@@ -6,6 +6,7 @@ using Xunit;
 
 namespace SoldaDor.Tests
 {
+    [Collection("Program")]
     public class CalculatorTests
     {
         // The box keeps its pop-up in a private field; keys are pressed as the user would type them.

@@ -9,6 +9,7 @@ using ZensaVo;
 
 namespace SoldaDor.Tests
 {
+    [Collection("Program")]
     public class ChartFamiliesTests
     {
         private static void SetTrace(int[] aiAmps_dBm)

@@ -7,6 +7,7 @@ using Xunit;
 
 namespace SoldaDor.Tests
 {
+    [Collection("Program")]
     public class ChartsTests
     {
         // Spectrum Analysis: each sweep's current, max-hold and reference traces land in the full

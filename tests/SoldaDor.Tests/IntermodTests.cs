@@ -6,9 +6,9 @@ using Xunit;
 
 namespace SoldaDor.Tests
 {
-    // The intermod control sets the UI context shared with the program start, so these run in
-    // the start's collection.
-    [Collection("Start")]
+    // The intermod control sets the UI context shared with the running program, so these run in
+    // its collection and put the context back.
+    [Collection("Program")]
     public class IntermodTests
     {
         // 470..472 MHz in 25 kHz steps at -110 dBm, one carrier at 471 MHz.
@@ -29,7 +29,9 @@ namespace SoldaDor.Tests
         [Fact]
         public void WhiteSpaceRegionsKeepOneSignalBandwidthFromTheCarrier()
         {
+            System.Windows.Forms.WindowsFormsSynchronizationContext oUiContext = DataGlobals.OurMainUiContext;
             new CtlMainIMD();
+            DataGlobals.OurMainUiContext = oUiContext;
             long[] ai64FreqsHz;
             int[] aiSignal_dBm;
             MakeTrace(out ai64FreqsHz, out aiSignal_dBm);

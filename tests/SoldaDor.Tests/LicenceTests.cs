@@ -9,7 +9,7 @@ namespace SoldaDor.Tests
     // LicenseMgr.IsExistsPersistedLicenseKey on %ProgramData%\WifiSurveyor (on Mono
     // CommonApplicationData is /usr/share). The .LIC and .INFO files go through the INI functions
     // of the kernel32 stand-in.
-    [Collection("Start")]
+    [Collection("Program")]
     public class LicenceTests
     {
         const string c_strWhichApp = "WifiSurveyor";

@@ -2,8 +2,6 @@ using System;
 using System.Data;
 using System.IO;
 using System.Linq;
-using System.Threading;
-using System.Windows.Forms;
 using CalvaTro;
 using GridNAN;
 using WifiNAN;
@@ -11,10 +9,19 @@ using Xunit;
 
 namespace SoldaDor.Tests
 {
+    [Collection("Program")]
     public class WifiScanTests
     {
-        // WiFi Scanning > Start: WifiInfo picks the adapter of the wlanapi stand-in, its scan thread
-        // reads the three networks of the scan file, and the completion post fills the survey grid.
+        private readonly RunningProgram m_oProgram;
+
+        public WifiScanTests(RunningProgram oProgram)
+        {
+            m_oProgram = oProgram;
+        }
+
+        // WiFi Scanning > Start on the discovery page: WifiInfo picks the adapter of the wlanapi
+        // stand-in, its scan thread reads the three networks of the scan file into the BssidInfo
+        // list, and the completion post fills the survey grid; Stop ends it.
         [Fact]
         public void ScanOfThreeNetworksEndsInBssidListAndSurveyGrid()
         {
@@ -26,45 +33,26 @@ namespace SoldaDor.Tests
                 "Cafe, 00-0C-41-14-E1-D5, -81, 2462000",
             });
             Environment.SetEnvironmentVariable("SOLDADOR_WLAN_SCAN_FILE", strScanFile);
-            IsmBand.Instance.CurrentIsmMode = IsmMode.ISM_24X;
-
-            using (Form form = new Form())
+            SurveyGridCtrl grid = m_oProgram.Field<SurveyGridCtrl>("gridWifi");
+            try
             {
-                SurveyGridCtrl grid = new SurveyGridCtrl();
-                form.Controls.Add(grid);
-                form.Show();
-                DataGlobals.OurMainUiContext = new WindowsFormsSynchronizationContext();
-                bool bCompleted = false;
-                DataGlobals.UpdateGui_WifiScanProgressBar = o => { };
-                DataGlobals.UpdateGui_WifiScanCompleted = o =>
-                {
-                    grid.UpdateDataView((System.Collections.ArrayList)WifiInfo.BssidInfos.Clone());
-                    bCompleted = true;
-                };
-
-                Assert.True(WifiInfo.Instance.InitWifi());
-                DateTime tEnd = DateTime.Now.AddSeconds(30);
-                while (!bCompleted && DateTime.Now < tEnd)
-                {
-                    Application.DoEvents();
-                    Thread.Sleep(20);
-                }
-                WifiInfo.IsScanningEnabled = false;
-                WifiInfo.Instance.TerminateBssidThread();
-                File.Delete(strScanFile);
-
-                Assert.True(bCompleted);
-                BssidInfo[] aoInfos = WifiInfo.BssidInfos.Cast<BssidInfo>().OrderBy(b => b.Ssid).ToArray();
-                Assert.Equal(new[] { "Cafe", "HomeNet", "Office" }, aoInfos.Select(b => b.Ssid));
-                Assert.Equal(new[] { "11", "1", "6" }, aoInfos.Select(b => b.Channel));
-                Assert.Equal(new[] { "-81", "-48", "-67" }, aoInfos.Select(b => b.Signal_dBm));
-                Assert.Equal("00-14-BF-84-94-92", aoInfos[1].Bssid);
-
-                DataRow[] aoRows = grid.OurDataTable.Rows.Cast<DataRow>().OrderBy(r => r["SSID"].ToString()).ToArray();
-                Assert.Equal(new[] { "Cafe", "HomeNet", "Office" }, aoRows.Select(r => r["SSID"].ToString()));
-                Assert.Equal(new[] { "11", "1", "6" }, aoRows.Select(r => r["Channel"].ToString()));
-                Assert.Equal(new[] { "-81", "-48", "-67" }, aoRows.Select(r => r["Signal (dBm)"].ToString()));
+                m_oProgram.Call("mnuStartNetDiscovery_Click", null, EventArgs.Empty);
+                Assert.True(RunningProgram.WaitFor(() => m_oProgram.OnUi(f => grid.OurDataTable.Rows.Count) == 3, 30));
             }
+            finally
+            {
+                m_oProgram.Call("mnuStopNetDiscovery_Click", null, EventArgs.Empty);
+                File.Delete(strScanFile);
+            }
+
+            BssidInfo[] aoInfos = WifiInfo.BssidInfos.Cast<BssidInfo>().OrderBy(b => b.Ssid).ToArray();
+            Assert.Equal(new[] { "Cafe", "HomeNet", "Office" }, aoInfos.Select(b => b.Ssid));
+            Assert.Equal("00-14-BF-84-94-92", aoInfos[1].Bssid);
+
+            DataRow[] aoRows = m_oProgram.OnUi(f => grid.OurDataTable.Rows.Cast<DataRow>().OrderBy(r => r["SSID"].ToString()).ToArray());
+            Assert.Equal(new[] { "Cafe", "HomeNet", "Office" }, aoRows.Select(r => r["SSID"].ToString()));
+            Assert.Equal(new[] { "11", "1", "6" }, aoRows.Select(r => r["Channel"].ToString()));
+            Assert.Equal(new[] { "-81", "-48", "-67" }, aoRows.Select(r => r["Signal (dBm)"].ToString()));
         }
     }
 }

@@ -121,6 +121,10 @@ namespace DevicesNAN
 
             // GetMaxSpan_MHZ is in MHz; the rest of this class works in Hz.
             MaxSpanHz = ((long)DeviceProps.OurRfeCommunicator.GetMaxSpan_MHZ()) * 1000000;
+            // With no device (demo mode) the span limit is the INI's MaxSpanMHZ, as the frequency
+            // limits are the preset ones (RegisterGetMaxFrequency).
+            if (DataGlobals.RunInSimulationMode)
+                MaxSpanHz = DataGlobals.FREQ_SPAN_THRESHOLD;
 
             if (IpcDevices.UseAutoStepSize)
             {
