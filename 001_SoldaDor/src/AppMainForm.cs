@@ -2545,11 +2545,11 @@ namespace SoldaDor
                {
                   CalvaTro.DataGlobals.IsReferenceTraceVisible = false;
 
-                  // While charting is paused, only the flag changes. Subset 2 is not overwritten
-                  // with the baseline level.
+                  // While charting is paused, only the flag changes. Subset 3 (the reference) is
+                  // not overwritten with the baseline level.
                   if (false == DevicesNAN.DeviceProps.PauseCharting)
                   {
-                     OurCharts.GetFullSpectrum.TheChart.UpdateChart_HideTrace(CalvaTro.DataGlobals.FullPointsPerScan, 2, (float)CalvaTro.DataGlobals.ScanBaselineValue_dBm);
+                     OurCharts.GetFullSpectrum.TheChart.UpdateChart_HideTrace(CalvaTro.DataGlobals.FullPointsPerScan, 3, (float)CalvaTro.DataGlobals.ScanBaselineValue_dBm);
                   }
                }
 

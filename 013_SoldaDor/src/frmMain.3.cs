@@ -446,6 +446,7 @@ namespace SoldaDor
                     {
                         grpScanSettings.Enabled = true;
                         grpScaleSettings.Enabled = true;
+                        tscboPreconfiguredProfiles.Enabled = true;
                     }
 
                     OurCharts.GetFullSpectrum.TheChart.UpdateWhitespaceThresholdAnnotation(true);

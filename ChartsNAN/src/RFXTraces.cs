@@ -56,8 +56,21 @@ namespace ChartsNAN
 			RemoveRoiAnnotation = true;
 		}
 
+		/// <summary>
+		/// Called on a chart just reset, whose points hold no frequencies yet: until the first
+		/// sweep the points take the reference's own frequencies, the traces lying on the floor.
+		/// </summary>
 		public void InitialReferenceTrace(long[] ai64RefFreqsHz, int[] aiRefAmps_dBm, int iNRef)
 		{
+			NDataPoints = iNRef;
+			for (int s = 0; s < NSubsets; s++)
+			{
+				for (int i = 0; i < iNRef; i++)
+				{
+					m_pesgo.PeData.X[s, i] = ai64RefFreqsHz[i];
+					m_pesgo.PeData.Y[s, i] = MinYCoordinate;
+				}
+			}
 			PutReference(ai64RefFreqsHz, aiRefAmps_dBm, iNRef);
 		}
 
@@ -84,6 +97,7 @@ namespace ChartsNAN
 			}
 			PutReference(ai64RefFreqsHz, aiRefAmps_dBm, iNRef);
 			NewDaqSession = false;
+			DataGlobals.Count_UpdateTraces_WithReference++;
 
 			double dRoiStartHz = DataGlobals.SpectrumTrace_RoiStartFrequency;
 			double dRoiEndHz = DataGlobals.SpectrumTrace_RoiEndFrequency;

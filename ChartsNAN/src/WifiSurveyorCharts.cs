@@ -48,8 +48,9 @@ namespace ChartsNAN
 	}
 
 	/// <summary>
-	/// The channel levels over time, one line per channel; UpdateLineStyles greys out the
-	/// channels not selected (IsmBand.IsChannelIndexSelected).
+	/// The channel levels over time, one line per channel, as their height above "no signal"
+	/// (the control's 0-100 signal strength scale); UpdateLineStyles greys out the channels not
+	/// selected (IsmBand.IsChannelIndexSelected).
 	/// </summary>
 	public class ChannelTimecourse_WifiSurveyor : MyPego
 	{
@@ -59,7 +60,12 @@ namespace ChartsNAN
 
 		public override void UpdateData_Real()
 		{
-			WifiChannels.PutHistory(this, m_oState, WifiChannels.LevelsOfLastSweep());
+			float[] afLevels = WifiChannels.LevelsOfLastSweep();
+			for (int c = 0; c < afLevels.Length; c++)
+			{
+				afLevels[c] -= IsmBand.NO_SIGNAL_DBM;
+			}
+			WifiChannels.PutHistory(this, m_oState, afLevels);
 			m_astrTimes.Enqueue(DateTime.Now.ToString("H:mm:ss"));
 			while (m_astrTimes.Count > PeData.Points)
 			{

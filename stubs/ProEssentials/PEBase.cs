@@ -1,7 +1,8 @@
 // Stand-in for Gigasoft.ProEssentials (the ProEssentials chart controls Pego, Pesgo, Pe3do, Pepco,
 // Pepso and their common base PEBase). A plain renderer stand-in: the controls keep what is set on
 // them and paint their main title and each subset of their Y data as a plain polyline. No axes,
-// grids, annotations, tables, hot spots or 3-D. Written from the callers in this project.
+// grids, annotations, tables or 3-D; the only hot spots are the plotted points, under a left click.
+// Written from the callers in this project.
 // The classes are partial: stubs/ProEssentials/ChartMembers.cs adds what the chart classes set.
 using System;
 using System.Drawing;
@@ -22,10 +23,16 @@ namespace Gigasoft.ProEssentials
         public delegate void GraphHotSpotEventHandler(object sender, GraphHotSpotEventArgs e);
         public delegate void ZoomInEventHandler(object sender, EventArgs e);
 
-        // The stand-in draws no axes, hot spots or zoom boxes, so these are never raised.
+        // The stand-in draws no axes or zoom boxes, so these two are never raised.
         public event CustomGridNumberEventHandler PeCustomGridNumber;
         public event GraphHotSpotEventHandler PeGraphHotSpot;
         public event ZoomInEventHandler PeZoomIn;
+
+        // Pixels around a plotted point that a click may miss it by and still hit it.
+        private const int c_iHotSpotPixels = 4;
+
+        // What the last click hit: PeFunction.GetHotSpotData reports it.
+        internal Gigasoft.ProEssentials.Structs.HotSpotData LastHotSpot;
 
         private static int m_iLastHObject = 0;
 
@@ -71,6 +78,48 @@ namespace Gigasoft.ProEssentials
         {
             m_PeUserInterface.Cursor.LastMouseMove = new Point(e.X, e.Y);
             base.OnMouseMove(e);
+        }
+
+        /// <summary>
+        /// A left click on a plotted point is a data-point hot spot: the chart raises
+        /// PeGraphHotSpot with the click as the last mouse position. Elsewhere there is none.
+        /// </summary>
+        protected override void OnMouseClick(MouseEventArgs e)
+        {
+            m_PeUserInterface.Cursor.LastMouseMove = new Point(e.X, e.Y);
+            LastHotSpot.Type = (e.Button == MouseButtons.Left && IsOnDataPoint(e.X, e.Y)) ? Gigasoft.ProEssentials.Enums.HotSpotType.DataPoint : Gigasoft.ProEssentials.Enums.HotSpotType.None;
+            if (LastHotSpot.Type == Gigasoft.ProEssentials.Enums.HotSpotType.DataPoint && PeGraphHotSpot != null)
+            {
+                PeGraphHotSpot(this, new GraphHotSpotEventArgs());
+            }
+            base.OnMouseClick(e);
+        }
+
+        private bool IsOnDataPoint(int iPixelX, int iPixelY)
+        {
+            int nSubsets, nPoints;
+            GetDataSize(out nSubsets, out nPoints);
+            double dMinX, dMaxX, dMinY, dMaxY;
+            GetRange(out dMinX, out dMaxX, out dMinY, out dMaxY);
+            Rectangle rcPlot;
+            using (Bitmap bmp = new Bitmap(1, 1))
+            using (Graphics g = Graphics.FromImage(bmp))
+            {
+                rcPlot = GetPlotArea(g, ClientRectangle);
+            }
+            for (int s = 0; s < nSubsets; s++)
+            {
+                for (int p = 0; p < nPoints; p++)
+                {
+                    double x = rcPlot.Left + (GetX(s, p) - dMinX) / (dMaxX - dMinX) * rcPlot.Width;
+                    double y = rcPlot.Bottom - (m_PeData.Y[s, p] - dMinY) / (dMaxY - dMinY) * rcPlot.Height;
+                    if (Math.Abs(x - iPixelX) <= c_iHotSpotPixels && Math.Abs(y - iPixelY) <= c_iHotSpotPixels)
+                    {
+                        return true;
+                    }
+                }
+            }
+            return false;
         }
 
         protected override void OnPaint(PaintEventArgs e)
@@ -230,7 +279,8 @@ namespace Gigasoft.ProEssentials
         }
 
         /// <summary>
-        /// Draws the chart at the asked size and saves it as a PNG file.
+        /// Draws the chart at the asked size and saves it as a PNG file. The file is opened through
+        /// System.IO, which takes the callers' Windows paths under Mono; libgdiplus would not.
         /// </summary>
         internal void SavePng(int iWidth, int iHeight, string strPath)
         {
@@ -240,7 +290,10 @@ namespace Gigasoft.ProEssentials
                 {
                     RenderChart(g, new Rectangle(0, 0, bmp.Width, bmp.Height));
                 }
-                bmp.Save(strPath, ImageFormat.Png);
+                using (System.IO.FileStream oStream = System.IO.File.Create(strPath))
+                {
+                    bmp.Save(oStream, ImageFormat.Png);
+                }
             }
         }
     }

@@ -35,13 +35,11 @@ namespace Gigasoft.ProEssentials
         }
 
         /// <summary>
-        /// The stand-in draws no hot spots, so there is never one under the mouse.
+        /// The hot spot the last click hit (the stand-in's only hot spots are plotted points).
         /// </summary>
         public HotSpotData GetHotSpotData()
         {
-            HotSpotData hsd = new HotSpotData();
-            hsd.Type = HotSpotType.None;
-            return hsd;
+            return m_Owner.LastHotSpot;
         }
 
         /// <summary>

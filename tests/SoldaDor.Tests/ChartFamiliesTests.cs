@@ -10,8 +10,20 @@ using ZensaVo;
 namespace SoldaDor.Tests
 {
     [Collection("Program")]
-    public class ChartFamiliesTests
+    public class ChartFamiliesTests : System.IDisposable
     {
+        // The trace these tests hand the charts is the running program's: it gets its own back.
+        private readonly int m_iFullPointsPerScan = DataGlobals.FullPointsPerScan;
+        private readonly float[] m_afScannedFrequencies = DataGlobals.SpectrumTrace_ScannedFrequencies;
+        private readonly int[] m_aiRawSignalStrengths = DataGlobals.RawSignalStrengths;
+
+        public void Dispose()
+        {
+            DataGlobals.FullPointsPerScan = m_iFullPointsPerScan;
+            DataGlobals.SpectrumTrace_ScannedFrequencies = m_afScannedFrequencies;
+            DataGlobals.RawSignalStrengths = m_aiRawSignalStrengths;
+        }
+
         private static void SetTrace(int[] aiAmps_dBm)
         {
             DataGlobals.FullPointsPerScan = 3;

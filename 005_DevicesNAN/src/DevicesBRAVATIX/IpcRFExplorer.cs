@@ -534,6 +534,7 @@ namespace DevicesNAN
                     DataGlobals.PAWS4400_MAX_FREQ = 2700000000;
                     break;
                 case WhichAppIsRunning.IsClearWaves4G:
+                case WhichAppIsRunning.WifiSurveyor:
                     DataGlobals.PAWS4400_MIN_FREQ = 2400000000;
                     DataGlobals.PAWS4400_MAX_FREQ = 6000000000;
                     break;

@@ -2236,7 +2236,7 @@ namespace DevicesNAN
                     // Each subscan copies DEFAULT_FREQ_SPECTRUM_STEPS buckets starting at
                     // subscanIndex times that size.
                     int iIndexOffset = subscanIndex * iSubscanHz;
-                    for (int k = 0; k < iSubscanHz; k++)
+                    for (int k = 0; k < iSubscanHz && iIndexOffset + k <= endFreq; k++)
                     {
                         int iArrayIndex = iIndexOffset + k;
                         DataGlobals.RealTimeSignalStrengthsDbm[iArrayIndex] = (int)RFESubscan.s_afAmplitudeData_EntireScan[iArrayIndex];
