@@ -370,8 +370,15 @@ namespace DrameDor
 
             foreach (Process process in processlist)
             {
-                if (process.ProcessName.ToLower().Contains(strSearchToken.ToLower()) == true)
-                    bRC = true;
+                try
+                {
+                    if (process.ProcessName.ToLower().Contains(strSearchToken.ToLower()) == true)
+                        bRC = true;
+                }
+                catch (InvalidOperationException)
+                {
+                    // the process has ended since the list was taken: it is not the running app
+                }
             }
 
             return bRC;

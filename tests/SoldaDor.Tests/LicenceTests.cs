@@ -1,3 +1,4 @@
+using System.Diagnostics;
 using System.IO;
 using System.Security.Cryptography;
 using DrameDor;
@@ -44,6 +45,18 @@ namespace SoldaDor.Tests
             finally
             {
                 Licensor.RemovePersistedLicenseInformation();
+            }
+        }
+
+        // The running-app check at start reads the name of every process; processes that end while
+        // it reads are not the app, and the check goes on with the others.
+        [Fact]
+        public void RunningAppCheckPassesOverProcessesThatEndMeanwhile()
+        {
+            for (int i = 0; i < 40; i++)
+            {
+                Process.Start(new ProcessStartInfo("sleep", "0.01") { UseShellExecute = false });
+                Assert.False(Licensor.IsAppAlreadyRunning(c_strWhichApp));
             }
         }
 
