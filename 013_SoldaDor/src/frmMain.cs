@@ -571,6 +571,12 @@ namespace SoldaDor
             btnCreateReport.Click += new EventHandler(btnCreateReport_Click);
             btnOpenReport.Click += new EventHandler(btnOpenReport_Click);
 
+            foreach (ComponentFactory.Krypton.Toolkit.KryptonRadioButton rdoRbw in new ComponentFactory.Krypton.Toolkit.KryptonRadioButton[] { rdoRbwDefault, rdoRbw1000000Hz, rdoRbw500000Hz, rdoRbw250000Hz, rdoRbw100000Hz, rdoRbw50000Hz, rdoRbw25000Hz, rdoRbw10000Hz })
+            {
+                rdoRbw.CheckedChanged += new EventHandler(rdoRbwXXXX_CheckedChanged);
+                rdoRbw.Click += new EventHandler(rdoRbwXXXX_Click);
+            }
+
 
 
             // init for dock components

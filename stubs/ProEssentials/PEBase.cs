@@ -1,6 +1,6 @@
 // Stand-in for Gigasoft.ProEssentials (the ProEssentials chart controls Pego, Pesgo, Pe3do, Pepco,
 // Pepso and their common base PEBase). A plain renderer stand-in: the controls keep what is set on
-// them and paint their main title and each subset of their Y data as a plain polyline. No axes,
+// them and paint their main title, subtitle and each subset of their Y data as a plain polyline. No axes,
 // grids, annotations, tables or 3-D; the only hot spots are the plotted points, under a left click.
 // Written from the callers in this project.
 // The classes are partial: stubs/ProEssentials/ChartMembers.cs adds what the chart classes set.
@@ -194,14 +194,22 @@ namespace Gigasoft.ProEssentials
         }
 
         /// <summary>
-        /// The area the polylines fill: the given bounds less a margin and the title's line.
+        /// The main title, with the subtitle on a line of its own below it where one is set.
+        /// </summary>
+        private string GetTitles()
+        {
+            return String.IsNullOrEmpty(m_PeString.SubTitle) ? m_PeString.MainTitle : m_PeString.MainTitle + Environment.NewLine + m_PeString.SubTitle;
+        }
+
+        /// <summary>
+        /// The area the polylines fill: the given bounds less a margin and the titles' lines.
         /// </summary>
         private Rectangle GetPlotArea(Graphics g, Rectangle rcBounds)
         {
             int iTop = rcBounds.Top + c_iMargin;
-            if (!String.IsNullOrEmpty(m_PeString.MainTitle))
+            if (!String.IsNullOrEmpty(GetTitles()))
             {
-                iTop += (int)Math.Ceiling(g.MeasureString(m_PeString.MainTitle, Font).Height) + c_iMargin;
+                iTop += (int)Math.Ceiling(g.MeasureString(GetTitles(), Font).Height) + c_iMargin;
             }
             return new Rectangle(rcBounds.Left + c_iMargin, iTop,
                                  Math.Max(1, rcBounds.Width - 2 * c_iMargin),
@@ -209,7 +217,7 @@ namespace Gigasoft.ProEssentials
         }
 
         /// <summary>
-        /// Paints the main title and each subset of the data as a polyline into the bounds.
+        /// Paints the titles and each subset of the data as a polyline into the bounds.
         /// </summary>
         internal void RenderChart(Graphics g, Rectangle rcBounds)
         {
@@ -219,14 +227,14 @@ namespace Gigasoft.ProEssentials
             {
                 g.FillRectangle(brBack, rcBounds);
             }
-            if (!String.IsNullOrEmpty(m_PeString.MainTitle))
+            if (!String.IsNullOrEmpty(GetTitles()))
             {
                 using (SolidBrush brText = new SolidBrush(ForeColor))
                 using (StringFormat sf = new StringFormat())
                 {
                     sf.Alignment = StringAlignment.Center;
                     RectangleF rcTitle = new RectangleF(rcBounds.Left, rcBounds.Top + c_iMargin, rcBounds.Width, rcBounds.Height);
-                    g.DrawString(m_PeString.MainTitle, Font, brText, rcTitle, sf);
+                    g.DrawString(GetTitles(), Font, brText, rcTitle, sf);
                 }
             }
 

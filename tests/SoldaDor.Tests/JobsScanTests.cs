@@ -119,8 +119,10 @@ namespace SoldaDor.Tests
             });
         }
 
-        // The 250 kHz RBW gives the next scan its step size (the demo's bucket count for it); then
-        // the vertical-scale, waterfall and white-space-threshold sliders change their charts.
+        // A click on 1 MHz over the 100 MHz span gets the program's "Invalid RBW" box and goes back
+        // to Default; a click on 250 kHz shows its step size in the subtitle and gives the next
+        // scan that step (the demo's bucket count for it); then the vertical-scale, waterfall and
+        // white-space-threshold sliders change their charts.
         [Fact]
         public void RbwSetsNextScanStepAndScaleSlidersChangeTheirCharts()
         {
@@ -128,7 +130,16 @@ namespace SoldaDor.Tests
             Pesgo oWaterfall = OurCharts.GetHeatMap.TheChart.m_pesgo;
             try
             {
-                m_oProgram.OnUi(f => m_oProgram.Field<RadioButton>("rdoRbw250000Hz").Checked = true);
+                string strBox = null;
+                m_oProgram.Answer = oForm => { strBox = oForm.Text; oForm.Close(); return true; };
+                m_oProgram.OnUi(f => m_oProgram.Field<RadioButton>("rdoRbw1000000Hz").PerformClick());
+                m_oProgram.Answer = null;
+                Assert.Equal("Invalid RBW", strBox);
+                Assert.True(m_oProgram.OnUi(f => m_oProgram.Field<RadioButton>("rdoRbwDefault").Checked) && IpcDevices.UseAutoStepSize);
+
+                m_oProgram.OnUi(f => m_oProgram.Field<RadioButton>("rdoRbw250000Hz").PerformClick());
+                Assert.Equal("Step Size: 250000 Hz", oSpectrum.PeString.SubTitle);
+                Assert.False(IpcDevices.UseAutoStepSize);
                 try
                 {
                     m_oProgram.OnUi(f => f.btnStartScan_MouseUp(null, s_oClick));
@@ -156,6 +167,7 @@ namespace SoldaDor.Tests
             }
             finally
             {
+                m_oProgram.Answer = null;
                 m_oProgram.OnUi(f => m_oProgram.Field<RadioButton>("rdoRbwDefault").Checked = true);
                 Slide("sliderManualScaling", -30);
                 Slide("sliderHeatmap", 50);

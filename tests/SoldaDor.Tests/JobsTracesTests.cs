@@ -81,7 +81,8 @@ namespace SoldaDor.Tests
             ToolStripMenuItem btnCompareTraces = m_oProgram.Field<ToolStripMenuItem>("btnCompareTraces");
             try
             {
-                // A short demo scan: Start, a few sweeps, Stop.
+                // A short demo scan at the 100 kHz RBW: Start, a few sweeps, Stop.
+                m_oProgram.OnUi(f => m_oProgram.Field<RadioButton>("rdoRbw100000Hz").PerformClick());
                 m_oProgram.Call("btnStartScan_MouseUp", null, null);
                 Assert.True(RunningProgram.WaitFor(() => DataGlobals.RFExplorerBucketResults_Current.Counter_Update >= 2, 60));
                 m_oProgram.Call("btnStopScan_MouseUp", null, null);

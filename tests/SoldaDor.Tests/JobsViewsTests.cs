@@ -141,16 +141,15 @@ namespace SoldaDor.Tests
         }
 
         // Logging page Start after a manual RBW: Yes to "RBW Changing to Default", a CSV file in
-        // the save dialog, then a row per sweep under the header of MHz columns until Stop.
+        // the save dialog, then a row per sweep under the header of MHz columns until Stop; each
+        // column's frequency is that of the sweep's reading in that column, within one step.
         [Fact]
         public void LoggingStartWritesCsvRowPerSweepUntilStop()
         {
             string strCsv = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".csv");
             try
             {
-                m_oProgram.OnUi(f => m_oProgram.Field<RadioButton>("rdoRbw500000Hz").Checked = true);
-                m_oProgram.Call("btnStartScan_MouseUp", null, null);
-                m_oProgram.Call("btnStopScan_MouseUp", null, null);
+                m_oProgram.OnUi(f => m_oProgram.Field<RadioButton>("rdoRbw500000Hz").PerformClick());
                 Assert.False(IpcDevices.UseAutoStepSize);
 
                 m_oProgram.Answer = oForm =>
@@ -186,6 +185,7 @@ namespace SoldaDor.Tests
             Assert.True(aastrRows.Length >= 3);
             Assert.All(aastrRows.Skip(1), r => Assert.Equal(aastrRows[0].Length, r.Length));
             Assert.All(aastrRows.Skip(1), r => Assert.InRange(int.Parse(r[2]), -130, 0));
+            Assert.All(Enumerable.Range(0, TraceLogging.NBucketsPerScan), i => Assert.InRange(double.Parse(aastrRows[0][i + 2]) * 1e6 - DataGlobals.RealTimeFrequenciesHZ[i], -DataGlobals.StepSizeHz, DataGlobals.StepSizeHz));
         }
     }
 }

@@ -4,13 +4,17 @@ using CalvaTro;
 namespace DevicesNAN
 {
     /// <summary>
-    /// The analyzer of demo mode (no device attached). Its bucket counts per resolution bandwidth
-    /// cover the 100 MHz of the 2.4 GHz band, and each sweep it computes a noise floor with a few
-    /// signals on it, at fixed places in the span, both with some random variation.
+    /// The analyzer of demo mode (no device attached). With no RBW chosen it sweeps as the analyzer
+    /// does, FreqSpectrumSteps points over the span; its bucket counts per chosen RBW cover the
+    /// 100 MHz of the 2.4 GHz band. Each sweep it computes a noise floor with a few signals on it,
+    /// at fixed places in the span, both with some random variation.
     /// </summary>
     public static class Simulator
     {
-        public const int SIM_MAX_BUCKETS_DefaultRBW = 1000;
+        public static int SIM_MAX_BUCKETS_DefaultRBW
+        {
+            get { return DataGlobals.FreqSpectrumSteps; }
+        }
         public const int SIM_MAX_BUCKETS_RBW1MHz = 100;
         public const int SIM_MAX_BUCKETS_RBW500KHz = 200;
         public const int SIM_MAX_BUCKETS_RBW250KHz = 400;
