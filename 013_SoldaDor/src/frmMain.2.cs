@@ -670,10 +670,10 @@ namespace SoldaDor
             try
             {
                 string sFileName = "";
-                TraceFiles.LoadAndExtractReferenceTrace(ref sFileName);
+                bool bLoaded = TraceFiles.LoadAndExtractReferenceTrace(ref sFileName);
 
                 //Allow again the display of the reference trace
-                if (DataGlobals.IsReferenceTraceVisible == true)
+                if (bLoaded == true)
                 {
                     long ulStepSize;
                     long ulStartFrequency_Hz;

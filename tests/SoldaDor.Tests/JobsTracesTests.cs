@@ -26,7 +26,7 @@ namespace SoldaDor.Tests
             m_oProgram = oProgram;
         }
 
-        // Answers Mono's open/save dialog with the next queued file, a program box by recording it;
+        // Answers Mono's open/save dialog with the next queued file (Cancel for null), a program box by recording it;
         // other forms by a click sequence posted once (so the dialogs it opens are answered too).
         private Func<Form, bool> Answering(Func<Form, Action> fSteps)
         {
@@ -39,8 +39,9 @@ namespace SoldaDor.Tests
                 if (oForm.GetType().FullName == "System.Windows.Forms.CommonDialog+DialogForm")
                 {
                     object oDialog = Get(oForm, typeof(Form).Assembly.GetType("System.Windows.Forms.CommonDialog+DialogForm"), "owner");
-                    ((ComboBox)Get(oDialog, typeof(FileDialog), "fileNameComboBox")).Text = m_astrFiles.Dequeue();
-                    ((Button)Get(oDialog, typeof(FileDialog), "openSaveButton")).PerformClick();
+                    string strFile = m_astrFiles.Dequeue();
+                    ((ComboBox)Get(oDialog, typeof(FileDialog), "fileNameComboBox")).Text = strFile ?? "";
+                    ((Button)Get(oDialog, typeof(FileDialog), strFile == null ? "cancelButton" : "openSaveButton")).PerformClick();
                     return true;
                 }
                 Action fClicks = fSteps(oForm);
@@ -68,6 +69,20 @@ namespace SoldaDor.Tests
         private static string[][] CsvRows(string strFile)
         {
             return File.ReadAllLines(strFile).Select(l => l.Split(',')).ToArray();
+        }
+
+        // As the chart's Hide Reference Trace does; then the range and RBW a test found.
+        private void HideReferenceAndRestore(float fStartHz, float fEndHz, long i64StepHz)
+        {
+            m_oProgram.OnUi(f =>
+            {
+                DataGlobals.IsReferenceTraceVisible = false;
+                OurCharts.GetCompareTraces.Visible = false;
+                OurCharts.GetFullSpectrum.Visible = true;
+                ScanSettings.AdjustFrequencyParameters(FreqParam.Start, (decimal)fStartHz);
+                ScanSettings.AdjustFrequencyParameters(FreqParam.End, (decimal)fEndHz);
+            });
+            m_oProgram.Call("RBW_AdjustSelectedIndex", (int)i64StepHz);
         }
 
         [Fact]
@@ -100,10 +115,10 @@ namespace SoldaDor.Tests
                 } : (Action)null);
                 m_oProgram.Call("btnExportLastTrace_Click", null, EventArgs.Empty);
                 string[][] aastrExport = CsvRows(strExport);
-                // 100 kHz buckets each make their own 25 kHz run; the last run is not written.
-                Assert.Equal(aastrLast.Length - 1, aastrExport.Length);
-                Assert.Equal(aastrLast.Take(aastrExport.Length).Select(r => decimal.Parse(r[0])), aastrExport.Select(r => decimal.Parse(r[0])));
-                Assert.Equal(aastrLast.Take(aastrExport.Length).Select(r => (int)decimal.Parse(r[1]) >= -75 ? "-30" : "-118"), aastrExport.Select(r => r[1]));
+                // 100 kHz buckets each make their own 25 kHz run, the last one (the end frequency) too.
+                Assert.Equal(aastrLast.Select(r => decimal.Parse(r[0])), aastrExport.Select(r => decimal.Parse(r[0])));
+                Assert.Equal(2500m, decimal.Parse(aastrExport.Last()[0]));
+                Assert.Equal(aastrLast.Select(r => (int)decimal.Parse(r[1]) >= -75 ? "-30" : "-118"), aastrExport.Select(r => r[1]));
                 Assert.Contains(aastrExport, r => r[1] == "-30");
 
                 // Add Reference Trace from the exported file: range and RBW from it, the reference subset its values.
@@ -147,42 +162,58 @@ namespace SoldaDor.Tests
                 {
                     m_oProgram.Call("btnStopScan_MouseUp", null, null);
                 }
-                m_oProgram.OnUi(f =>
-                {
-                    // As the chart's Hide Reference Trace does; then the range and RBW the test found.
-                    DataGlobals.IsReferenceTraceVisible = false;
-                    OurCharts.GetCompareTraces.Visible = false;
-                    OurCharts.GetFullSpectrum.Visible = true;
-                    ScanSettings.AdjustFrequencyParameters(FreqParam.Start, (decimal)fStartHz);
-                    ScanSettings.AdjustFrequencyParameters(FreqParam.End, (decimal)fEndHz);
-                });
-                m_oProgram.Call("RBW_AdjustSelectedIndex", (int)i64StepHz);
+                HideReferenceAndRestore(fStartHz, fEndHz, i64StepHz);
                 File.Delete(strExport);
             }
         }
 
-        // A CSV that holds fewer than ten readings is refused with the program's own box and
-        // leaves the range as it was.
+        // After a good reference trace (10 kHz readings over 2420-2430 MHz), a cancelled file
+        // dialog and then a CSV of five readings (the program's own invalid-CSV box) leave the
+        // range, the RBW and the reference as they were.
         [Fact]
-        public void ReferenceFromCsvOfFiveReadingsGetsInvalidCsvBox()
+        public void ReferenceCancelledOrOfFiveReadingsLeavesEarlierReference()
         {
-            string strFile = Path.Combine(Path.GetTempPath(), "jobtraces-" + Guid.NewGuid().ToString("N") + ".csv");
-            File.WriteAllLines(strFile, Enumerable.Range(0, 5).Select(i => string.Format("{0}.5,-80", 2410 + i)));
+            string strGood = Path.Combine(Path.GetTempPath(), "jobtraces-" + Guid.NewGuid().ToString("N") + ".csv");
+            string strBad = Path.Combine(Path.GetTempPath(), "jobtraces-" + Guid.NewGuid().ToString("N") + ".csv");
+            File.WriteAllLines(strGood, Enumerable.Range(0, 1001).Select(i => string.Format("{0}.{1:D2}0,{2}", 2420 + i / 100, i % 100, -60 - i % 30)));
+            File.WriteAllLines(strBad, Enumerable.Range(0, 5).Select(i => string.Format("{0}.5,-80", 2410 + i)));
+            float fStartHz = DataGlobals.SpectrumTrace_StartFrequency;
             float fEndHz = DataGlobals.SpectrumTrace_EndFrequency;
+            long i64StepHz = IpcDevices.StepSizeHZ;
+            var pesgo = OurCharts.GetFullSpectrum.TheChart.m_pesgo;
+            Func<double[]> fReference = () => m_oProgram.OnUi(f => Enumerable.Range(0, pesgo.PeData.Points).Select(i => pesgo.PeData.Y[3, i]).ToArray());
             try
             {
-                m_astrFiles.Enqueue(strFile);
                 m_oProgram.Answer = Answering(oForm => null);
+                m_astrFiles.Enqueue(strGood);
                 m_oProgram.Call("btnReferenceTrace_Click", null, EventArgs.Empty);
+                float fLoadedStartHz = DataGlobals.SpectrumTrace_StartFrequency;
+                float fLoadedEndHz = DataGlobals.SpectrumTrace_EndFrequency;
+                Assert.Equal(new[] { 2420.0, 2430.0 }, new[] { Math.Round(fLoadedStartHz / 1e6), Math.Round(fLoadedEndHz / 1e6) });
+                double[] adReference = fReference();
+                Assert.Contains(-60.0, adReference);
+
+                m_astrFiles.Enqueue(null);
+                m_oProgram.Call("btnReferenceTrace_Click", null, EventArgs.Empty);
+                m_astrFiles.Enqueue(strBad);
+                m_oProgram.Call("btnReferenceTrace_Click", null, EventArgs.Empty);
+
+                Assert.Equal(new[] { "ERROR -- Invalid Spectrum Trace CSV File" }, m_astrBoxes);
+                Assert.Equal(new[] { fLoadedStartHz, fLoadedEndHz }, new[] { DataGlobals.SpectrumTrace_StartFrequency, DataGlobals.SpectrumTrace_EndFrequency });
+                Assert.True(m_oProgram.OnUi(f => m_oProgram.Field<RadioButton>("rdoRbw10000Hz").Checked));
+                Assert.Equal(adReference, fReference());
+                Assert.True(DataGlobals.IsReferenceTraceVisible);
+                // The next sweeps still get the earlier reference.
+                Assert.Equal(Path.GetFileName(strGood), TraceFiles.ReferenceTraceFilename);
+                Assert.Equal(1001, TraceFiles.Count_DataPoints_ReferenceTrace);
             }
             finally
             {
                 m_oProgram.Answer = null;
-                File.Delete(strFile);
+                HideReferenceAndRestore(fStartHz, fEndHz, i64StepHz);
+                File.Delete(strGood);
+                File.Delete(strBad);
             }
-            Assert.Equal(new[] { "ERROR -- Invalid Spectrum Trace CSV File" }, m_astrBoxes);
-            Assert.False(DataGlobals.IsReferenceTraceVisible);
-            Assert.Equal(fEndHz, DataGlobals.SpectrumTrace_EndFrequency);
         }
     }
 }

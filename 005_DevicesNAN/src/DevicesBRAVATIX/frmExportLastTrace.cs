@@ -359,8 +359,7 @@ namespace DevicesNAN
 			{
 				i64CurrFreq	= Statistics.RoundOff(m_ai64FrequencyValues[iIndex], iInterval);
 
-				// A bucket is written only when the rounded frequency changes, so a run is stored
-				// when the next run begins.
+				// A run is stored when the next run begins; the last run after the loop.
 				if ((0 != iIndex) && (i64CurrFreq != i64LastFreq))
 				{
 					m_ai64RoundedFrequencyValues[iBucketCount]		= i64LastFreq;
@@ -375,6 +374,14 @@ namespace DevicesNAN
 					iCurrAmp	= m_aiAmplitudeValues_dBm[iIndex];
 				}
 				i64LastFreq	= i64CurrFreq;
+			}
+
+			if (0 != iNBuckets)
+			{
+				m_ai64RoundedFrequencyValues[iBucketCount]		= i64LastFreq;
+				m_adRoundedFrequencyValues[iBucketCount]		= i64LastFreq;
+				m_aiRoundedAmplitudeValues_dBm[iBucketCount]	= iCurrAmp;
+				++iBucketCount;
 			}
 
 			return		iBucketCount;

@@ -317,9 +317,8 @@ namespace DevicesNAN
             try
             {
                 m_aoXmlListOfSpectrumTraces3.Clear();
-                ReferenceTraceFilename = "";
-                Count_DataPoints_ReferenceTrace = 0;
 
+                // A cancelled or invalid file leaves the earlier reference trace as it was.
                 if (LoadTrace_I(m_aoXmlListOfSpectrumTraces3, ref strTraceBasename) == false)
                 {
                     return false;
