@@ -50,7 +50,8 @@ namespace ChartsNAN
 	/// <summary>
 	/// The channel levels over time, one line per channel, as their height above "no signal"
 	/// (the control's 0-100 signal strength scale); UpdateLineStyles greys out the channels not
-	/// selected (IsmBand.IsChannelIndexSelected).
+	/// selected (IsmBand.IsChannelIndexSelected) and keeps the colours as the chart's own, so
+	/// that the chart made anew at Start shows them again.
 	/// </summary>
 	public class ChannelTimecourse_WifiSurveyor : MyPego
 	{
@@ -81,10 +82,12 @@ namespace ChartsNAN
 		public void UpdateLineStyles()
 		{
 			bool[] abSelected = IsmBand.IsChannelIndexSelected;
+			SubsetColors = new System.Collections.ArrayList();
 			for (int c = 0; c < WifiChannels.Count; c++)
 			{
 				bool bSelected = abSelected != null && c < abSelected.Length && abSelected[c];
 				PeColor.SubsetColors[c] = bSelected ? s_aoChannelColors[c % s_aoChannelColors.Length] : Color.DimGray;
+				SubsetColors.Add(PeColor.SubsetColors[c]);
 			}
 		}
 	}

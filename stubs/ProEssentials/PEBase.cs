@@ -1,7 +1,9 @@
 // Stand-in for Gigasoft.ProEssentials (the ProEssentials chart controls Pego, Pesgo, Pe3do, Pepco,
 // Pepso and their common base PEBase). A plain renderer stand-in: the controls keep what is set on
-// them and paint their main title, subtitle and each subset of their Y data as a plain polyline. No axes,
-// grids, annotations, tables or 3-D; the only hot spots are the plotted points, under a left click.
+// them and paint their main title, subtitle and each subset of their Y data as a plain polyline,
+// with the graph annotations as marks with their text, the line annotations as lines and the
+// subset labels as a legend. No axes, grids, tables or 3-D; the only hot spots are the plotted
+// points, under a left click.
 // Written from the callers in this project.
 // The classes are partial: stubs/ProEssentials/ChartMembers.cs adds what the chart classes set.
 using System;
@@ -217,7 +219,9 @@ namespace Gigasoft.ProEssentials
         }
 
         /// <summary>
-        /// Paints the titles and each subset of the data as a polyline into the bounds.
+        /// Paints the titles and each subset of the data as a polyline into the bounds, then the
+        /// line annotations across the plot, each graph annotation as a small mark with its text,
+        /// and each subset's label in the subset's colour in the plot's top left corner.
         /// </summary>
         internal void RenderChart(Graphics g, Rectangle rcBounds)
         {
@@ -249,22 +253,60 @@ namespace Gigasoft.ProEssentials
             GetRange(out dMinX, out dMaxX, out dMinY, out dMaxY);
             Rectangle rcPlot = GetPlotArea(g, rcBounds);
 
+            Func<double, float> fPixelX = x => (float)(rcPlot.Left + (x - dMinX) / (dMaxX - dMinX) * rcPlot.Width);
+            Func<double, float> fPixelY = y => (float)(rcPlot.Bottom - (y - dMinY) / (dMaxY - dMinY) * rcPlot.Height);
+
             g.SmoothingMode = SmoothingMode.AntiAlias;
             PointF[] aPoints = new PointF[nPoints];
+            Color[] aoColors = new Color[nSubsets];
             for (int s = 0; s < nSubsets; s++)
             {
                 for (int p = 0; p < nPoints; p++)
                 {
-                    double x = GetX(s, p);
-                    double y = m_PeData.Y[s, p];
-                    aPoints[p] = new PointF((float)(rcPlot.Left + (x - dMinX) / (dMaxX - dMinX) * rcPlot.Width),
-                                            (float)(rcPlot.Bottom - (y - dMinY) / (dMaxY - dMinY) * rcPlot.Height));
+                    aPoints[p] = new PointF(fPixelX(GetX(s, p)), fPixelY(m_PeData.Y[s, p]));
                 }
                 Color color = aoDefaultColors[s % aoDefaultColors.Length];
                 OnPickSubsetColor(s, ref color);
+                aoColors[s] = color;
                 using (Pen pen = new Pen(color, 1.0f))
                 {
                     g.DrawLines(pen, aPoints);
+                }
+            }
+
+            using (Pen penLine = new Pen(ForeColor, 1.0f))
+            using (SolidBrush brText = new SolidBrush(ForeColor))
+            {
+                g.SetClip(rcPlot);
+                for (int i = 0; i < m_PeAnnotation.Line.XAxis.Count; i++)
+                {
+                    float x = fPixelX(m_PeAnnotation.Line.XAxis[i]);
+                    g.DrawLine(penLine, x, rcPlot.Top, x, rcPlot.Bottom);
+                }
+                for (int i = 0; i < m_PeAnnotation.Line.YAxis.Count; i++)
+                {
+                    float y = fPixelY(m_PeAnnotation.Line.YAxis[i]);
+                    g.DrawLine(penLine, rcPlot.Left, y, rcPlot.Right, y);
+                }
+                for (int i = 0; i < m_PeAnnotation.Graph.X.Count; i++)
+                {
+                    PointF pt = new PointF(fPixelX(m_PeAnnotation.Graph.X[i]), fPixelY(m_PeAnnotation.Graph.Y[i]));
+                    g.DrawRectangle(penLine, pt.X - 3, pt.Y - 3, 6, 6);
+                    g.DrawString(m_PeAnnotation.Graph.Text[i] ?? "", Font, brText, pt.X + 5, pt.Y - Font.Height - 2);
+                }
+                g.ResetClip();
+            }
+
+            float fLegendY = rcPlot.Top;
+            for (int s = 0; s < nSubsets; s++)
+            {
+                if (!String.IsNullOrEmpty(m_PeString.SubsetLabels[s]))
+                {
+                    using (SolidBrush brLabel = new SolidBrush(aoColors[s]))
+                    {
+                        g.DrawString(m_PeString.SubsetLabels[s], Font, brLabel, rcPlot.Left + 4, fLegendY);
+                    }
+                    fLegendY += Font.Height;
                 }
             }
         }

@@ -61,7 +61,7 @@ namespace SoldaDor.Tests
         }
 
         // The main pages and lower chart pages set the page flags the chart redraws read; on the
-        // Channel Timecourse page a channel box colours its line and greys the others.
+        // Channel Timecourse page a channel box colours its line and greys the others, also after Start.
         [Fact]
         public void PagesSetSelectedPagesAndChannelBoxesPickTimecourseLines()
         {
@@ -78,6 +78,11 @@ namespace SoldaDor.Tests
                 m_oProgram.OnUi(f => m_oProgram.Field<ComponentFactory.Krypton.Toolkit.KryptonCheckBox>("chkChanID_2").Checked = true);
                 Pego oTimecourse = m_oProgram.Field<ZensaVo.ctlChannelTimecourse_WifiSurveyor>("ctlChannelTimecourse").TheChart;
                 Assert.True(IsmBand.IsChannelIndexSelected[2]);
+                Assert.NotEqual(Color.DimGray, oTimecourse.PeColor.SubsetColors[2]);
+                Assert.Equal(Color.DimGray, oTimecourse.PeColor.SubsetColors[0]);
+                // Start makes the chart anew; the ticked channel keeps its colour.
+                m_oProgram.Call("btnStartScan_MouseUp", null, null);
+                m_oProgram.Call("btnStopScan_MouseUp", null, null);
                 Assert.NotEqual(Color.DimGray, oTimecourse.PeColor.SubsetColors[2]);
                 Assert.Equal(Color.DimGray, oTimecourse.PeColor.SubsetColors[0]);
             }
