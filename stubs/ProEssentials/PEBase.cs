@@ -101,20 +101,14 @@ namespace Gigasoft.ProEssentials
         {
             int nSubsets, nPoints;
             GetDataSize(out nSubsets, out nPoints);
-            double dMinX, dMaxX, dMinY, dMaxY;
-            GetRange(out dMinX, out dMaxX, out dMinY, out dMaxY);
-            Rectangle rcPlot;
-            using (Bitmap bmp = new Bitmap(1, 1))
-            using (Graphics g = Graphics.FromImage(bmp))
-            {
-                rcPlot = GetPlotArea(g, ClientRectangle);
-            }
+            Func<double, double> fPixelX, fPixelY;
+            GetPixelMapping(GetPlotArea(), out fPixelX, out fPixelY);
             for (int s = 0; s < nSubsets; s++)
             {
                 for (int p = 0; p < nPoints; p++)
                 {
-                    double x = rcPlot.Left + (GetX(s, p) - dMinX) / (dMaxX - dMinX) * rcPlot.Width;
-                    double y = rcPlot.Bottom - (m_PeData.Y[s, p] - dMinY) / (dMaxY - dMinY) * rcPlot.Height;
+                    double x = fPixelX(GetX(s, p));
+                    double y = fPixelY(m_PeData.Y[s, p]);
                     if (Math.Abs(x - iPixelX) <= c_iHotSpotPixels && Math.Abs(y - iPixelY) <= c_iHotSpotPixels)
                     {
                         return true;
@@ -209,13 +203,37 @@ namespace Gigasoft.ProEssentials
         private Rectangle GetPlotArea(Graphics g, Rectangle rcBounds)
         {
             int iTop = rcBounds.Top + c_iMargin;
-            if (!String.IsNullOrEmpty(GetTitles()))
+            string strTitles = GetTitles();
+            if (!String.IsNullOrEmpty(strTitles))
             {
-                iTop += (int)Math.Ceiling(g.MeasureString(GetTitles(), Font).Height) + c_iMargin;
+                iTop += (int)Math.Ceiling(g.MeasureString(strTitles, Font).Height) + c_iMargin;
             }
             return new Rectangle(rcBounds.Left + c_iMargin, iTop,
                                  Math.Max(1, rcBounds.Width - 2 * c_iMargin),
                                  Math.Max(1, rcBounds.Bottom - c_iMargin - iTop));
+        }
+
+        /// <summary>
+        /// The plot area of the control's own bounds, outside a paint.
+        /// </summary>
+        private Rectangle GetPlotArea()
+        {
+            using (Bitmap bmp = new Bitmap(1, 1))
+            using (Graphics g = Graphics.FromImage(bmp))
+            {
+                return GetPlotArea(g, ClientRectangle);
+            }
+        }
+
+        /// <summary>
+        /// The functions that place an X or a Y of the data range in the plot area, in pixels.
+        /// </summary>
+        private void GetPixelMapping(Rectangle rcPlot, out Func<double, double> fPixelX, out Func<double, double> fPixelY)
+        {
+            double dMinX, dMaxX, dMinY, dMaxY;
+            GetRange(out dMinX, out dMaxX, out dMinY, out dMaxY);
+            fPixelX = x => rcPlot.Left + (x - dMinX) / (dMaxX - dMinX) * rcPlot.Width;
+            fPixelY = y => rcPlot.Bottom - (y - dMinY) / (dMaxY - dMinY) * rcPlot.Height;
         }
 
         /// <summary>
@@ -231,14 +249,15 @@ namespace Gigasoft.ProEssentials
             {
                 g.FillRectangle(brBack, rcBounds);
             }
-            if (!String.IsNullOrEmpty(GetTitles()))
+            string strTitles = GetTitles();
+            if (!String.IsNullOrEmpty(strTitles))
             {
                 using (SolidBrush brText = new SolidBrush(ForeColor))
                 using (StringFormat sf = new StringFormat())
                 {
                     sf.Alignment = StringAlignment.Center;
                     RectangleF rcTitle = new RectangleF(rcBounds.Left, rcBounds.Top + c_iMargin, rcBounds.Width, rcBounds.Height);
-                    g.DrawString(GetTitles(), Font, brText, rcTitle, sf);
+                    g.DrawString(strTitles, Font, brText, rcTitle, sf);
                 }
             }
 
@@ -249,12 +268,9 @@ namespace Gigasoft.ProEssentials
                 return;
             }
 
-            double dMinX, dMaxX, dMinY, dMaxY;
-            GetRange(out dMinX, out dMaxX, out dMinY, out dMaxY);
             Rectangle rcPlot = GetPlotArea(g, rcBounds);
-
-            Func<double, float> fPixelX = x => (float)(rcPlot.Left + (x - dMinX) / (dMaxX - dMinX) * rcPlot.Width);
-            Func<double, float> fPixelY = y => (float)(rcPlot.Bottom - (y - dMinY) / (dMaxY - dMinY) * rcPlot.Height);
+            Func<double, double> fPixelX, fPixelY;
+            GetPixelMapping(rcPlot, out fPixelX, out fPixelY);
 
             g.SmoothingMode = SmoothingMode.AntiAlias;
             PointF[] aPoints = new PointF[nPoints];
@@ -263,7 +279,7 @@ namespace Gigasoft.ProEssentials
             {
                 for (int p = 0; p < nPoints; p++)
                 {
-                    aPoints[p] = new PointF(fPixelX(GetX(s, p)), fPixelY(m_PeData.Y[s, p]));
+                    aPoints[p] = new PointF((float)fPixelX(GetX(s, p)), (float)fPixelY(m_PeData.Y[s, p]));
                 }
                 Color color = aoDefaultColors[s % aoDefaultColors.Length];
                 OnPickSubsetColor(s, ref color);
@@ -280,17 +296,17 @@ namespace Gigasoft.ProEssentials
                 g.SetClip(rcPlot);
                 for (int i = 0; i < m_PeAnnotation.Line.XAxis.Count; i++)
                 {
-                    float x = fPixelX(m_PeAnnotation.Line.XAxis[i]);
+                    float x = (float)fPixelX(m_PeAnnotation.Line.XAxis[i]);
                     g.DrawLine(penLine, x, rcPlot.Top, x, rcPlot.Bottom);
                 }
                 for (int i = 0; i < m_PeAnnotation.Line.YAxis.Count; i++)
                 {
-                    float y = fPixelY(m_PeAnnotation.Line.YAxis[i]);
+                    float y = (float)fPixelY(m_PeAnnotation.Line.YAxis[i]);
                     g.DrawLine(penLine, rcPlot.Left, y, rcPlot.Right, y);
                 }
                 for (int i = 0; i < m_PeAnnotation.Graph.X.Count; i++)
                 {
-                    PointF pt = new PointF(fPixelX(m_PeAnnotation.Graph.X[i]), fPixelY(m_PeAnnotation.Graph.Y[i]));
+                    PointF pt = new PointF((float)fPixelX(m_PeAnnotation.Graph.X[i]), (float)fPixelY(m_PeAnnotation.Graph.Y[i]));
                     g.DrawRectangle(penLine, pt.X - 3, pt.Y - 3, 6, 6);
                     g.DrawString(m_PeAnnotation.Graph.Text[i] ?? "", Font, brText, pt.X + 5, pt.Y - Font.Height - 2);
                 }
@@ -318,12 +334,7 @@ namespace Gigasoft.ProEssentials
         {
             double dMinX, dMaxX, dMinY, dMaxY;
             GetRange(out dMinX, out dMaxX, out dMinY, out dMaxY);
-            Rectangle rcPlot;
-            using (Bitmap bmp = new Bitmap(1, 1))
-            using (Graphics g = Graphics.FromImage(bmp))
-            {
-                rcPlot = GetPlotArea(g, ClientRectangle);
-            }
+            Rectangle rcPlot = GetPlotArea();
             dX = dMinX + (double)(iPixelX - rcPlot.Left) / rcPlot.Width * (dMaxX - dMinX);
             dY = dMinY + (double)(rcPlot.Bottom - iPixelY) / rcPlot.Height * (dMaxY - dMinY);
         }
