@@ -10,6 +10,7 @@
 #include <stdio.h>
 #include <stdlib.h>
 #include <string.h>
+#include "sysfs.h"
 
 #define ERROR_SUCCESS           0
 #define ERROR_INVALID_PARAMETER 87
@@ -54,28 +55,7 @@ typedef struct
 
 static int read_sys(const char *pcName, const char *pcFile, char *pcOut, size_t nOut)
 {
-    char acPath[512];
-    FILE *pFile;
-    size_t nLen;
-
-    snprintf(acPath, sizeof(acPath), "/sys/class/net/%s/%s", pcName, pcFile);
-    pcOut[0] = '\0';
-    pFile = fopen(acPath, "r");
-    if (pFile == NULL)
-    {
-        return 0;
-    }
-    if (fgets(pcOut, (int)nOut, pFile) == NULL)
-    {
-        pcOut[0] = '\0';
-    }
-    fclose(pFile);
-    nLen = strlen(pcOut);
-    while (nLen > 0 && (pcOut[nLen - 1] == '\n' || pcOut[nLen - 1] == '\r'))
-    {
-        pcOut[--nLen] = '\0';
-    }
-    return 1;
+    return read_sysfs_line("/sys/class/net", pcName, pcFile, pcOut, nOut);
 }
 
 static int list_host_adapters(HostAdapter *aoAdapters)

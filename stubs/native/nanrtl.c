@@ -12,6 +12,7 @@
 #include <stdio.h>
 #include <stdlib.h>
 #include <string.h>
+#include "sysfs.h"
 
 #define NANRTL_STRING_SIZE 256
 
@@ -28,28 +29,7 @@ static uint32_t s_uiErrorCode = 0;
 
 static int read_usb_attr(const char *pcDevice, const char *pcAttr, char *pcOut, size_t nOut)
 {
-    char acPath[512];
-    FILE *pFile;
-    size_t nLen;
-
-    snprintf(acPath, sizeof(acPath), "/sys/bus/usb/devices/%s/%s", pcDevice, pcAttr);
-    pcOut[0] = '\0';
-    pFile = fopen(acPath, "r");
-    if (pFile == NULL)
-    {
-        return 0;
-    }
-    if (fgets(pcOut, (int)nOut, pFile) == NULL)
-    {
-        pcOut[0] = '\0';
-    }
-    fclose(pFile);
-    nLen = strlen(pcOut);
-    while (nLen > 0 && (pcOut[nLen - 1] == '\n' || pcOut[nLen - 1] == '\r'))
-    {
-        pcOut[--nLen] = '\0';
-    }
-    return 1;
+    return read_sysfs_line("/sys/bus/usb/devices", pcDevice, pcAttr, pcOut, nOut);
 }
 
 /* Counts the RTL2832U dongles on the USB bus; the first one's sysfs name goes to pcFirst. */
