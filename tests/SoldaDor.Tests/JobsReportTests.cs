@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using CalvaTro;
 using PdfSharp.Pdf;
@@ -24,11 +23,6 @@ namespace SoldaDor.Tests
             m_oProgram = oProgram;
         }
 
-        private static object Get(object o, Type t, string strField)
-        {
-            return t.GetField(strField, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
-        }
-
         [Fact]
         public void ReportOfPausedDemoScanIsPdfWithOneChartPagePerChart()
         {
@@ -42,18 +36,7 @@ namespace SoldaDor.Tests
                 m_oProgram.Call("btnFile_DropDownOpening", null, EventArgs.Empty);
                 Assert.True(m_oProgram.OnUi(f => btnCreateReport.Enabled));
 
-                // Mono's save dialog: its file name box is filled and Save clicked.
-                m_oProgram.Answer = oForm =>
-                {
-                    if (oForm.GetType().FullName != "System.Windows.Forms.CommonDialog+DialogForm")
-                    {
-                        return false;
-                    }
-                    object oDialog = Get(oForm, oForm.GetType(), "owner");
-                    ((ComboBox)Get(oDialog, typeof(FileDialog), "fileNameComboBox")).Text = strPdf;
-                    ((Button)Get(oDialog, typeof(FileDialog), "openSaveButton")).PerformClick();
-                    return true;
-                };
+                m_oProgram.Answer = oForm => RunningProgram.AnswerFileDialog(oForm, () => strPdf);
                 m_oProgram.Call("btnCreateReport_Click", null, EventArgs.Empty);
             }
             finally

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using CalvaTro;
 using DevicesNAN;
@@ -36,12 +35,8 @@ namespace SoldaDor.Tests
                 {
                     return true;
                 }
-                if (oForm.GetType().FullName == "System.Windows.Forms.CommonDialog+DialogForm")
+                if (RunningProgram.AnswerFileDialog(oForm, m_astrFiles.Dequeue))
                 {
-                    object oDialog = Get(oForm, typeof(Form).Assembly.GetType("System.Windows.Forms.CommonDialog+DialogForm"), "owner");
-                    string strFile = m_astrFiles.Dequeue();
-                    ((ComboBox)Get(oDialog, typeof(FileDialog), "fileNameComboBox")).Text = strFile ?? "";
-                    ((Button)Get(oDialog, typeof(FileDialog), strFile == null ? "cancelButton" : "openSaveButton")).PerformClick();
                     return true;
                 }
                 Action fClicks = fSteps(oForm);
@@ -54,11 +49,6 @@ namespace SoldaDor.Tests
                 oForm.BeginInvoke(fClicks);
                 return true;
             };
-        }
-
-        private static object Get(object o, Type t, string strField)
-        {
-            return t.GetField(strField, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
         }
 
         private static T Find<T>(Form oForm, string strName) where T : Control

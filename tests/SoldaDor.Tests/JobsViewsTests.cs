@@ -163,11 +163,9 @@ namespace SoldaDor.Tests
                     {
                         oForm.Controls.OfType<Button>().Single(b => b.Text.Contains("Yes")).PerformClick();
                     }
-                    else if (oForm.GetType().FullName == "System.Windows.Forms.CommonDialog+DialogForm")
+                    else
                     {
-                        object oDialog = typeof(Form).Assembly.GetType("System.Windows.Forms.CommonDialog+DialogForm").GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(oForm);
-                        ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(oDialog)).Text = strCsv;
-                        ((Button)typeof(FileDialog).GetField("openSaveButton", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(oDialog)).PerformClick();
+                        RunningProgram.AnswerFileDialog(oForm, () => strCsv);
                     }
                     return oForm.Modal;
                 };

@@ -106,6 +106,22 @@ namespace SoldaDor.Tests
             OnUi(f => typeof(frmMain).GetMethod(strMethod, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static | BindingFlags.FlattenHierarchy).Invoke(f, aoArgs));
         }
 
+        // Mono's open/save dialog: its file name box gets fFile() and Open/Save is clicked (Cancel
+        // for null). False, with fFile not called, when oForm is no file dialog.
+        public static bool AnswerFileDialog(Form oForm, Func<string> fFile)
+        {
+            if (oForm.GetType().FullName != "System.Windows.Forms.CommonDialog+DialogForm")
+            {
+                return false;
+            }
+            BindingFlags eFlags = BindingFlags.NonPublic | BindingFlags.Instance;
+            object oDialog = oForm.GetType().GetField("owner", eFlags).GetValue(oForm);
+            string strFile = fFile();
+            ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", eFlags).GetValue(oDialog)).Text = strFile ?? "";
+            ((Button)typeof(FileDialog).GetField(strFile == null ? "cancelButton" : "openSaveButton", eFlags).GetValue(oDialog)).PerformClick();
+            return true;
+        }
+
         public static bool WaitFor(Func<bool> fCondition, int iSeconds)
         {
             DateTime dtEnd = DateTime.Now.AddSeconds(iSeconds);
