@@ -528,7 +528,11 @@ namespace SoldaDor
 
             // Logging is initialised after the RBW reset, so it picks up the default StepSizeHZ
             // rather than the user's manual one.
-            TraceLogging.Init((long)DataGlobals.SpectrumTrace_StartFrequency, (long)DataGlobals.SpectrumTrace_EndFrequency, (int)IpcDevices.StepSizeHZ, TraceLogging.NBucketsPerScan);
+            // A cancelled save dialog aborts the start, as the No answer above does.
+            if (!TraceLogging.Init((long)DataGlobals.SpectrumTrace_StartFrequency, (long)DataGlobals.SpectrumTrace_EndFrequency, (int)IpcDevices.StepSizeHZ, TraceLogging.NBucketsPerScan))
+            {
+                return;
+            }
             // Now start the scan
             btnStartScan_MouseUp(sender, e);
         }

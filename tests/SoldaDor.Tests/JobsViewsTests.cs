@@ -152,6 +152,8 @@ namespace SoldaDor.Tests
         public void LoggingStartWritesCsvRowPerSweepUntilStop()
         {
             string strCsv = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".csv");
+            string strChosen = strCsv;
+            int iLines;
             try
             {
                 m_oProgram.OnUi(f => m_oProgram.Field<RadioButton>("rdoRbw500000Hz").PerformClick());
@@ -165,7 +167,7 @@ namespace SoldaDor.Tests
                     }
                     else
                     {
-                        RunningProgram.AnswerFileDialog(oForm, () => strCsv);
+                        RunningProgram.AnswerFileDialog(oForm, () => strChosen);
                     }
                     return oForm.Modal;
                 };
@@ -174,13 +176,26 @@ namespace SoldaDor.Tests
                 Assert.True(IpcDevices.UseAutoStepSize);
                 Assert.True(RunningProgram.WaitFor(() => File.Exists(strCsv) && File.ReadAllLines(strCsv).Count(l => l.Contains(":")) >= 2, 60));
                 m_oProgram.Call("btnStopScan4_MouseUp", null, null);
+
+                // Start again and cancel the save dialog: no scan runs and the earlier log gains no row.
+                System.Threading.Thread.Sleep(1000);
+                iLines = File.ReadAllLines(strCsv).Length;
+                strChosen = null;
+                m_oProgram.Call("btnStartScan4_MouseUp", null, null);
+                System.Threading.Thread.Sleep(3000);
+                Assert.False(IpcDevices.IsDaqActivated);
             }
             finally
             {
+                if (IpcDevices.IsDaqActivated)
+                {
+                    m_oProgram.Call("btnStopScan4_MouseUp", null, null);
+                }
                 m_oProgram.Answer = null;
                 SelectPage("navMain", "pageSpectrumAnalysis");
             }
 
+            Assert.Equal(iLines, File.ReadAllLines(strCsv).Length);
             string[][] aastrRows = File.ReadAllLines(strCsv).Where(l => l.Trim() != "").Select(l => l.Split(',')).ToArray();
             File.Delete(strCsv);
             Assert.Equal(TraceLogging.NBucketsPerScan + 2, aastrRows[0].Length);
