@@ -296,6 +296,7 @@ namespace SoldaDor
                             ((BasicTracesRFX)OurCharts.GetFullSpectrum.TheChart).CrossThreadMethod_UpdateVerticalTraceLine(iPercent);
                             break;
                         case DeviceType.DR4030X2:
+                        case DeviceType.DR4035X2:
                             break;
                         default:
                             Trace.Assert(false);
