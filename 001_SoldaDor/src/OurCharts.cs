@@ -1455,7 +1455,7 @@ namespace SoldaDor
 				{
 					for ( int i = 0; i < NBandCharts; i++ )
 					{
-						GetBandCharts[ i ].SaveToFile( PngFilenameBarCharts[ i ] );
+						GetBandCharts[ i ].SaveToFile( PngFilenameBandCharts[ i ] );
 					}
 					return;
 				}
