@@ -568,12 +568,12 @@ namespace SoldaDor
                                 // here and the stored-value branch is taken instead.
                                 if( ( prof.m_strStepSizeHZ.Contains( "-1" ) ) && 6 != DeviceProps.OurRfeCommunicator.GetActiveModel() ) // use "NATIVE":
                                 {
-                                    i = 4; // item '0' was the "NATIVE" entry
+                                    i = 0; // item '0' was the "NATIVE" entry
                                     if( null != AppMainForm.m_MainForm.cboUserSelectedRBW_copy )
                                     {
                                         AppMainForm.m_MainForm.cboUserSelectedRBW_copy.SelectedIndex = i;
                                     }
-                                    IpcDevices.StepSizeHZ = IpcDevices.AvailableStepSizes_Hz[i];
+                                    IpcDevices.StepSizeHZ = IpcDevices.GetDefaultStepSizeHZ();
                                 }
                                 else // use value stored in file:
                                 {
@@ -805,7 +805,7 @@ namespace SoldaDor
             {
                 DataGlobals.DbgView_PrintFileAndLineNumber( "" );
                 DataGlobals.DbgView_Exception( expn.Message.ToString() );
-                return true;
+                return false;
             }
             finally
             {
