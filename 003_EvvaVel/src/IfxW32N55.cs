@@ -676,6 +676,7 @@ namespace EvvaVel {
                         DebugLogger.WriteToLogEx(ThisAssembly.ModuleName, "    Supported Rates:  Mbps");
                     } else {
                        // Other protocol or other OS...can't get the rates
+                       adapobj.CloseAdapter();
                        continue;
                     }
                 }
