@@ -44,9 +44,10 @@ namespace EvvaVel
                 Trace.Assert(false);
                 return;
             }
-            // This counter is decremented only in OnFinished. An instance holds it until its
-            // DoWorkCore runs to the end.
+            // This counter is decremented in OnFinished, or when nothing gets sent.
+            // An instance holds it until its DoWorkCore runs to the end.
             s_iInstanceCounter++;
+            m_bHoldsCounter = true;
 
             ServerName = ".";
             PipeName = strPipeName;
@@ -103,6 +104,7 @@ namespace EvvaVel
             {
                 CalvaTro.DataGlobals.DbgView_PrintFileAndLineNumber("");
                 CalvaTro.DataGlobals.DbgView_Exception(excep.Message.ToString());
+                ReleaseInstanceCounter();
             }
         }
 
@@ -125,13 +127,14 @@ namespace EvvaVel
         private void DoWorkCore()
         {
             // If a command is still in progress, the call returns at once. Nothing is sent,
-            // Finished is not raised, and the instance counter is not released.
+            // Finished is not raised, and the instance counter is released.
             if (s_bHasFinishedPreviousCommand)
             {	// time to further process commands, the next step is to allow the parent Connect'd pipe to read
                 s_bHasFinishedPreviousCommand = false;
             }
             else
             {	// previous command has not finished yet
+                ReleaseInstanceCounter();
                 return;
             }
             NamedPipeClientStream pipeClient = null;
@@ -194,23 +197,32 @@ namespace EvvaVel
         }
 
         /// <summary>
-        /// Finished is raised before the instance counter is decremented. Handlers therefore run
-        /// while this client still counts as active.
+        /// The instance counter is decremented before Finished is raised. Handlers therefore run
+        /// after this client has stopped counting as active.
         /// </summary>
         protected virtual void OnFinished()
         {
+            // Now that we've completed the communication with the server (eg called OnFinished()), 
+            // decrement the counter that indicates if there is a MyPipeClient instance that is currently
+            // running.
+            //
+            ReleaseInstanceCounter();
+
             if (Finished != null)
             {
                 // Raise/send an event signal.
                 //
                 Finished(this, null);   // Finished(eventSenderObject, eventArgs);
             }
+        }
 
-            // Now that we've completed the communication with the server (eg called OnFinished()), 
-            // decrement the counter that indicates if there is a MyPipeClient instance that is currently
-            // running.
-            //
-            s_iInstanceCounter--;
+        private void ReleaseInstanceCounter()
+        {
+            if (m_bHoldsCounter)
+            {
+                m_bHoldsCounter = false;
+                s_iInstanceCounter--;
+            }
         }
 
 
@@ -259,6 +271,7 @@ namespace EvvaVel
         //
         private byte[] m_PipeData;
         private int m_LengthPipeData;
+        private bool m_bHoldsCounter;
         protected object m_objResponse;
         /// <summary>
         /// Caps a single read at 1024 bytes. A longer message is read in several passes.
