@@ -32,11 +32,11 @@ namespace EvvaVel {
 		// Win32 imports
 		//---------------------------------------------------------------------------
 		[DllImport ("kernel32.dll", CharSet=CharSet.Ansi, SetLastError=true)]
-		public static extern int GetModuleHandleA(string lpModuleName);
+		public static extern IntPtr GetModuleHandleA(string lpModuleName);
 		[DllImport ("kernel32.dll", CharSet=CharSet.Ansi, SetLastError=true)]
-		public static extern int LoadLibraryA(string lpLibFileName);
+		public static extern IntPtr LoadLibraryA(string lpLibFileName);
 		[DllImport ("kernel32.dll", CharSet=CharSet.Ansi, SetLastError=true)]
-		public static extern int FreeLibrary(int hLibModule);
+		public static extern int FreeLibrary(IntPtr hLibModule);
 		[DllImport ("kernel32.dll", SetLastError = true)]
 		public static extern uint GetModuleFileName(
 			[In] IntPtr hModule,
@@ -46,7 +46,7 @@ namespace EvvaVel {
 		//---------------------------------------------------------------------------
 		// Module vars
 		//---------------------------------------------------------------------------
-		private static int hLib;
+		private static IntPtr hLib;
 
 		//---------------------------------------------------------------------------
 		// PreloadTest() - NOTE: This should be called only with .dll extension dlls
@@ -68,7 +68,7 @@ namespace EvvaVel {
 			hLib = GetModuleHandleA(sModuleName);
 			// GetModuleHandleA appends ".dll" to a name without an extension, so a module that is
 			// already loaded passes without touching the disk.
-			if( hLib == 0 ) {
+			if( hLib == IntPtr.Zero ) {
 				// Try loading it from the local folder
 				string sExecutableDirectory = Path.GetDirectoryName(Application.ExecutablePath);
 				sExecutableDirectory = sExecutableDirectory + "\\" + sModuleName + ".dll";
@@ -76,7 +76,7 @@ namespace EvvaVel {
 					// Loaded by full path so that only the copy in the program folder is tested.
 					// It is freed right away, so a success leaves the load count as it was.
 					hLib = LoadLibraryA(sExecutableDirectory);
-					if( hLib != 0 ) {
+					if( hLib != IntPtr.Zero ) {
 						bSucceeded = true;
 						FreeLibrary(hLib);
 					}
@@ -104,7 +104,7 @@ namespace EvvaVel {
 				return (false);
 			}
 
-			hLib = (IntPtr)GetModuleHandleA(sModuleName);
+			hLib = GetModuleHandleA(sModuleName);
 			if( (IntPtr)0 == hLib ) {
 				strInvalidPath = "";
 				return (false);

@@ -12,9 +12,9 @@ namespace CalvaTro
     public sealed class LoadModules
     {
         [DllImport("kernel32.dll", CharSet = CharSet.Ansi, SetLastError = true)]
-        private static extern int LoadLibraryA(string lpLibFileName);
+        private static extern IntPtr LoadLibraryA(string lpLibFileName);
         [DllImport("kernel32.dll", CharSet = CharSet.Ansi, SetLastError = true)]
-        private static extern int FreeLibrary(int hLibModule);
+        private static extern int FreeLibrary(IntPtr hLibModule);
 
         private static volatile LoadModules _Instance = null;
         private static object syncRoot = new Object();
@@ -47,8 +47,8 @@ namespace CalvaTro
         {
             try
             {
-                int hLib = LoadLibraryA(strDllName);
-                if (hLib == 0)
+                IntPtr hLib = LoadLibraryA(strDllName);
+                if (hLib == IntPtr.Zero)
                 {
                     DebugLogger.Update("LoadModules: cannot load " + strDllName);
                     return false;

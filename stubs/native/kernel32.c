@@ -541,19 +541,19 @@ static int host_module_handle(const char *pcName)
     return 0;
 }
 
-int GetModuleHandleA(const char *pcModuleName)
+intptr_t GetModuleHandleA(const char *pcModuleName)
 {
     return host_module_handle(pcModuleName);
 }
 
-int LoadLibraryA(const char *pcLibFileName)
+intptr_t LoadLibraryA(const char *pcLibFileName)
 {
     return host_module_handle(pcLibFileName);
 }
 
-int FreeLibrary(int hLibModule)
+int FreeLibrary(intptr_t hLibModule)
 {
-    int iIndex = hLibModule >> 16;
+    intptr_t iIndex = hLibModule >> 16;
     return (hLibModule != 0 && (hLibModule & 0xFFFF) == 0 && iIndex >= 1 && iIndex <= HOST_MODULE_COUNT) ? 1 : 0;
 }
 
@@ -569,7 +569,7 @@ uint32_t GetModuleFileName(intptr_t hModule, char *pcFilename, uint32_t nSize)
         nLen = readlink("/proc/self/exe", acPath, sizeof(acPath) - 1);
         acPath[nLen > 0 ? nLen : 0] = '\0';
     }
-    else if (FreeLibrary((int)hModule) && dladdr((void *)&GetModuleFileName, &oInfo) && oInfo.dli_fname != NULL)
+    else if (FreeLibrary(hModule) && dladdr((void *)&GetModuleFileName, &oInfo) && oInfo.dli_fname != NULL)
     {
         snprintf(acPath, sizeof(acPath), "%s", oInfo.dli_fname);
     }
