@@ -110,6 +110,11 @@ namespace CalvaTro.Charts
                 //Dummy refresh
                 Update(0, i);
             }
+            //Discard the dummy rows so statistics start from real data only
+            CircQDataHistory.Reset();
+            m_iTotalSamples = 0;
+            Counter_Update = 0;
+            m_ElapsedTime = System.DateTime.Now - m_StartTime;
         }
 
         public Int32 TotalSamples { get { return m_iTotalSamples; } }
