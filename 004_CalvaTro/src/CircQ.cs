@@ -12,7 +12,14 @@ namespace CalvaTro
         public int MaxSamples
         {
             get { return m_iMaxSamples; }
-            set { m_iMaxSamples = value; }
+            set
+            {
+                m_iMaxSamples = value;
+                m_aoSamples = new Object[m_iMaxSamples];
+                m_aoShadow = new Object[m_iMaxSamples];
+                m_aoSamples_In_Order = new object[m_iMaxSamples];
+                Reset();
+            }
         }
 
         public const int MAX_SWEEPS = 1000;
@@ -107,6 +114,10 @@ namespace CalvaTro
             int iCount = GetCount();
             for (int ii = 0; ii < iCount; ii++)
             {
+                if (((float[])m_aoShadow[ii]).Length != ((float[])m_aoSamples[ii]).Length)
+                {
+                    m_aoShadow[ii] = new float[((float[])m_aoSamples[ii]).Length];
+                }
                 ((float[])m_aoSamples[ii]).CopyTo((float[])m_aoShadow[ii],0);
             }
             return m_aoShadow;
@@ -142,9 +153,9 @@ namespace CalvaTro
                 // Now Lets Copy this to the shadow array
                 for (int ii = 0; ii < iCount; ii++)
                 {
-                    // A wider sweep can land at a shadow index that was sized for a narrower one,
-                    // so the shadow slot is grown before copying into it.
-                    if( ((float[])m_aoShadow[ii]).Length < ((float[])m_aoSamples_In_Order[ii]).Length)
+                    // A sweep can land at a shadow index that was sized for one of another length,
+                    // so the shadow slot is resized to match before copying into it.
+                    if( ((float[])m_aoShadow[ii]).Length != ((float[])m_aoSamples_In_Order[ii]).Length)
                     {
                         m_aoShadow[ii] = new float[((float[])m_aoSamples_In_Order[ii]).Length];
                     }
