@@ -13,6 +13,8 @@ namespace CalvaTro
 
         private static DateTime m_StartTime = System.DateTime.Now;
 
+        private static readonly object m_LogLock = new object();
+
         public static string GetBaseLogFileName()
         {
             // The base name is filled in as a side effect of building the full path, so it stays
@@ -140,9 +142,9 @@ namespace CalvaTro
 
             try
             {
-                // Each call builds a new path string, so this lock is taken on a separate object
-                // every time and does not serialize concurrent writers.
-                System.Threading.Monitor.Enter(LogPath);
+                // Every call takes the same shared lock object, so concurrent writers are
+                // serialized.
+                System.Threading.Monitor.Enter(m_LogLock);
                 if (System.IO.File.Exists(LogPath) == false)
                 {
                     Log = new FileStream(LogPath, FileMode.Create);
@@ -161,7 +163,7 @@ namespace CalvaTro
             finally
             {
                 // If Enter throws before the lock is taken, this Exit throws in its turn.
-                System.Threading.Monitor.Exit(LogPath);
+                System.Threading.Monitor.Exit(m_LogLock);
                 if (Log != null)
                 {
                     Log.Dispose();
