@@ -24,8 +24,8 @@ namespace CalvaTro
         static object syncRoot = new Object();
 
         /// <summary>
-        /// Filled once by the constructor; the getters below read them without touching Instance,
-        /// so Instance must have been created before any of them is used.
+        /// Filled once by the constructor; each getter below reads Instance first, AssemblyTitle
+        /// only while they are still null, since the constructor itself calls it.
         /// </summary>
         private static object[] s_oTitleAttributes = null;
         private static object[] s_oDescriptionAttributes = null;
@@ -153,6 +153,7 @@ namespace CalvaTro
         {
             get
             {
+                if (s_oTitleAttributes == null) { ThisAssembly oAssembly = ThisAssembly.Instance; }
                 // Get the Title property.
                 if (s_oTitleAttributes.Length > 0)
                 {
@@ -175,6 +176,7 @@ namespace CalvaTro
         {
             get
             {
+                ThisAssembly oAssembly = ThisAssembly.Instance;
                 return s_ThisVersion.ToString();
             }
         }
@@ -183,6 +185,7 @@ namespace CalvaTro
         {
             get
             {
+                ThisAssembly oAssembly = ThisAssembly.Instance;
                 // Get the Description property.
                 return ((s_oDescriptionAttributes.Length == 0) ?
                     "" : ((System.Reflection.AssemblyDescriptionAttribute)s_oDescriptionAttributes[0]).Description);
@@ -193,6 +196,7 @@ namespace CalvaTro
         {
             get
             {
+                ThisAssembly oAssembly = ThisAssembly.Instance;
                 // Get the Product property.
                 return ((s_oProductAttributes.Length == 0) ?
                     "" : ((System.Reflection.AssemblyProductAttribute)s_oProductAttributes[0]).Product);
@@ -203,6 +207,7 @@ namespace CalvaTro
         {
             get
             {
+                ThisAssembly oAssembly = ThisAssembly.Instance;
                 // Get the Copyright property.
                 return ((s_oCopyrightAttributes.Length == 0) ?
                     "" : ((System.Reflection.AssemblyCopyrightAttribute)s_oCopyrightAttributes[0]).Copyright);
@@ -213,6 +218,7 @@ namespace CalvaTro
         {
             get
             {
+                ThisAssembly oAssembly = ThisAssembly.Instance;
                 // Get the Company property.
                 return ((s_oCompanyAttributes.Length == 0) ?
                     "" : ((System.Reflection.AssemblyCompanyAttribute)s_oCompanyAttributes[0]).Company);
