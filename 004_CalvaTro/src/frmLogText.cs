@@ -81,11 +81,11 @@ namespace CalvaTro
         //-------------------------------------------
         public static void CloseForm()
         {
-            if (frmLogText.Instance != null)
+            if (frmLogText._instance != null)
             {
                 // The handler ignores its arguments, so it is called directly with nulls to run
                 // the same untick, hide and dispose steps as a user close.
-                frmLogText.Instance.frmLogText_FormClosed(null, null);
+                frmLogText._instance.frmLogText_FormClosed(null, null);
             }
         }
 
@@ -107,17 +107,14 @@ namespace CalvaTro
 
             this.Hide();
 
-            if (frmLogText.Instance == null)
-            {
-                return;
-            }
-
-            frmLogText.Instance.Hide();
-            frmLogText.Instance.Update();
-            frmLogText.Instance.Dispose();
+            this.Update();
+            this.Dispose();
             // Dropping the reference makes the next Instance read build a new form instead of
             // reusing the disposed one.
-            frmLogText._instance = null;
+            if (frmLogText._instance == this)
+            {
+                frmLogText._instance = null;
+            }
 		}
 		
 
@@ -337,9 +334,12 @@ namespace CalvaTro
         //---------------------------------------
         public static void CrossThreadMethod_LogTextShow()
         {
-            // Clearing the field first makes Instance build a new form on every call, which also
+            // A disposed form is dropped first so Instance builds a new one, which also
             // rebinds LogTextBox to that form's text box.
-            frmLogText._instance = null;
+            if (frmLogText._instance != null && frmLogText._instance.IsDisposed)
+            {
+                frmLogText._instance = null;
+            }
             frmLogText form = frmLogText.Instance;
 
             if (form.InvokeRequired == true)
