@@ -81,9 +81,9 @@ namespace DevicesNAN
             // Ensure buffer is not empty
             if (DeviceProps.OurRfeCommunicator.SweepData.Count < 1)
             {
-                // An empty sweep buffer counts as success, so the retry loop stops at the first
-                // check that finds no sweep yet.
-                return true;
+                // An empty sweep buffer means no sweep has arrived yet, so the check fails and the
+                // retry loop keeps waiting.
+                return false;
             }
 
             // Retrieve data for last available sweep data
