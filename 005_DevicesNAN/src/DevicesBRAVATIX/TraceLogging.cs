@@ -316,8 +316,8 @@ namespace DevicesNAN
                         int iActualCont_2 = CalvaTro.Helpers.SmartCondense(DeviceProps.FULL_AccumulatedCurrs_dBm, (int)DataGlobals.NBucketsThisTrace, ref aiAvgCntr_2, RFXContourMap.RFX_HEATMAP_NCOLS);
                         if (iActualCont_2 < RFXContourMap.RFX_HEATMAP_NCOLS)
                         {
-                            // This early return leaves IsInUse set to true, so every later Append
-                            // and Init returns false.
+                            // IsInUse is cleared before this early return.
+                            TraceLogging.IsInUse = false;
                             return false;
                         }
 
@@ -337,8 +337,9 @@ namespace DevicesNAN
                         break;
 
                     default: // NO OP:
-                        // For other device types nothing is written, and IsInUse likewise stays
-                        // true after this return.
+                        // For other device types nothing is written, and IsInUse is cleared
+                        // before this return.
+                        TraceLogging.IsInUse = false;
                         return false;
                 }
 
