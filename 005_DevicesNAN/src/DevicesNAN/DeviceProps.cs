@@ -303,8 +303,8 @@ namespace DevicesNAN
                 i64RoundedFrequency = Statistics.RoundOff(s_ai64FrequencyValuesHZ[k], iInterval);
                 if (k != 0)
                 {
-                    // A bucket is written only when the rounded frequency changes, so the last
-                    // bucket is never written and is not counted in the return value.
+                    // A bucket is written when the rounded frequency changes; the last bucket is
+                    // written after the loop.
                     if (i64RoundedFrequency != i64PreviousRoundedFrequency)
                     {
                         //Save previous
@@ -319,6 +319,13 @@ namespace DevicesNAN
                 if (s_aiAmplitudeValues_dBm[k] > iMaxDbm)
                     iMaxDbm = s_aiAmplitudeValues_dBm[k];
                 i64PreviousRoundedFrequency = i64RoundedFrequency;
+            }
+
+            if (iNBuckets > 0)
+            {
+                s_ai64RoundedFrequencyValuesHZ[iRoundedBuckets] = i64PreviousRoundedFrequency;
+                s_aiRoundedAmplitudeValues_dBm[iRoundedBuckets] = iMaxDbm;
+                iRoundedBuckets++;
             }
 
             return iRoundedBuckets;
