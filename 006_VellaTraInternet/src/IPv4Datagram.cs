@@ -214,7 +214,7 @@ namespace VellaTra.Internet
 		{
 			get
 			{
-				if (this.Offset != 0 )
+				if (this.Offset != 0 || this.MoreFragments)
 					return (true);
 				else
 					return (false);
@@ -298,7 +298,7 @@ namespace VellaTra.Internet
 			uint sum = header.ip_sum;
 
 			// compensate for value
-			sum += (ushort)IPAddress.HostToNetworkOrder((Int16) temp);
+			sum += temp;
 
 			// add the 16 bit numbers
 			sum = (sum & 0xFFFF) + (sum >> 16);
