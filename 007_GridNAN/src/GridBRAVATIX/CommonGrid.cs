@@ -302,6 +302,7 @@ namespace GridNAN
 			grid.CellClick += new DataGridViewCellEventHandler(kryptonDataGridView1_CellClick);
 			grid.RowHeaderMouseClick += new DataGridViewCellMouseEventHandler(kryptonDataGridView1_RowHeaderMouseClick);
 			grid.ColumnSortModeChanged += new DataGridViewColumnEventHandler(kryptonDataGridView1_ColumnSortModeChanged);
+			grid.CellMouseUp -= new DataGridViewCellMouseEventHandler(kryptonDataGridView1_CellMouseUp);
 			grid.CellMouseUp += new DataGridViewCellMouseEventHandler(kryptonDataGridView1_CellMouseUp);
 
 			// These are specialty grids, if someone wants to override them they can, but they also need
