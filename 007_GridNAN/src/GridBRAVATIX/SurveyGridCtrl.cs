@@ -97,8 +97,8 @@ namespace GridNAN
 
             foreach (DataGridViewRow row in ourDataView.Rows)
             {
-                // A null BSSID in the first row is taken as an empty grid.
-                if (ourDataView.Rows[0].Cells["BSSID (MAC)"].Value == null)
+                // A row with a null BSSID ends the search.
+                if (row.Cells["BSSID (MAC)"].Value == null)
                 {
                     return false;
                 }
@@ -247,7 +247,7 @@ namespace GridNAN
                 return false;
             }
 
-            if (ourDataView.Rows[index].Cells[10].Value.ToString().Equals("NO", StringComparison.OrdinalIgnoreCase))
+            if (ourDataView.Rows[index].Cells["Active"].Value.ToString().Equals("NO", StringComparison.OrdinalIgnoreCase))
             {
                 return true;
             }
