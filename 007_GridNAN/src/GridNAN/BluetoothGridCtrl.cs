@@ -84,7 +84,7 @@ namespace GridNAN
             return false;
         } // end of function
         /// <summary>
-        /// Reads the live grid rather than the snapshot. A matching row whose cell at index 10
+        /// Reads the live grid rather than the snapshot. A matching row whose Active cell
         /// reads NO counts as unchecked whatever its Visible value. Returns false when no row
         /// matches.
         /// </summary>
@@ -95,13 +95,13 @@ namespace GridNAN
             bool bCheckState = false;
             foreach (DataGridViewRow row in dg.Rows)
             {
-                if (dg.Rows[0].Cells["MAC"].Value == null)
+                if (row.Cells["MAC"].Value == null)
                 {
                     return false;
                 }
                 if (String.Equals(row.Cells["MAC"].Value.ToString(), strBssidToMatch.ToString(), StringComparison.OrdinalIgnoreCase))
                 {
-                    if (String.Equals(row.Cells[10].Value.ToString(), CONST_YES_OR_NO.NO, StringComparison.OrdinalIgnoreCase))
+                    if (String.Equals(row.Cells["Active"].Value.ToString(), CONST_YES_OR_NO.NO, StringComparison.OrdinalIgnoreCase))
                     {
                         return false;
                     }
@@ -241,7 +241,7 @@ namespace GridNAN
             {
                 return false;
             }
-            if (String.Equals(x.Rows[nIndexOfChecked].Cells[10].Value.ToString(), CONST_YES_OR_NO.NO, StringComparison.OrdinalIgnoreCase))
+            if (String.Equals(x.Rows[nIndexOfChecked].Cells["Active"].Value.ToString(), CONST_YES_OR_NO.NO, StringComparison.OrdinalIgnoreCase))
             {
                 return true;
             }
@@ -280,6 +280,7 @@ namespace GridNAN
                 {
                     strSsid_F = "";
                     strBssid_F = "";
+                    nDbm_F = 0;
                     strIsActive = "";
                     if (-1 == BLEDeviceInfo.FindBssidIndex(m_aoBssidInfos_SelectedOrCheckedStates, bssid))
                     {
