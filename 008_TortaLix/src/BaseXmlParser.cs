@@ -132,7 +132,7 @@ namespace TortaLix
 
                             // Once a name attribute matches the zone, bLookForThisValue stays true
                             // for the rest of the file. It is never cleared.
-                            if (IsThisOurElement(xmlReader, "name", strWhichZone)) // keyword "name" like <Zone name="foobar">
+                            if ((strWhichZone == "") || IsThisOurElement(xmlReader, "name", strWhichZone)) // keyword "name" like <Zone name="foobar">
                             {
                                 bLookForThisValue = true;
                             }
@@ -175,8 +175,8 @@ namespace TortaLix
                         // Detecting an end-element tag helps keep us away from 
                         // sections of the xml document that are outside our zone
                         case XmlNodeType.EndElement:
-                            // Reaching the closing tag of the target element returns true without
-                            // setting strAttribValue. Any other closing tag after the search
+                            // Reaching the closing tag of the target element without a match
+                            // returns false. Any other closing tag after the search
                             // started returns false.
                             if (bSeekZone)
                             {
@@ -184,7 +184,7 @@ namespace TortaLix
                                 // ...that isn't our element.
                                 if (xmlReader.Name.Equals(strWhichElement, StringComparison.OrdinalIgnoreCase))
                                 {
-                                    return true;
+                                    return false;
                                 }
                                 else
                                 {
