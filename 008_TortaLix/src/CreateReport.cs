@@ -124,8 +124,8 @@ namespace TortaLix
             //-------------------------------------------------------------------
             if (strFilename != "")
             {
-                // Save failures are logged and not rethrown, so the caller gets no signal that the
-                // file was not written.
+                // Save failures are logged and then rethrown, so the caller knows the file was not
+                // written.
                 try
                 {
                     m_PdfDocument.Save(strFilename);
@@ -134,6 +134,7 @@ namespace TortaLix
                 {
                     CalvaTro.DataGlobals.DbgView_PrintFileAndLineNumber(string.Empty);
                     CalvaTro.DataGlobals.DbgView_Exception(e.Message.ToString());
+                    throw;
                 }
             }
         }

@@ -267,7 +267,16 @@ namespace TortaLix
 			// already at the chosen path is still opened by the viewer launch below.
 			if( "" != strPath )
 			{
- 				CreateReport oCreateReport = new CreateReport( strPath, "Intermodulation Analysis And Frequency Coordination", "Signal Works", strForm+" -- Signal Works (www.signalworks.example)" );
+				try
+				{
+					CreateReport oCreateReport = new CreateReport( strPath, "Intermodulation Analysis And Frequency Coordination", "Signal Works", strForm+" -- Signal Works (www.signalworks.example)" );
+				}
+				catch(System.Exception er)
+				{
+					MessageBox.Show( er.Message.ToString() + "...\n\n" + "The report could not be written (" + strPath + ").",
+						"ERROR :: PDF Report", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+					return;
+				}
 			}
 
 			// Launch viewer
