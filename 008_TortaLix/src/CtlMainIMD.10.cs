@@ -764,6 +764,7 @@ namespace TortaLix
 				// The abort flag is cleared before the thread is created, so a stop request left
 				// over from the previous run cannot end the new one immediately.
 				CtlMainIMD.AbortIntermodCalculation = false;
+				m_bIntermodCalculationExited = false;
 
 				// The mode and the optional file name are boxed into an object array and handed to
 				// the wrapper, which the thread entry point unpacks.
