@@ -964,6 +964,7 @@ namespace TortaLix
 				DataGlobals.DbgView_PrintFileAndLineNumber("");
 				DataGlobals.DbgView_Exception(msg.Message.ToString());
 				Trace.Assert(false);
+				bReturnValue = false;
 			}
 			finally
 			{
@@ -976,7 +977,7 @@ namespace TortaLix
 
 			// The label sits after the finally block, so every goto from inside the try still runs
 			// the finally (pause, close the progress form, restore settings) before returning; an
-			// exception caught above falls through here with bReturnValue still true.
+			// exception caught above falls through here with bReturnValue set to false.
 			perform_exit:
 				return bReturnValue;
 		}
