@@ -415,7 +415,7 @@ namespace TortaLix
 				}
 
 				// The step control is read in kHz and stored in Hz.
-				STEP_SIZE = (long)Convert.ToDecimal(m_MainForm.calcStepSize.Value)*1000;		// [STEP] Hz
+				STEP_SIZE = (long)(Convert.ToDecimal(m_MainForm.calcStepSize.Value)*1000);		// [STEP] Hz
 				DataGlobals.DbgView_Printf( DebugLevel.Four, string.Format( "STEP_SIZE = {0}", STEP_SIZE ), true );
 
 				if( iCount_WhiteSpaceRegions < 1 )
