@@ -52,7 +52,7 @@ namespace TortaLix
 							 // Hz is written as MHz with up to three decimals, for example
 							 // 470125000 becomes "470.125". The values are separated by commas,
 							 // with none after the last.
-							 string str = String.Format("{0:#.###}", (i64CandidateSet[i] / 1000000.0));
+							 string str = String.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:#.###}", (i64CandidateSet[i] / 1000000.0));
 							 sw.Write(str);
 							 if (i < (iSize-1))
 								 sw.Write(",");
@@ -611,9 +611,10 @@ namespace TortaLix
 
 		private void mnuCopy_Click(object sender, System.EventArgs e)
 		{
-			// MouseSelectedIndex is used here without a range check, so a menu click that lands
-			// off any row would throw outside a try block.
+			// MouseSelectedIndex is range-checked here, since a menu click can land off any row.
 			int iSelectedIndex = this.gridTransmitters.MouseSelectedIndex;
+			if (iSelectedIndex < 0 || iSelectedIndex >= gridTransmitters.Items.Count)
+			    return;
 
 			CopiedDescription = gridTransmitters.Items[iSelectedIndex].SubItems[2].Text;
 		}
@@ -621,6 +622,8 @@ namespace TortaLix
 		private void mnuCut_Click(object sender, System.EventArgs e)
 		{
 			int iSelectedIndex = gridTransmitters.MouseSelectedIndex;
+			if (iSelectedIndex < 0 || iSelectedIndex >= gridTransmitters.Items.Count)
+			    return;
 
 			// The text is copied before the description is cleared, so Cut keeps the text for a
 			// later Paste.
@@ -798,7 +801,8 @@ namespace TortaLix
 			    // MouseUp relies on MouseDown having created the menu. If MouseDown returned early
 			    // while the generator was running, the menu is the one from an earlier click, or
 			    // null if there never was one.
-			    this.gridTransmitters.ContextMenuStrip.Show();
+			    if (this.gridTransmitters.ContextMenuStrip != null)
+			        this.gridTransmitters.ContextMenuStrip.Show();
 
 				int iSelectedIndex = gridTransmitters.MouseSelectedIndex;
 
