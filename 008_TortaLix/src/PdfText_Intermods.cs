@@ -182,10 +182,10 @@ namespace TortaLix
                             EndPage(gfx);
                             iLinesOnThisPage = 0;
                             gfx = StartPage(document, iMaxLinesPerPage, iLineHeight, strTitle, strSubTitle, strTrailer);
-                            // A page started after a band line resumes at 15, while the other
-                            // break path resumes at 30, so the two paths leave different gaps
-                            // under the subtitle.
-                            iYPos = 15;
+                            // A page started after a band line resumes at 30, as the other
+                            // break path does, so both paths leave the same gap under the
+                            // subtitle.
+                            iYPos = 30;
                         }
                         iBandCountIdx++;
                     }
