@@ -56,9 +56,12 @@ namespace TortaLix
                 if (false == CtlMainIMD.m_thdWorker.Join(theTimeout))
                 {
                     CtlMainIMD.m_thdWorker.Abort();
-                    // The worker's own exit code never runs after Abort, so the exited flag is set
-                    // here in its place.
+                    // The worker's own exit code never runs after Abort, so its exit steps are
+                    // done here in its place.
                     CtlMainIMD.IntermodCalculationExited = true;
+                    CrossThreadMessageTo_SendMessageToMainHwnd(InteropDataType.eInteropData_ExitWaitCursor);
+                    CtlMainIMD.IsGeneratorRunning = false;
+                    CrossThreadMethod_SetControlStates();
                 }
             }
         }
