@@ -98,6 +98,8 @@ namespace TortaLix
             btnLockoutFrequencies.Enabled = false;
             btnRankOrSortFrequencies.Enabled = false;
             btnChannelBands.Enabled = false;
+            btnReservedFrequencies.Enabled = false;
+            btnExcludeFrequencies.Enabled = false;
 
             SetCommonControls(false);
         }
@@ -109,8 +111,8 @@ namespace TortaLix
         /// </summary>
         public void SetControlStates()
         {
-            CtlMainIMD.m_MainForm.SetControlStates();
             DisableAllControls();
+            CtlMainIMD.m_MainForm.SetControlStates();
 
             if (!CtlMainIMD.IsGeneratorRunning)
             {
