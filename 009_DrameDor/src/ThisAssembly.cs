@@ -91,6 +91,9 @@ namespace DrameDor
         {
             get
             {
+                // to ensure that this object is initialized
+                if (s_oTitleAttributes == null) { ThisAssembly foo = Instance; }
+
                 if (s_oTitleAttributes.Length > 0)
                 {
                     AssemblyTitleAttribute titleAttribute = (AssemblyTitleAttribute)(s_oTitleAttributes[0]);
@@ -108,6 +111,7 @@ namespace DrameDor
         {
             get
             {
+                ThisAssembly foo = Instance;
                 return s_ThisVersion.ToString();
             }
         }
@@ -116,6 +120,7 @@ namespace DrameDor
         {
             get
             {
+                ThisAssembly foo = Instance;
                 if (s_oDescriptionAttributes.Length == 0)
                 {
                     return "";
@@ -128,6 +133,7 @@ namespace DrameDor
         {
             get
             {
+                ThisAssembly foo = Instance;
                 if (s_oProductAttributes.Length == 0)
                 {
                     return "";
@@ -140,6 +146,7 @@ namespace DrameDor
         {
             get
             {
+                ThisAssembly foo = Instance;
                 if (s_oCopyrightAttributes.Length == 0)
                 {
                     return "";
@@ -152,6 +159,7 @@ namespace DrameDor
         {
             get
             {
+                ThisAssembly foo = Instance;
                 if (s_oCompanyAttributes.Length == 0)
                 {
                     return "";
