@@ -195,12 +195,18 @@ namespace OpenwrtNAN
 
             // 111 is ERROR_BUFFER_OVERFLOW. The buffer is then reallocated to the reported size
             // and the call is repeated. Family 0 requests all address families.
-            if (GetAdaptersAddresses(0, 0, IntPtr.Zero, AdapterAddrList, ref size) == 111)
+            uint uiResult = GetAdaptersAddresses(0, 0, IntPtr.Zero, AdapterAddrList, ref size);
+            if (uiResult == 111)
             {
                 Marshal.FreeHGlobal(AdapterAddrList);
                 AdapterAddrList = Marshal.AllocHGlobal((int)size);
 
-                GetAdaptersAddresses(0, 0, IntPtr.Zero, AdapterAddrList, ref size);
+                uiResult = GetAdaptersAddresses(0, 0, IntPtr.Zero, AdapterAddrList, ref size);
+            }
+            if (uiResult != 0)
+            {
+                Marshal.FreeHGlobal(AdapterAddrList);
+                return aoListOfAdapters.Count;
             }
 
             // One managed object is reused for every node. Each node's strings are copied out
@@ -287,7 +293,7 @@ namespace OpenwrtNAN
              
             foreach (AdapterInfo oAdapterInfo in aoListOfAdapters)
             {
-                if (oAdapterInfo.IPAddress.Contains(strIpAddrToMatch) == true)
+                if (oAdapterInfo.IPAddress == strIpAddrToMatch)
                 {
                     return true;
                 }
