@@ -311,8 +311,8 @@ namespace OpenwrtNAN
                     if (SOCKET_ERROR == iReadBytes)
                         return -5;
                     
-                    // Received no reply back from other end?
-                    if (iReadBytes <= 0)
+                    // Received a reply back from other end?
+                    if (iReadBytes > 0)
                     {
                         // Time is measured from before the first send, so iMaxDelay bounds the
                         // whole run, not one round trip.
