@@ -1339,7 +1339,7 @@ namespace OpenwrtNAN
                 strTemp = System.Text.Encoding.UTF8.GetString(bytearray, 0, nNumBytesReceived);
             }
 
-            return true;
+            return 0 == (int)txClient.LastSocketError;
 
         }
 
@@ -1714,6 +1714,7 @@ namespace OpenwrtNAN
                 int quic_txpow;
                 quic_txpow = BitConverter.ToInt32(bytearray, 0);
                 quic_txpow = socklib.htonl(quic_txpow);
+                iTxPower = quic_txpow;
             }
             
             return retv;
@@ -1775,6 +1776,7 @@ namespace OpenwrtNAN
             int iTemp;
             iTemp = BitConverter.ToInt32(bytearray, 0);
             iTemp = socklib.htonl(iTemp);
+            iMaxTxPower = iTemp;
             
             return retv;
         }
@@ -3001,7 +3003,7 @@ namespace OpenwrtNAN
 
             TxSyncClient txClient = new TxSyncClient(OpenwrtGlobals.WifiBuilderIpAddress, 7559);
 
-            if (SocketError.ConnectionRefused == txClient.LastSocketError)
+            if (0 != (int)txClient.LastSocketError)
             {
                 return false;
             }
@@ -3055,7 +3057,7 @@ namespace OpenwrtNAN
 
             TxSyncClient txClient = new TxSyncClient(OpenwrtGlobals.WifiBuilderIpAddress, 7559);
 
-            if (SocketError.ConnectionRefused == txClient.LastSocketError)
+            if (0 != (int)txClient.LastSocketError)
             {
                 return false;
             }
