@@ -174,7 +174,7 @@ namespace OpenwrtNAN
 
                     Response.status = socklib.ntohl(Response.status);
                     Response.data_length = socklib.ntohl(Response.data_length);
-                    Response.resp_type = (ushort)socklib.ntohl((short)Response.resp_type);
+                    Response.resp_type = (ushort)socklib.ntohs((short)Response.resp_type);
                     Response.resp_counter = socklib.ntohl(Response.resp_counter);
                     Response.magic_rand = socklib.ntohl(Response.magic_rand);
 

@@ -85,14 +85,6 @@ namespace OpenwrtNAN
         }
 
         /// <summary>
-        /// For a 16-bit field read through ntohl: swaps its two bytes.
-        /// </summary>
-        public static short ntohl(short iValue)
-        {
-            return IPAddress.NetworkToHostOrder(iValue);
-        }
-
-        /// <summary>
         /// The structure's bytes as marshalled (its StructLayout decides the packing).
         /// </summary>
         public static byte[] StructureToByteArray(object oStruct)
