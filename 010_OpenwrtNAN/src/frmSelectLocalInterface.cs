@@ -20,6 +20,7 @@ namespace OpenwrtNAN
         static public frmSelectLocalInterface m_TheForm = null;
         ComponentFactory.Krypton.Toolkit.KryptonDataGridView dv;
         DataTable dt;
+        private bool m_bCloseOnLoad = false;
 
         /// <summary>
         /// These defaults are static, so a value set through the properties carries over to later
@@ -77,8 +78,8 @@ namespace OpenwrtNAN
             IsDemoModeSupported = bShowDemoModeButton;
 
             // Firewall rules are handled only while the firewall is on. Each port is first opened
-            // and then checked for being allowed, and any failure closes the form from inside the
-            // constructor.
+            // and then checked for being allowed, and any failure closes the form once it
+            // loads.
             if(FireWall.IsFirewallEnabled())
             {
                 if (!FireWall.GloballyOpenPort("WifiBuilder-DaqServer", 7561,
@@ -88,7 +89,7 @@ namespace OpenwrtNAN
                 {
                     KryptonMessageBox.Show(string.Format("Port {0} is blocked by Windows' Firewall. The application uses this port to communicate with the diagnostic access point.  It will be necessary to configure the Firewall to allow remote TCP access to this port.  Here is a link you might find helpful:\n\nhttp://windows.microsoft.com/en-us/windows/open-port-windows-firewall#1TC=windows-7\n\nAlternatively, you can also disable the Windows firewall.", 7561), "Port Blocked By Windows' Firewall", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     this.Hide();
-                    this.Close();
+                    m_bCloseOnLoad = true;
                     return;
                 }
 
@@ -96,7 +97,7 @@ namespace OpenwrtNAN
                 {
                     KryptonMessageBox.Show(string.Format("Port {0} is blocked by Windows' Firewall. The application uses this port to communicate with the diagnostic access point.  It will be necessary to configure the Firewall to allow remote TCP access to this port.  Here is a link you might find helpful:\n\nhttp://windows.microsoft.com/en-us/windows/open-port-windows-firewall#1TC=windows-7\n\nAlternatively, you can also disable the Windows firewall.", 7561), "Port Blocked By Windows' Firewall", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     this.Hide();
-                    this.Close();
+                    m_bCloseOnLoad = true;
                     return;
                 }
 
@@ -111,7 +112,7 @@ namespace OpenwrtNAN
                 {
                     KryptonMessageBox.Show(string.Format("Port {0} is blocked by Windows' Firewall. The application uses this port to communicate with the diagnostic access point.  It will be necessary to configure the Firewall to allow remote TCP access to this port.  Here is a link you might find helpful:\n\nhttp://windows.microsoft.com/en-us/windows/open-port-windows-firewall#1TC=windows-7\n\nAlternatively, you can also disable the Windows firewall.", 7560), "Port Blocked By Windows' Firewall", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     this.Hide();
-                    this.Close();
+                    m_bCloseOnLoad = true;
                     return;
                 }
 
@@ -119,7 +120,7 @@ namespace OpenwrtNAN
                 {
                     KryptonMessageBox.Show(string.Format("Port {0} is blocked by Windows' Firewall. The application uses this port to communicate with the diagnostic access point.  It will be necessary to configure the Firewall to allow remote TCP access to this port.  Here is a link you might find helpful:\n\nhttp://windows.microsoft.com/en-us/windows/open-port-windows-firewall#1TC=windows-7\n\nAlternatively, you can also disable the Windows firewall.", 7560), "Port Blocked By Windows' Firewall", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     this.Hide();
-                    this.Close();
+                    m_bCloseOnLoad = true;
                     return;
                 }
             }
@@ -129,6 +130,12 @@ namespace OpenwrtNAN
 
         private void frmSelectLocalInterface_Load(object sender, EventArgs e)
         {
+            if (m_bCloseOnLoad)
+            {
+                this.Close();
+                return;
+            }
+
             ctrlGrid.Callback_CellClick = new GridDelegate_CellClick(ctrlGrid_Click);
 
             ArrayList arrList = new ArrayList();
