@@ -1558,6 +1558,7 @@ namespace OpenwrtNAN
             this.btnTxAsyncClientCommand.TabIndex = 41;
             this.btnTxAsyncClientCommand.Text = "Tx AsyncClient Command";
             this.btnTxAsyncClientCommand.UseVisualStyleBackColor = true;
+            this.btnTxAsyncClientCommand.Click += new System.EventHandler(this.btnTxAsyncClientCommand_Click);
             // 
             // btnResetWifi
             // 
