@@ -74,6 +74,8 @@ namespace ZensaVo
             // The handler is wrapped in the Pe3do delegate type, because it has to match the type
             // this chart's event declares.
             TheChart.PeCustomGridNumber += new Pe3do.CustomGridNumberEventHandler(PEChart_PeCustomGridNumber);
+            TheChart.PeGraphHotSpot += PEChart_PeGraphHotSpot;
+            TheChart.PeZoomIn += PEChart_PeZoomIn;
         }
 
         #endregion
