@@ -108,7 +108,7 @@ namespace ZensaVo
         }
         public void CreateChart(SpectrumType eSpectrumType)
         {
-            TheChart.CreateChart(m_eSpectrumType);
+            TheChart.CreateChart(eSpectrumType);
         }
         /// <summary>
         /// Axis, range and subset settings must all be assigned before the CreateChart call at the
