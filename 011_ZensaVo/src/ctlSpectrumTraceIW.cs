@@ -114,7 +114,7 @@ namespace ZensaVo
         /// </summary>
         public void CreateChart(SpectrumType eSpectrumType, int iNBuckets)
         {
-            TheChart.CreateChart(m_eSpectrumType, iNBuckets);
+            TheChart.CreateChart(eSpectrumType, iNBuckets);
         }
 
         /// <summary>
