@@ -83,7 +83,7 @@ namespace ZensaVo
         /// </summary>
         public void CreateChart(SpectrumType eSpectrumType, int iNBuckets)
         {
-            this.TheChart.CreateChart(this.m_eSpectrumType, iNBuckets);
+            this.TheChart.CreateChart(eSpectrumType, iNBuckets);
         }
 
         /// <summary>
