@@ -24,6 +24,12 @@ namespace WifiNAN
         private static volatile ThisAssembly _Instance=null;
         private static object syncRoot = new Object();
 
+        // Runs before any static member is read, so the static getters always see filled fields.
+        static ThisAssembly()
+        {
+            ThisAssembly oTA = ThisAssembly.Instance;
+        }
+
         public static string ModuleName
         {
             get
