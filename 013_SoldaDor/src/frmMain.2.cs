@@ -799,7 +799,7 @@ namespace SoldaDor
         /// </summary>
         private void chkHideMaxAndDeltaByDefault_CheckedChanged(object sender, EventArgs e)
         {
-            Globals.HideMaximaAndDeltaTracesByDefault = false;
+            Globals.HideMaximaAndDeltaTracesByDefault = chkHideMaximaByDefault.Checked;
             m_bHideMaximaAndDeltaTracesByDefault = Globals.HideMaximaAndDeltaTracesByDefault;
             if (Globals.HideMaximaAndDeltaTracesByDefault == true)
             {
