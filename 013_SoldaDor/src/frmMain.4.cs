@@ -445,10 +445,10 @@ namespace SoldaDor
                             if ((int)(CalvaTro.DataGlobals.SpectrumTrace_EndFrequency - CalvaTro.DataGlobals.SpectrumTrace_StartFrequency) / iStepSizeHz < iDefaultFreqSpectrumSteps)
                             {
                                 KryptonMessageBox.Show("The RBW is too large for the current frequency span.  Try a smaller RBW or increase the frequency span.", "Invalid RBW", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-                                // The default was just restored here, but the explicit step size
-                                // is still written on the following line, overwriting the default
-                                // StepSizeHZ.
+                                // The default is restored here, and the default step size is the
+                                // one written on the following line.
                                 ResetRbwToDefaultValue(false);
+                                iStepSizeHz = IpcDevices.GetDefaultStepSizeHZ();
                             }
 
                             // Set the STEP SIZE value so that it can flow through the RF Explorer hardware side...
