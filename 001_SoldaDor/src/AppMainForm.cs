@@ -2625,29 +2625,36 @@ namespace SoldaDor
          // FileName stays empty when the dialog is cancelled, and then no report is written.
          if (strFile != "")
          {
-            switch (CalvaTro.DataGlobals.ThisApp)
+            try
             {
-               case CalvaTro.WhichAppIsRunning.Touchstone:
-                  // The CreateReport constructor writes the report, and no reference to it is
-                  // kept.
-                  new CreateReport(strFile, "Touchstone RF Spectrum Analyzer -- BrineTec (www.BrineTec.example)");
-                  break;
+               switch (CalvaTro.DataGlobals.ThisApp)
+               {
+                  case CalvaTro.WhichAppIsRunning.Touchstone:
+                     // The CreateReport constructor writes the report, and no reference to it is
+                     // kept.
+                     new CreateReport(strFile, "Touchstone RF Spectrum Analyzer -- BrineTec (www.BrineTec.example)");
+                     break;
 
-               case CalvaTro.WhichAppIsRunning.TouchstonePro:
-                  new CreateReport(strFile, "Touchstone RF Spectrum Analyzer -- BrineTec (www.BrineTec.example)");
-                  break;
+                  case CalvaTro.WhichAppIsRunning.TouchstonePro:
+                     new CreateReport(strFile, "Touchstone RF Spectrum Analyzer -- BrineTec (www.BrineTec.example)");
+                     break;
 
-               case CalvaTro.WhichAppIsRunning.WifiSurveyor:
-                  new CreateReport(strFile, "WifiSurveyor RF Spectrum Analyzer -- BrineTec (www.BrineTec.example)");
-                  break;
+                  case CalvaTro.WhichAppIsRunning.WifiSurveyor:
+                     new CreateReport(strFile, "WifiSurveyor RF Spectrum Analyzer -- BrineTec (www.BrineTec.example)");
+                     break;
 
-               case CalvaTro.WhichAppIsRunning.ClearWaves:
-                  new CreateReport(strFile, "Clear Waves RF Coordination -- BrineTec (www.BrineTec.example)");
-                  break;
+                  case CalvaTro.WhichAppIsRunning.ClearWaves:
+                     new CreateReport(strFile, "Clear Waves RF Coordination -- BrineTec (www.BrineTec.example)");
+                     break;
 
-               default:
-                  Trace.Assert(false);
-                  return;
+                  default:
+                     Trace.Assert(false);
+                     return;
+               }
+            }
+            catch (System.Exception ex)
+            {
+               MessageBox.Show(("" + ex.Message.ToString() + "...\n\n" + "The report could not be written (" + strFile + ")."), "ERROR :: PDF Report", MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
          }
       }

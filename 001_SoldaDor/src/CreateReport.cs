@@ -458,8 +458,8 @@ namespace SoldaDor
             }
 
             // With an empty file name the document is built but never saved, and it stays
-            // reachable through m_PdfDocument. A failed save is only logged. The constructor still
-            // completes, and the caller gets no exception.
+            // reachable through m_PdfDocument. A failed save is logged and then rethrown, so the
+            // caller knows the file was not written.
             if (strFilename != "")
             {
                 try
@@ -470,6 +470,7 @@ namespace SoldaDor
                 {
                     DataGlobals.DbgView_PrintFileAndLineNumber("");
                     DataGlobals.DbgView_Exception(ex.Message.ToString());
+                    throw;
                 }
             }
         }
