@@ -92,13 +92,12 @@ namespace SoldaDor
                      }
                      break;
                   case XmlNodeType.EndElement:
-                     // Returning true here leaves strAttribValue unchanged, because the element
-                     // matched but had no such attribute. Any other closing tag met first ends the
-                     // search with false.
+                     // The element's closing tag means it had no such attribute, so the search
+                     // ends with false, as it does at any other closing tag met first.
                      if (bElementStartedWithInZone)
                      {
                         if (xmlReader.Name.Equals(strWhichElement, StringComparison.OrdinalIgnoreCase))
-                           return true;
+                           return false;
                         else
                            return false; //Found another end element but we didnt match elemnet value, fail
                      }
