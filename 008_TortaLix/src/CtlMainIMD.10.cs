@@ -528,7 +528,7 @@ namespace TortaLix
 				ImportedPAWS4400XmlFile = DataGlobals.ImportedPAWS4400XmlFile;
 
 				// Important -- must initialize this before calling PopulateCandidates_FromPAWS4400XmlFile
-				MIN_DISTANCE_FROM_SPECTRUM_TRACE_PEAK = (long)( System.Convert.ToDecimal( m_MainForm.GetNumtxtSignalBandwidth.Value ) )*1000;
+				MIN_DISTANCE_FROM_SPECTRUM_TRACE_PEAK = (long)( System.Convert.ToDecimal( m_MainForm.GetNumtxtSignalBandwidth.Value )*1000 );
 
 				// A candidate count below 1 means no white space survived the threshold; the user
 				// is told and nothing is started.

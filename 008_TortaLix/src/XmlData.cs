@@ -164,7 +164,7 @@ namespace TortaLix
 			arrWhiteSpaceRegions.Clear();
 			// The guard band is read again from the main form on every call, in kHz, and stored in
 			// Hz. For example, a signal bandwidth of 200 gives 200,000 Hz.
-			CtlMainIMD.MIN_DISTANCE_FROM_SPECTRUM_TRACE_PEAK = (long)Convert.ToDecimal(CtlMainIMD.m_MainForm.GetNumtxtSignalBandwidth.Value) * 1000;
+			CtlMainIMD.MIN_DISTANCE_FROM_SPECTRUM_TRACE_PEAK = (long)(Convert.ToDecimal(CtlMainIMD.m_MainForm.GetNumtxtSignalBandwidth.Value) * 1000);
 
 			try
 			{
@@ -350,7 +350,7 @@ namespace TortaLix
 				CtlMainIMD.OurLastSpectrumTrace.m_iPointsPerTrace = Convert.ToInt32(strPointsPerTrace);
 
 				// Set guard band value so allow new GetNumtxtSignalBandwidth.Value in Start Scan process
-				CtlMainIMD.MIN_DISTANCE_FROM_SPECTRUM_TRACE_PEAK = (long)Convert.ToDecimal(CtlMainIMD.m_MainForm.GetNumtxtSignalBandwidth.Value) * 1000;
+				CtlMainIMD.MIN_DISTANCE_FROM_SPECTRUM_TRACE_PEAK = (long)(Convert.ToDecimal(CtlMainIMD.m_MainForm.GetNumtxtSignalBandwidth.Value) * 1000);
 			}
 			catch (Exception ex)
 			{
