@@ -134,13 +134,19 @@ namespace EvvaVel
 
             // pBuffer is used for input and output.  If GetAdaptersAddresses returns BUFFER OVERFLOW, pBuffer will be updated
             // with the correct number of bytes required to receive all the IP Adapter addresses.
-            if (GetAdaptersAddresses(0, 0, IntPtr.Zero, pBuffer, ref BufferSize) == (uint)0x6F /*_ERROR_BUFFER_OVERFLOW - pBuffer is not big enough*/)
+            uint uiResult = GetAdaptersAddresses(0, 0, IntPtr.Zero, pBuffer, ref BufferSize);
+            if (uiResult == (uint)0x6F /*_ERROR_BUFFER_OVERFLOW - pBuffer is not big enough*/)
             {
                 // The first call reported overflow (0x6F) and wrote the required size into
                 // BufferSize. The buffer is reallocated at that size and the call is repeated.
                 Marshal.FreeHGlobal(pBuffer);  // Deallocate the original buffer 
                 pBuffer = Marshal.AllocHGlobal((int)BufferSize);   // Allocate the required size based on what GetAdaptersAddresses() returned
-                GetAdaptersAddresses(0, 0, IntPtr.Zero, pBuffer, ref BufferSize);
+                uiResult = GetAdaptersAddresses(0, 0, IntPtr.Zero, pBuffer, ref BufferSize);
+            }
+            if (uiResult != 0)
+            {
+                Marshal.FreeHGlobal(pBuffer);
+                return "Unknown";
             }
 
             // At this point, pBuffer is pointing to a receving a linked list of Adapter Addresses.  Transverse this linked 

@@ -275,12 +275,17 @@ namespace CalvaTro
 
             buffer = Marshal.AllocHGlobal(100);
             // If allocation of 100 is too small, we'll get a resizing error and call again with sufficient buffer from the resulting outBufferLength
-            if (GetAdaptersAddresses(0, 0, IntPtr.Zero, buffer, ref outBufferLength) == 111) // 111 is a resizing error
+            uint uiResult = GetAdaptersAddresses(0, 0, IntPtr.Zero, buffer, ref outBufferLength);
+            if (uiResult == 111) // 111 is a resizing error
             {
                 Marshal.FreeHGlobal(buffer);
                 buffer = Marshal.AllocHGlobal((int)outBufferLength);
-                // The return value of the second call is not checked.
-                GetAdaptersAddresses(0, 0, IntPtr.Zero, buffer, ref outBufferLength);
+                uiResult = GetAdaptersAddresses(0, 0, IntPtr.Zero, buffer, ref outBufferLength);
+            }
+            if (uiResult != 0)
+            {
+                Marshal.FreeHGlobal(buffer);
+                return "Unknown";
             }
 
             // One managed instance is reused and overwritten for every node in the linked list.
