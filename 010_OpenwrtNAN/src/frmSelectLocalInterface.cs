@@ -159,7 +159,7 @@ namespace OpenwrtNAN
 
                     // Only adapters carrying the static address get a row; all other adapters are
                     // left out of the grid.
-                    if (ai.IPAddress.Contains(OurStaticIPAddrForLocalInterface))
+                    if (ai.IPAddress == OurStaticIPAddrForLocalInterface)
                     {
                        sFriendlyName = ai.FriendlyName.ToString();
                        sDescription = ai.Description.ToString();
