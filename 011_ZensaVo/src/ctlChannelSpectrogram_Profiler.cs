@@ -60,6 +60,8 @@ namespace ZensaVo
             // The delegate type comes from Pe3do and must match the event declaration of the chart
             // class.
             TheChart.PeCustomGridNumber += new Gigasoft.ProEssentials.Pe3do.CustomGridNumberEventHandler(this.PEChart_PeCustomGridNumber);
+            TheChart.PeGraphHotSpot += new Gigasoft.ProEssentials.Pe3do.GraphHotSpotEventHandler(this.PEChart_PeGraphHotSpot);
+            TheChart.PeZoomIn += new Gigasoft.ProEssentials.Pe3do.ZoomInEventHandler(this.PEChart_PeZoomIn);
         }
 
         public void PeDispose()
