@@ -82,8 +82,8 @@ namespace ZensaVo
 
 		public void CreateChart( SpectrumType eSpectrumType )
 		{
-			// This builds from the stored OurSpectrumType.
-			TheChart.CreateChart(m_eSpectrumType);
+			// This builds for the spectrum type passed in.
+			TheChart.CreateChart(eSpectrumType);
 		}
 
 		public void InitDeltaSpectrum(string strTitle, string strSubTitle)

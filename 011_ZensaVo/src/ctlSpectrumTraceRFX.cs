@@ -90,9 +90,9 @@ namespace ZensaVo
 
 		public void CreateChart(SpectrumType eSpectrumType, int iNBuckets)
 		{
-			// This builds from the stored OurSpectrumType. InitFullSpectrum must have run first,
+			// This builds for the spectrum type passed in. InitFullSpectrum must have run first,
 			// or TheChart is null.
-			TheChart.CreateChart(m_eSpectrumType, iNBuckets);
+			TheChart.CreateChart(eSpectrumType, iNBuckets);
 		}
 		public void ChangeSubtitle( string strNewSubtitle )
 		{
