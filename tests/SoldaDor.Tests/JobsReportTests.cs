@@ -10,9 +10,9 @@ using Xunit;
 
 namespace SoldaDor.Tests
 {
-    // File > Create Report writes the charts of a paused demo scan as a PDF; the Help menu's
-    // update check and online help end in the program's own "can't access" messages (no network
-    // here), About shows the about box.
+    // File > Create Report writes the charts of a paused demo scan as a PDF, or says that it
+    // can't; the Help menu's update check and online help end in the program's own "can't
+    // access" messages (no network here), About shows the about box.
     [Collection("Program")]
     public class JobsReportTests
     {
@@ -38,6 +38,20 @@ namespace SoldaDor.Tests
 
                 m_oProgram.Answer = oForm => RunningProgram.AnswerFileDialog(oForm, () => strPdf);
                 m_oProgram.Call("btnCreateReport_Click", null, EventArgs.Empty);
+
+                // A name too long for the file system can't be written: the program says so.
+                string strBox = null;
+                m_oProgram.Answer = oForm =>
+                {
+                    if (!RunningProgram.AnswerFileDialog(oForm, () => Path.Combine(Path.GetTempPath(), new string('r', 300) + ".pdf")))
+                    {
+                        strBox = oForm.Text;
+                        oForm.Close();
+                    }
+                    return true;
+                };
+                m_oProgram.Call("btnCreateReport_Click", null, EventArgs.Empty);
+                Assert.Equal("ERROR :: PDF Report", strBox);
             }
             finally
             {
