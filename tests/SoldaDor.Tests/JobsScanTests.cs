@@ -86,7 +86,8 @@ namespace SoldaDor.Tests
         }
 
         // Choosing "5 GHz Wi-Fi Band" sets the range (within the demo limits), the title and the
-        // channel labels and clears the Wi-Fi charts; choosing 2.4 GHz again sets them back.
+        // channel labels, puts the RBW combo on its stored Native (Default) entry and clears the
+        // Wi-Fi charts; choosing 2.4 GHz again sets them back.
         [Fact]
         public void FiveGigahertzProfileSetsRangeTitleAndChannelLabels()
         {
@@ -98,6 +99,7 @@ namespace SoldaDor.Tests
                 Assert.Equal(5850, Math.Round(DataGlobals.SpectrumTrace_EndFrequency / 1e6));
                 Assert.EndsWith("[5 GHz Wi-Fi Band]", m_oProgram.OnUi(f => f.Text));
                 Assert.Equal("Channel 36", m_oProgram.OnUi(f => m_oProgram.Field<Control>("chkChanID_0").Text));
+                Assert.Equal(0, m_oProgram.OnUi(f => m_oProgram.Field<ComboBox>("cboUserSelectedRBW").SelectedIndex));
                 Assert.Equal(0, m_oProgram.OnUi(f => OurCharts.NSGetSurveyGridCtrl.OurDataTable.Rows.Count));
                 Assert.Empty(m_oProgram.UnexpectedBoxes);
             }
