@@ -29,7 +29,7 @@ namespace TortaLix
         /// <summary>
         /// The host assigns these callbacks for the report, refresh-scan and use-last-trace
         /// buttons. Each one stays null until the host sets it; the delegate types (sender, e)
-        /// are declared in CtlMainIMD.10.cs.
+        /// are declared in CtlMainIMD.StartStop.cs.
         /// </summary>
         public deltype_btnCreateReport Callback_CreateReport_Intermod;
         public deltype_btnRefreshScan Callback_RefreshScan_Intermod;
