@@ -29,7 +29,7 @@ namespace DrameDor
             get
             {
                 // to ensure that this object is initialized
-                ThisAssembly foo = Instance;
+                ThisAssembly oAssembly = Instance;
 
                 return s_strModuleName;
 
@@ -92,7 +92,7 @@ namespace DrameDor
             get
             {
                 // to ensure that this object is initialized
-                if (s_oTitleAttributes == null) { ThisAssembly foo = Instance; }
+                if (s_oTitleAttributes == null) { ThisAssembly oAssembly = Instance; }
 
                 if (s_oTitleAttributes.Length > 0)
                 {
@@ -111,7 +111,7 @@ namespace DrameDor
         {
             get
             {
-                ThisAssembly foo = Instance;
+                ThisAssembly oAssembly = Instance;
                 return s_ThisVersion.ToString();
             }
         }
@@ -120,7 +120,7 @@ namespace DrameDor
         {
             get
             {
-                ThisAssembly foo = Instance;
+                ThisAssembly oAssembly = Instance;
                 if (s_oDescriptionAttributes.Length == 0)
                 {
                     return "";
@@ -133,7 +133,7 @@ namespace DrameDor
         {
             get
             {
-                ThisAssembly foo = Instance;
+                ThisAssembly oAssembly = Instance;
                 if (s_oProductAttributes.Length == 0)
                 {
                     return "";
@@ -146,7 +146,7 @@ namespace DrameDor
         {
             get
             {
-                ThisAssembly foo = Instance;
+                ThisAssembly oAssembly = Instance;
                 if (s_oCopyrightAttributes.Length == 0)
                 {
                     return "";
@@ -159,7 +159,7 @@ namespace DrameDor
         {
             get
             {
-                ThisAssembly foo = Instance;
+                ThisAssembly oAssembly = Instance;
                 if (s_oCompanyAttributes.Length == 0)
                 {
                     return "";
