@@ -95,12 +95,7 @@ namespace SoldaDor
                      // The element's closing tag means it had no such attribute, so the search
                      // ends with false, as it does at any other closing tag met first.
                      if (bElementStartedWithInZone)
-                     {
-                        if (xmlReader.Name.Equals(strWhichElement, StringComparison.OrdinalIgnoreCase))
-                           return false;
-                        else
-                           return false; //Found another end element but we didnt match elemnet value, fail
-                     }
+                        return false;
                      break;
                   case XmlNodeType.Text:
                      break;

@@ -175,21 +175,12 @@ namespace TortaLix
                         // Detecting an end-element tag helps keep us away from 
                         // sections of the xml document that are outside our zone
                         case XmlNodeType.EndElement:
-                            // Reaching the closing tag of the target element without a match
-                            // returns false. Any other closing tag after the search
-                            // started returns false.
+                            // Any closing tag after the search started, the target element's own
+                            // included, ends the search with false.
                             if (bSeekZone)
                             {
-                                // Abort search if we are at an ending element...                                
-                                // ...that isn't our element.
-                                if (xmlReader.Name.Equals(strWhichElement, StringComparison.OrdinalIgnoreCase))
-                                {
-                                    return false;
-                                }
-                                else
-                                {
-                                    return false;
-                                }
+                                // Abort search if we are at an ending element...
+                                return false;
                             }
 
                             break;
