@@ -587,8 +587,8 @@ namespace TortaLix
 													try
 													{
 														// A strength that is not an integer is logged and
-														// skipped. This can leave fewer strengths than
-														// frequencies, which shifts their pairing by index.
+														// fails the whole file, so no strength moves to
+														// another frequency.
 														aiSignalStrengths_dBm[iEx] = Convert.ToInt32(astrTokens[iEx]);
 														oElem.m_astrSignalStrengthsDbm.Add(astrTokens[iEx]);
 													}
@@ -596,6 +596,7 @@ namespace TortaLix
 													{
 														DataGlobals.DbgView_PrintFileAndLineNumber("");
 														DataGlobals.DbgView_Exception(ex.Message.ToString());
+														return (false);
 													}
 												}
 											}

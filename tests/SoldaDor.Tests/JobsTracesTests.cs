@@ -158,15 +158,19 @@ namespace SoldaDor.Tests
         }
 
         // After a good reference trace (10 kHz readings over 2420-2430 MHz), a cancelled file
-        // dialog and then a CSV of five readings (the program's own invalid-CSV box) leave the
-        // range, the RBW and the reference as they were.
+        // dialog, a CSV of five readings and an XML trace with a strength that is not an integer
+        // (the program's own invalid-CSV and invalid-XML boxes) leave the range, the RBW and the
+        // reference as they were.
         [Fact]
-        public void ReferenceCancelledOrOfFiveReadingsLeavesEarlierReference()
+        public void ReferenceCancelledOrInvalidLeavesEarlierReference()
         {
             string strGood = Path.Combine(Path.GetTempPath(), "jobtraces-" + Guid.NewGuid().ToString("N") + ".csv");
             string strBad = Path.Combine(Path.GetTempPath(), "jobtraces-" + Guid.NewGuid().ToString("N") + ".csv");
             File.WriteAllLines(strGood, Enumerable.Range(0, 1001).Select(i => string.Format("{0}.{1:D2}0,{2}", 2420 + i / 100, i % 100, -60 - i % 30)));
             File.WriteAllLines(strBad, Enumerable.Range(0, 5).Select(i => string.Format("{0}.5,-80", 2410 + i)));
+            string strBadXml = Path.ChangeExtension(strBad, ".xml");
+            File.WriteAllText(strBadXml, string.Format("<spectrum-trace startfreqhz=\"2440000000\" endfreqhz=\"2450000000\" stepsizehz=\"10000\" pointspertrace=\"1001\" freqs-mhz=\"{0}\" signal-strengths-dbm=\"-70.5,{1}\" />",
+                string.Join(",", Enumerable.Range(0, 1001).Select(i => string.Format("{0}.{1:D2}0", 2440 + i / 100, i % 100))), string.Join(",", Enumerable.Repeat("-70", 1000))));
             float fStartHz = DataGlobals.SpectrumTrace_StartFrequency;
             float fEndHz = DataGlobals.SpectrumTrace_EndFrequency;
             long i64StepHz = IpcDevices.StepSizeHZ;
@@ -187,8 +191,10 @@ namespace SoldaDor.Tests
                 m_oProgram.Call("btnReferenceTrace_Click", null, EventArgs.Empty);
                 m_astrFiles.Enqueue(strBad);
                 m_oProgram.Call("btnReferenceTrace_Click", null, EventArgs.Empty);
+                m_astrFiles.Enqueue(strBadXml);
+                m_oProgram.Call("btnReferenceTrace_Click", null, EventArgs.Empty);
 
-                Assert.Equal(new[] { "ERROR -- Invalid Spectrum Trace CSV File" }, m_astrBoxes);
+                Assert.Equal(new[] { "ERROR -- Invalid Spectrum Trace CSV File", "ERROR -- Invalid Spectrum Trace XML File" }, m_astrBoxes);
                 Assert.Equal(new[] { fLoadedStartHz, fLoadedEndHz }, new[] { DataGlobals.SpectrumTrace_StartFrequency, DataGlobals.SpectrumTrace_EndFrequency });
                 Assert.True(m_oProgram.OnUi(f => m_oProgram.Field<RadioButton>("rdoRbw10000Hz").Checked));
                 Assert.Equal(adReference, fReference());
@@ -203,6 +209,7 @@ namespace SoldaDor.Tests
                 HideReferenceAndRestore(fStartHz, fEndHz, i64StepHz);
                 File.Delete(strGood);
                 File.Delete(strBad);
+                File.Delete(strBadXml);
             }
         }
     }

@@ -141,9 +141,10 @@ namespace DevicesNAN
 												for (int k = 0; k < j; k++) {
 													try {
 														// The conversion checks that each value is an
-														// integer. Values that fail are logged and skipped,
-														// while the ones that pass are kept as the original
-														// strings.
+														// integer. A value that fails is logged and fails
+														// the whole file, so no strength moves to another
+														// frequency; the ones that pass are kept as the
+														// original strings.
 														aiIntsHz[k] =
 															Convert.ToInt32(value_array[k]);
 														oElem.m_astrSignalStrengthsDbm.Add(
@@ -153,6 +154,7 @@ namespace DevicesNAN
 														DataGlobals.DbgView_PrintFileAndLineNumber("");
 														DataGlobals.DbgView_Exception(
                                               ex.Message.ToString());
+														return false;
 													}
 												}
 											}
