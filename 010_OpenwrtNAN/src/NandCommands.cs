@@ -1910,7 +1910,7 @@ namespace OpenwrtNAN
         }
 
 
-        public bool nand_scanresult(string strInterface, int iWhichEntry)
+        public bool nand_scanresult(string strInterface, int iWhichEntry, ref nan_op_scan_entry scan_entry)
         {
             bool retv = true;
 
@@ -1967,7 +1967,8 @@ namespace OpenwrtNAN
 
             // do the rest of the bigendian->litteendian conversion               
             socklib.ByteArrayToStructure(bytearray, ref swap_op_scan_entry);
-            
+
+            scan_entry = swap_op_scan_entry;
             return retv;
         }
 
@@ -2073,7 +2074,7 @@ namespace OpenwrtNAN
 
 
 
-        public bool nand_clientresult(int iWhichEntry)
+        public bool nand_clientresult(int iWhichEntry, ref assoc_client_dat client_dat)
         {
             bool retv = true;
 
@@ -2131,7 +2132,8 @@ namespace OpenwrtNAN
 
             swap_client_dat.iTxBitrate      = socklib.htonl(swap_client_dat.iTxBitrate);
             swap_client_dat.iRxBitrate      = socklib.htonl(swap_client_dat.iRxBitrate);
-            
+
+            client_dat = swap_client_dat;
             return retv;
         }
 

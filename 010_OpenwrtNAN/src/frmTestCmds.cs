@@ -282,13 +282,15 @@ namespace OpenwrtNAN
     {
         var cmd = new NandCommands();
         // The second argument is 2 here but 0 in the 5x handler.
-        cmd.nand_scanresult("wlan0", 2);
+        var scan_entry = new nan_op_scan_entry();
+        cmd.nand_scanresult("wlan0", 2, ref scan_entry);
     }
 
     private void btnNetworkScanResults5X_Click(object sender, EventArgs e)
     {
         var cmd = new NandCommands();
-        cmd.nand_scanresult("wlan1", 0);
+        var scan_entry = new nan_op_scan_entry();
+        cmd.nand_scanresult("wlan1", 0, ref scan_entry);
     }
 
     private void btnClientsScan_Click(object sender, EventArgs e)
@@ -306,7 +308,8 @@ namespace OpenwrtNAN
     private void btnClientsResults_Click(object sender, EventArgs e)
     {
         var cmd = new NandCommands();
-        cmd.nand_clientresult(0);
+        var client_dat = new assoc_client_dat();
+        cmd.nand_clientresult(0, ref client_dat);
     }
 
     private void btnStartAirHORN2X_Click(object sender, EventArgs e)
