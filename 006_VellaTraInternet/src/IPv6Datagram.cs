@@ -65,11 +65,10 @@ namespace VellaTra.Internet
 					if (option.OptionType == HopByHopOption.OptionTypes.Pad1)
 						optionLength = 1;	// Pad1 is a single byte with no length field
 					else if (optionOffset + 1 >= this.Buffer.Length
-						|| option.OptionLength < 2
-						|| optionOffset + option.OptionLength > this.Buffer.Length)
+						|| optionOffset + 2 + option.OptionLength > this.Buffer.Length)
 						break;
 					else
-						optionLength = option.OptionLength;
+						optionLength = 2 + option.OptionLength;	// type and length bytes, then the data
 					headerLength -= optionLength;
 					optionOffset += optionLength;
 					hopOptions.Add(option);
@@ -126,10 +125,10 @@ namespace VellaTra.Internet
 					get
 					{
 						byte [] data = new byte[0];   // Pad1
-						if (this.OptionType == OptionTypes.Pad1 || (this.OptionType == OptionTypes.PadN && this.OptionLength == 2))
+						if (this.OptionType == OptionTypes.Pad1 || (this.OptionType == OptionTypes.PadN && this.OptionLength == 0))
 							return data;
-						data = new byte[this.OptionLength - 2];
-						System.Buffer.BlockCopy(this.buffer, this.offsetToOption + 2, data, 0, this.OptionLength - 2);
+						data = new byte[this.OptionLength];
+						System.Buffer.BlockCopy(this.buffer, this.offsetToOption + 2, data, 0, this.OptionLength);
 						return data;
 					}
 				}

@@ -47,7 +47,7 @@ namespace SoldaDor.Tests
         }
 
         [Fact]
-        public void IPv6HeaderAndFragmentExtensionAreParsed()
+        public void IPv6HeaderAndFragmentAndHopByHopExtensionsAreParsed()
         {
             // Fragment header: next UDP, offset 185 * 8 with more fragments, id 42; then 8 bytes of data.
             IPv6Datagram ip = new IPv6Datagram(IPv6(44, 16,
@@ -67,6 +67,15 @@ namespace SoldaDor.Tests
             Assert.False(ip.FirstFragment || ip.LastFragment);
             Assert.Equal("2001:db8::1", ip.SourceAddress.ToString());
             Assert.Equal("2001:db8::2:3", ip.DestinationAddress.ToString());
+
+            // A jumbogram: payload length 0 and a hop-by-hop header of 16 bytes whose options are
+            // PadN with no data, Jumbo Payload 65536 and PadN with 4 data bytes.
+            ip = new IPv6Datagram(IPv6(0, 0,
+                17, 1, 1, 0, 0xC2, 4, 0, 1, 0, 0, 1, 4, 0, 0, 0, 0,
+                1, 2, 3, 4), 0);
+
+            Assert.Equal(65536, ip.PayloadLength);
+            Assert.Equal(IPPROTO.IPPROTO_UDP, ip.Protocol);
         }
 
         [Fact]
