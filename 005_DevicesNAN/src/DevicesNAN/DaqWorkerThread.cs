@@ -77,7 +77,8 @@ namespace DevicesNAN
                     if (DeviceProps.PerformSingleScan)
                     {
                         // In single-scan mode, passes repeat until the completed-scan counter
-                        // moves past its value at entry. One call may cover only one subscan.
+                        // moves past its value at entry, or until acquisition is stopped or
+                        // paused. One call may cover only one subscan.
                         int prevCompletedScans = IpcRFExplorer.Counter_CompletedScans;
                         do
                         {
@@ -86,7 +87,7 @@ namespace DevicesNAN
                                 return;
                             }
                             bLoopResult = RunOneDaq();
-                        } while (IpcRFExplorer.Counter_CompletedScans <= prevCompletedScans);
+                        } while (IpcRFExplorer.IsDaqActivated && IpcRFExplorer.Counter_CompletedScans <= prevCompletedScans);
                     }
                     else
                     {
@@ -718,6 +719,7 @@ namespace DevicesNAN
                         m_thdDAQWorker = new Thread(new ThreadStart(DaqWorkerThread.OurWorkerThread.AlwaysRunningThreadProc_RFExplorer));
                         break;
                     case DeviceType.SIGNALHOUND:
+                        m_thdDAQWorker = new Thread(new ThreadStart(DaqWorkerThread.OurWorkerThread.AlwaysRunningThreadProc_SignalHound));
                         break;
                     case DeviceType.RtlSdr:
                         m_thdDAQWorker = new Thread(new ThreadStart(DaqWorkerThread.OurWorkerThread.AlwaysRunningThreadProc_RtlSdr));
