@@ -15,7 +15,7 @@ namespace SoldaDor
     /// <summary>
     /// Every public method here can be called from any thread. If it is not on the UI thread, it
     /// re-queues itself with BeginInvoke and returns at once, and the real work runs later on the
-    /// UI thread.
+    /// UI thread. The two index lookups use Invoke instead, so they can return their result.
     /// </summary>
     public class CrossThreadMethods
     {
@@ -56,14 +56,17 @@ namespace SoldaDor
         public delegate void Delegate_GetCboIndexFromStepSize(int iStepSizeHz, ref int iIndex);
         public static void GetCboIndexFromStepSize(int iStepSizeHz, ref int iIndex)
         {
-            // Both paths start from "not found". Only the UI-thread path goes on to replace -1
-            // with 0.
+            // Both paths start from "not found". The lookup on the UI thread replaces -1 with 0.
             iIndex = -1;
 
             //If we're running on different thread, re-execute this on the UI thread
             if (AppMainForm.m_MainForm.InvokeRequired)
             {
-                AppMainForm.m_MainForm.BeginInvoke(new Delegate_GetCboIndexFromStepSize(CrossThreadMethods.GetCboIndexFromStepSize), iStepSizeHz, iIndex);
+                // Invoke waits for the UI thread, and the ref result comes back in the argument
+                // array.
+                Object[] args = new Object[] { iStepSizeHz, iIndex };
+                AppMainForm.m_MainForm.Invoke(new Delegate_GetCboIndexFromStepSize(CrossThreadMethods.GetCboIndexFromStepSize), args);
+                iIndex = (int)args[1];
             }
             else
             {
@@ -144,7 +147,9 @@ namespace SoldaDor
             //If we're running on different thread, re-execute this on the UI thread
             if (AppMainForm.m_MainForm.InvokeRequired)
             {
-                AppMainForm.m_MainForm.BeginInvoke(new Delegate_GetCboIndexFromIFGain(CrossThreadMethods.GetCboIndexFromIFGain), iIFGainIndex, iIndex);
+                Object[] args = new Object[] { iIFGainIndex, iIndex };
+                AppMainForm.m_MainForm.Invoke(new Delegate_GetCboIndexFromIFGain(CrossThreadMethods.GetCboIndexFromIFGain), args);
+                iIndex = (int)args[1];
             }
             else
             {
