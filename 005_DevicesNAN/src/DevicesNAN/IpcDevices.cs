@@ -167,9 +167,9 @@ namespace DevicesNAN
                 case DeviceType.DEVICE_RF_EXPLORER_MINI:
                 case DeviceType.RFExplorer:
                     int iExplorer_FreqSectrumSteps = DeviceProps.OurRfeCommunicator.FreqSpectrumSteps;
-                    // The span is cast to int before dividing, so spans above about 2.1 GHz
-                    // overflow int. FreqSpectrumSteps must be non-zero.
-                    iDefaultStepSizeHz = (int)(DataGlobals.SpectrumTrace_EndFrequency - DataGlobals.SpectrumTrace_StartFrequency) / iExplorer_FreqSectrumSteps;
+                    // The span is divided before the cast to int, so wide spans do not overflow.
+                    // FreqSpectrumSteps must be non-zero.
+                    iDefaultStepSizeHz = (int)((DataGlobals.SpectrumTrace_EndFrequency - DataGlobals.SpectrumTrace_StartFrequency) / iExplorer_FreqSectrumSteps);
                     int iMinStepSizeHz = (int)(DeviceProps.OurRfeCommunicator.GetMinSpan_MHZ() * DataGlobals.HZ_PER_MHZ) / iExplorer_FreqSectrumSteps;
                     // This clamp keeps narrow spans from producing a step finer than the device
                     // can resolve at its minimum span.
@@ -548,11 +548,11 @@ namespace DevicesNAN
                 case DeviceType.RFExplorer:
                 case DeviceType.RtlSdr:
                 case DeviceType.DEVICE_RSA306B:
+                case DeviceType.DEVICE_BLUETOOTH_SENSOR:
                     break;
 
                 case DeviceType.Simulator:
                 case DeviceType.DEVICE_USB_SPECTRUM_ANALYZER:
-                case DeviceType.DEVICE_BLUETOOTH_SENSOR:
                 default:
                     Trace.Assert(false);
                     break;
