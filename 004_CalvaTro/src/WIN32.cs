@@ -28,10 +28,10 @@ namespace CalvaTro
         
         /// <summary>
         /// Layout handed to WM_COPYDATA. Here dwData carries the custom message id and cbData the
-        /// byte count of lpData.
+        /// byte count of lpData. dwData is pointer-sized, as in the native struct.
         /// </summary>
         public struct COPYDATASTRUCT {
-            public int dwData;
+            public IntPtr dwData;
             public int cbData;
             public IntPtr lpData;
         }
@@ -189,7 +189,7 @@ namespace CalvaTro
                 
                 WIN32.COPYDATASTRUCT WindowsMessageData = new WIN32.COPYDATASTRUCT();
                 WindowsMessageData.cbData = iNBytes;
-                WindowsMessageData.dwData = iMsgId;
+                WindowsMessageData.dwData = (IntPtr)iMsgId;
                 WindowsMessageData.lpData = pnt;
 
                 iAck = 0;

@@ -46,7 +46,7 @@ namespace TortaLix
 						}
 
 						WIN32.COPYDATASTRUCT cds = (WIN32.COPYDATASTRUCT)m.GetLParam( typeof(WIN32.COPYDATASTRUCT) );
-						InteropDataType eMsgType = (InteropDataType)cds.dwData;
+						InteropDataType eMsgType = (InteropDataType)(int)cds.dwData;
 
 						switch( eMsgType )
 						{
@@ -216,7 +216,7 @@ namespace TortaLix
 
 			WIN32.COPYDATASTRUCT cds = new WIN32.COPYDATASTRUCT();
 			cds.cbData = iNElems * 4;			// SIZEOF_DWORD = 4 BYTEs = 1 DWORD
-			cds.dwData = iMsgId;
+			cds.dwData = (IntPtr)iMsgId;
 			cds.lpData = Marshal.AllocHGlobal(cds.cbData);
 			Marshal.Copy(aiData, 0, cds.lpData, iNElems);
 			

@@ -37,7 +37,7 @@ namespace OpenwrtNAN
                 Marshal.Copy(pDat, 0, xPtr, size);
 
                 cds.cbData = size;
-                cds.dwData = iMsgId; // Command Id
+                cds.dwData = (IntPtr)iMsgId; // Command Id
                 cds.lpData = xPtr; // Actual data
 
                 // Waits up to 2000 ms. SMTO_ABORTIFHUNG returns at once if the target window is
@@ -87,7 +87,7 @@ namespace OpenwrtNAN
                 Marshal.Copy(aiData, 0, xPtr, iNElems);
 
                 cds.cbData = size;
-                cds.dwData = iMsgId; // Command Id
+                cds.dwData = (IntPtr)iMsgId; // Command Id
                 cds.lpData = xPtr; // Actual data
 
                 UInt32 sendOption = (int)WIN32.SendMessageTimeoutFlags.SMTO_ABORTIFHUNG | (int)WIN32.SendMessageTimeoutFlags.SMTO_NORMAL;
@@ -120,7 +120,7 @@ namespace OpenwrtNAN
             {
                 WIN32.COPYDATASTRUCT copyData;
 
-                copyData.dwData = (int)InterAppMessageType.GUI_NANTX_SETPARAMS; // The message type
+                copyData.dwData = (IntPtr)(int)InterAppMessageType.GUI_NANTX_SETPARAMS; // The message type
                 strData += '\0';                                        // Add null termination to be sent
                 copyData.cbData = strData.Length + 1;                   // Setup size of the data to send (including nullptr termination)
 
@@ -170,7 +170,7 @@ namespace OpenwrtNAN
             WIN32.COPYDATASTRUCT copyData;
             // Only the message type travels, in dwData. The target is always
             // OpenwrtGlobals.HwndGuiWndProc, and every failure is ignored.
-            copyData.dwData = (int)eMsgType; // The message type
+            copyData.dwData = (IntPtr)(int)eMsgType; // The message type
             copyData.cbData = 0;             // No data to transmit
             copyData.lpData = IntPtr.Zero;   // No data to transmit
 
