@@ -189,8 +189,8 @@ namespace SoldaDor
 
             //Initialize online updates detection
             CalvaTro.Online.DefaultUrlOnlineHelpFile = "http://www.vendor.example/docs/wifi-surveyor/";
-            CalvaTro.Online.DefaultUrlXmlVersionFile = "http://downloads.vendor.example/WifiSurveyor-Version.xml";
-            CalvaTro.Online.DefaultUrlInstallationFile = "http://downloads.vendor.example/WifiSurveyor_Setup.exe";
+            CalvaTro.Online.DefaultUrlXmlVersionFile = "https://downloads.vendor.example/WifiSurveyor-Version.xml";
+            CalvaTro.Online.DefaultUrlInstallationFile = "https://downloads.vendor.example/WifiSurveyor_Setup.exe";
 
             // The running version comes from the assembly, and the update check compares against
             // it.
