@@ -125,7 +125,7 @@ namespace VellaTra.Internet
 					get
 					{
 						byte [] data = new byte[0];   // Pad1
-						if (this.OptionType == OptionTypes.Pad1 || (this.OptionType == OptionTypes.PadN && this.OptionLength == 0))
+						if (this.OptionType == OptionTypes.Pad1)
 							return data;
 						data = new byte[this.OptionLength];
 						System.Buffer.BlockCopy(this.buffer, this.offsetToOption + 2, data, 0, this.OptionLength);
